@@ -20,31 +20,31 @@ namespace P703
                     return;
                 }
                 // The cases are device effect indices, not list slots, so 3 is Wave and 4 is
-                // Reactive. The base zone's effect index picks the panel, but the brightness shown
-                // comes from the logo zone's value.
+                // Reactive. The base zone's effect index picks the panel and its own brightness
+                // is shown.
                 switch (m_effectInfo.iBaseEffectIndex)
                 {
                     case 0: //Stastic
                         {
                             // Brightness levels 0 to 4 map to the 0, 25, 50, 75 and 100 % buttons.
                             // Any other value leaves the buttons as they were.
-                            if (m_effectInfo.iLogoBrightness == 0)
+                            if (m_effectInfo.iBaseBrightness == 0)
                             {
                                 RBtnStaticBrightness_0.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 1)
+                            else if (m_effectInfo.iBaseBrightness == 1)
                             {
                                 RBtnStaticBrightness_25.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 2)
+                            else if (m_effectInfo.iBaseBrightness == 2)
                             {
                                 RBtnStaticBrightness_50.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 3)
+                            else if (m_effectInfo.iBaseBrightness == 3)
                             {
                                 RBtnStaticBrightness_75.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 4)
+                            else if (m_effectInfo.iBaseBrightness == 4)
                             {
                                 RBtnStaticBrightness_100.IsChecked = true;
                             }
@@ -52,23 +52,23 @@ namespace P703
                         break;
                     case 1: //Breathing
                         {
-                            if (m_effectInfo.iLogoBrightness == 0)
+                            if (m_effectInfo.iBaseBrightness == 0)
                             {
                                 RBtnBreathingBrightness_0.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 1)
+                            else if (m_effectInfo.iBaseBrightness == 1)
                             {
                                 RBtnBreathingBrightness_25.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 2)
+                            else if (m_effectInfo.iBaseBrightness == 2)
                             {
                                 RBtnBreathingBrightness_50.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 3)
+                            else if (m_effectInfo.iBaseBrightness == 3)
                             {
                                 RBtnBreathingBrightness_75.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 4)
+                            else if (m_effectInfo.iBaseBrightness == 4)
                             {
                                 RBtnBreathingBrightness_100.IsChecked = true;
                             }
@@ -76,23 +76,23 @@ namespace P703
                         break;
                     case 2: //Color Cycle
                         {
-                            if (m_effectInfo.iLogoBrightness == 0)
+                            if (m_effectInfo.iBaseBrightness == 0)
                             {
                                 RBtnColorCycleBrightness_0.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 1)
+                            else if (m_effectInfo.iBaseBrightness == 1)
                             {
                                 RBtnColorCycleBrightness_25.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 2)
+                            else if (m_effectInfo.iBaseBrightness == 2)
                             {
                                 RBtnColorCycleBrightness_50.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 3)
+                            else if (m_effectInfo.iBaseBrightness == 3)
                             {
                                 RBtnColorCycleBrightness_75.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 4)
+                            else if (m_effectInfo.iBaseBrightness == 4)
                             {
                                 RBtnColorCycleBrightness_100.IsChecked = true;
                             }
@@ -100,23 +100,23 @@ namespace P703
                         break;
                     case 4: //Reactive
                         {
-                            if (m_effectInfo.iLogoBrightness == 0)
+                            if (m_effectInfo.iBaseBrightness == 0)
                             {
                                 RBtnReactiveBrightness_0.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 1)
+                            else if (m_effectInfo.iBaseBrightness == 1)
                             {
                                 RBtnReactiveBrightness_25.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 2)
+                            else if (m_effectInfo.iBaseBrightness == 2)
                             {
                                 RBtnReactiveBrightness_50.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 3)
+                            else if (m_effectInfo.iBaseBrightness == 3)
                             {
                                 RBtnReactiveBrightness_75.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 4)
+                            else if (m_effectInfo.iBaseBrightness == 4)
                             {
                                 RBtnReactiveBrightness_100.IsChecked = true;
                             }
@@ -124,23 +124,23 @@ namespace P703
                         break;
                     case 3: //Wave
                         {
-                            if (m_effectInfo.iLogoBrightness == 0)
+                            if (m_effectInfo.iBaseBrightness == 0)
                             {
                                 RBtnWaveBrightness_0.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 1)
+                            else if (m_effectInfo.iBaseBrightness == 1)
                             {
                                 RBtnWaveBrightness_25.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 2)
+                            else if (m_effectInfo.iBaseBrightness == 2)
                             {
                                 RBtnWaveBrightness_50.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 3)
+                            else if (m_effectInfo.iBaseBrightness == 3)
                             {
                                 RBtnWaveBrightness_75.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 4)
+                            else if (m_effectInfo.iBaseBrightness == 4)
                             {
                                 RBtnWaveBrightness_100.IsChecked = true;
                             }
@@ -158,23 +158,23 @@ namespace P703
                         break;
                     case 5: //Comet
                         {
-                            if (m_effectInfo.iLogoBrightness == 0)
+                            if (m_effectInfo.iBaseBrightness == 0)
                             {
                                 RBtnCometBrightness_0.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 1)
+                            else if (m_effectInfo.iBaseBrightness == 1)
                             {
                                 RBtnCometBrightness_25.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 2)
+                            else if (m_effectInfo.iBaseBrightness == 2)
                             {
                                 RBtnCometBrightness_50.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 3)
+                            else if (m_effectInfo.iBaseBrightness == 3)
                             {
                                 RBtnCometBrightness_75.IsChecked = true;
                             }
-                            else if (m_effectInfo.iLogoBrightness == 4)
+                            else if (m_effectInfo.iBaseBrightness == 4)
                             {
                                 RBtnCometBrightness_100.IsChecked = true;
                             }

@@ -534,8 +534,8 @@ namespace P703
 
         /// <summary>
         /// This is the wheel-area counterpart of LoadEffectSettings_Logo. It reads its own effect
-        /// index and its own color, but brightness and direction come from the same iLogoBrightness
-        /// and iDirection fields the logo loader uses.
+        /// index, brightness and color; direction comes from the iDirection field the logo loader
+        /// uses.
         /// </summary>
         private void LoadEffectSettings_Wheel()
         {
@@ -550,111 +550,111 @@ namespace P703
                     case 0:
                         // The brightness step from 0 to 4 maps to the 0, 25, 50, 75 and 100
                         // buttons. Out-of-range values leave the current button checked.
-                        if (m_effectInfo.iLogoBrightness == 0)
+                        if (m_effectInfo.iMouseWheelBrightness == 0)
                         {
                             RBtnStaticBrightness_0.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 1)
+                        else if (m_effectInfo.iMouseWheelBrightness == 1)
                         {
                             RBtnStaticBrightness_25.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 2)
+                        else if (m_effectInfo.iMouseWheelBrightness == 2)
                         {
                             RBtnStaticBrightness_50.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 3)
+                        else if (m_effectInfo.iMouseWheelBrightness == 3)
                         {
                             RBtnStaticBrightness_75.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 4)
+                        else if (m_effectInfo.iMouseWheelBrightness == 4)
                         {
                             RBtnStaticBrightness_100.IsChecked = true;
                         }
                         break;
                     case 1:
-                        if (m_effectInfo.iLogoBrightness == 0)
+                        if (m_effectInfo.iMouseWheelBrightness == 0)
                         {
                             RBtnBreathingBrightness_0.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 1)
+                        else if (m_effectInfo.iMouseWheelBrightness == 1)
                         {
                             RBtnBreathingBrightness_25.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 2)
+                        else if (m_effectInfo.iMouseWheelBrightness == 2)
                         {
                             RBtnBreathingBrightness_50.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 3)
+                        else if (m_effectInfo.iMouseWheelBrightness == 3)
                         {
                             RBtnBreathingBrightness_75.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 4)
+                        else if (m_effectInfo.iMouseWheelBrightness == 4)
                         {
                             RBtnBreathingBrightness_100.IsChecked = true;
                         }
                         break;
                     case 2:
-                        if (m_effectInfo.iLogoBrightness == 0)
+                        if (m_effectInfo.iMouseWheelBrightness == 0)
                         {
                             RBtnColorCycleBrightness_0.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 1)
+                        else if (m_effectInfo.iMouseWheelBrightness == 1)
                         {
                             RBtnColorCycleBrightness_25.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 2)
+                        else if (m_effectInfo.iMouseWheelBrightness == 2)
                         {
                             RBtnColorCycleBrightness_50.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 3)
+                        else if (m_effectInfo.iMouseWheelBrightness == 3)
                         {
                             RBtnColorCycleBrightness_75.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 4)
+                        else if (m_effectInfo.iMouseWheelBrightness == 4)
                         {
                             RBtnColorCycleBrightness_100.IsChecked = true;
                         }
                         break;
                     case 4:
-                        if (m_effectInfo.iLogoBrightness == 0)
+                        if (m_effectInfo.iMouseWheelBrightness == 0)
                         {
                             RBtnReactiveBrightness_0.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 1)
+                        else if (m_effectInfo.iMouseWheelBrightness == 1)
                         {
                             RBtnReactiveBrightness_25.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 2)
+                        else if (m_effectInfo.iMouseWheelBrightness == 2)
                         {
                             RBtnReactiveBrightness_50.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 3)
+                        else if (m_effectInfo.iMouseWheelBrightness == 3)
                         {
                             RBtnReactiveBrightness_75.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 4)
+                        else if (m_effectInfo.iMouseWheelBrightness == 4)
                         {
                             RBtnReactiveBrightness_100.IsChecked = true;
                         }
                         break;
                     case 3:
-                        if (m_effectInfo.iLogoBrightness == 0)
+                        if (m_effectInfo.iMouseWheelBrightness == 0)
                         {
                             RBtnWaveBrightness_0.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 1)
+                        else if (m_effectInfo.iMouseWheelBrightness == 1)
                         {
                             RBtnWaveBrightness_25.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 2)
+                        else if (m_effectInfo.iMouseWheelBrightness == 2)
                         {
                             RBtnWaveBrightness_50.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 3)
+                        else if (m_effectInfo.iMouseWheelBrightness == 3)
                         {
                             RBtnWaveBrightness_75.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 4)
+                        else if (m_effectInfo.iMouseWheelBrightness == 4)
                         {
                             RBtnWaveBrightness_100.IsChecked = true;
                         }
@@ -672,23 +672,23 @@ namespace P703
 
                         break;
                     case 5:
-                        if (m_effectInfo.iLogoBrightness == 0)
+                        if (m_effectInfo.iMouseWheelBrightness == 0)
                         {
                             RBtnCometBrightness_0.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 1)
+                        else if (m_effectInfo.iMouseWheelBrightness == 1)
                         {
                             RBtnCometBrightness_25.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 2)
+                        else if (m_effectInfo.iMouseWheelBrightness == 2)
                         {
                             RBtnCometBrightness_50.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 3)
+                        else if (m_effectInfo.iMouseWheelBrightness == 3)
                         {
                             RBtnCometBrightness_75.IsChecked = true;
                         }
-                        else if (m_effectInfo.iLogoBrightness == 4)
+                        else if (m_effectInfo.iMouseWheelBrightness == 4)
                         {
                             RBtnCometBrightness_100.IsChecked = true;
                         }
