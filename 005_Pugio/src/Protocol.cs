@@ -6,6 +6,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Threading;
 using System.Windows;
+using Evolve;
 
 namespace Pugio
 {
@@ -52,6 +53,7 @@ namespace Pugio
         private Boolean m_bSetCalibration = false;
         private Boolean m_bGetFrame = false;
         private Boolean m_bSetFrame = false;
+        private Boolean m_bSetDPIindicator = false;
         public bool bUpdating = false;
 
         private delegate void InterruptTransferDelegate_Read_CBfunc(IntPtr pByteIn, int nLength);
@@ -548,6 +550,7 @@ namespace Pugio
 
         public bool SetDPIindicator(int idpi)
         {
+            m_bSetDPIindicator = false;
             bool bReturn = false;
             byte[] byteOut = new byte[64];
             byte[] byteIn = new byte[64];
@@ -557,7 +560,7 @@ namespace Pugio
             byteOut[3] = (byte)0x00;
 
             bReturn = m_InterruptTransfer_Write(byteOut, 64);
-            for (int i = 0; !m_bChangeProfile; Thread.Sleep(1), ++i)
+            for (int i = 0; !m_bSetDPIindicator; Thread.Sleep(1), ++i)
             {
                 if (i >= TIME_OUT)
                 {
@@ -757,6 +760,10 @@ namespace Pugio
                         Animation.getInstance().HideAnimation();
                     }
                     m_bSetCalibration = true;
+                }
+                else if (byteIn[0] == (byte)0x70 && byteIn[1] == (byte)0x00)    //Set DPI indicator
+                {
+                    m_bSetDPIindicator = true;
                 }
                 else if (byteIn[0] == 0x60)    //Frame
                 {

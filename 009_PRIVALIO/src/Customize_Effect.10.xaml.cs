@@ -54,16 +54,14 @@ namespace PRIVALIO
             }
             if (m_bckZone1flag)
             {
-                // The first zone is stored under the key "ckWASD", not "ckZone1", so anything
-                // reading it back must use that key.
-                IniHelper.getInstance().setCEProfile("GamingPresets", "ckWASD", (iKeyCount + 1).ToString());
+                IniHelper.getInstance().setCEProfile("GamingPresets", "ckZone1", (iKeyCount + 1).ToString());
                 this.m_bckZone1flag = false;
             }
             else
             {
                 if (!m_bckZone1flag && !m_bckZone1Checked)
                 {
-                    IniHelper.getInstance().setCEProfile("GamingPresets", "ckWASD", "0");
+                    IniHelper.getInstance().setCEProfile("GamingPresets", "ckZone1", "0");
                 }
             }
             if (m_bckZone3flag)

@@ -17,7 +17,6 @@ using Size = System.Windows.Size;
 using Image1 = System.Drawing.Image;
 using Point = System.Windows.Point;
 
-using AutoUpdaterDotNET;
 using System.Windows.Input;
 using System.Management;
 using System.Security.Cryptography;
@@ -401,6 +400,7 @@ namespace PRIVALIO
 
             btnBack = AddButton(MainCanvas, "btnBack", OnClick);
             btnSave = AddButton(MainCanvas, "btnSave", OnClick);
+            FinishView();
         }
 
         /// <summary>

@@ -116,8 +116,8 @@ namespace PRIVALIO
 
 
                     // A checked record selects its effect entry, which shows and loads it, and
-                    // then ticks the zone box for this slot. Slot 0 ticks no box here, and slots 4
-                    // and 5 both tick ckZone4.
+                    // then ticks the zone box for this slot. Slot 0 ticks no box here; slot 4
+                    // ticks ckZone4 and slot 5 ckZone5.
                     if (iCheck == 1)
                     {
                         if (load_StaticGroup != System.Convert.ToInt32(m_customEffectInfo.customEffectSettings[ibynumber].strGroup_Static) ||
@@ -155,7 +155,7 @@ namespace PRIVALIO
                         }
                         if (ibynumber == 5)
                         {
-                            ckZone4.IsChecked = true;
+                            ckZone5.IsChecked = true;
                         }
                         
                     }
@@ -248,7 +248,7 @@ namespace PRIVALIO
                         }
                         if (ibynumber == 5)
                         {
-                            ckZone4.IsChecked = true;
+                            ckZone5.IsChecked = true;
                         }
                         
                     }
@@ -292,7 +292,7 @@ namespace PRIVALIO
                         }
                         if (ibynumber == 5)
                         {
-                            ckZone4.IsChecked = true;
+                            ckZone5.IsChecked = true;
                         }
                         
                     }
@@ -386,7 +386,7 @@ namespace PRIVALIO
                         }
                         if (ibynumber == 5)
                         {
-                            ckZone4.IsChecked = true;
+                            ckZone5.IsChecked = true;
                         }
                     }
                 }

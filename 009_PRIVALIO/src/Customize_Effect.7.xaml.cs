@@ -659,7 +659,7 @@ namespace PRIVALIO
 
             EmptyCheckBoxState();
             IniHelper.getInstance().setCEProfile("GamingPresets", "ckAll", "0");
-            IniHelper.getInstance().setCEProfile("GamingPresets", "ckWASD", "0");
+            IniHelper.getInstance().setCEProfile("GamingPresets", "ckZone1", "0");
             IniHelper.getInstance().setCEProfile("GamingPresets", "ckZone2", "0");
             IniHelper.getInstance().setCEProfile("GamingPresets", "ckZone3", "0");
             IniHelper.getInstance().setCEProfile("GamingPresets", "ckZone4", "0");

@@ -115,15 +115,15 @@ namespace PRIVALIO {
           try {
             if (object.ReferenceEquals(sender, rbSpeed_Slow_ColorCycle)) {
               if (rbSpeed_Slow_ColorCycle.IsChecked == true) {
-                m_settings[lvEffect.SelectedIndex].iSpeed = 0;
+                m_settings[lvEffect.SelectedIndex].iSpeed = 4;
           }
         } else if (object.ReferenceEquals(sender, rbSpeed_Normal_ColorCycle)) {
               if (rbSpeed_Normal_ColorCycle.IsChecked == true) {
-                m_settings[lvEffect.SelectedIndex].iSpeed = 1;
+                m_settings[lvEffect.SelectedIndex].iSpeed = 2;
           }
         } else if (object.ReferenceEquals(sender, rbSpeed_Fast_ColorCycle)) {
               if (rbSpeed_Fast_ColorCycle.IsChecked == true) {
-                m_settings[lvEffect.SelectedIndex].iSpeed = 2;
+                m_settings[lvEffect.SelectedIndex].iSpeed = 0;
           }
         }
             if (RBtnColorCycleBrightness_0.IsChecked == true) {
@@ -353,7 +353,7 @@ namespace PRIVALIO {
     private void WaveSpeed_Checked(object sender, System.Windows.RoutedEventArgs e) {
         btnSave.IsEnabled = true;
         // Slower speeds store larger numbers here: slow 14, medium 9, fast 4. Breathing and colour
-        // cycle use 0 to 2 instead.
+        // cycle use their own scales.
         if (RbtnSpeedSlow_Wave.IsChecked == true) {
           m_settings[lvEffect.SelectedIndex].iSpeed = 14;
       }

@@ -48,7 +48,7 @@ namespace PRIVALIO
 		/// <summary>
 		/// 백업 설정 정보
 		/// </summary>
-        public class setting
+        public partial class setting
         {
             /// <summary>
             /// Restored from backup data along with the wave direction.
@@ -515,6 +515,7 @@ namespace PRIVALIO
             BtnSave.Click += OnClick;
             defaultMaskCanvas = Place(MainCanvas, new Canvas());
             tbDefault = Place(defaultMaskCanvas, new TextBlock());
+            FinishView();
         }
         #endregion
         
@@ -665,13 +666,18 @@ namespace PRIVALIO
 
         private void OnClick(object sender, RoutedEventArgs e)
         {
-            // Only the custom-effect button opens a window here; the dialog is modal and owned by
-            // the main window, and the other buttons that share this handler do nothing in it.
+            // The custom-effect button opens a window here; the dialog is modal and owned by
+            // the main window. Save sends the chosen effect; the other buttons that share this
+            // handler do nothing in it.
             if (sender as Button == btnCustomEffectSetting)
             {
                 CustomEffect window = new CustomEffect();
                 window.Owner = App.Current.MainWindow;
                 window.ShowDialog();
+            }
+            else if (sender as Button == BtnSave)
+            {
+                SaveEffect();
             }
         }
     }

@@ -13,7 +13,7 @@ namespace PRIVALIO
     /// Defaults here apply until replaced; colours are stored as three int channels in R, G, B
     /// order, each 0 to 255.
     /// </summary>
-    public class setting
+    public partial class setting
     {
       public int iSpeed = 1;
 
