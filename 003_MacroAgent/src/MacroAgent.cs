@@ -63,6 +63,12 @@ namespace MacroAgent
         /// Milliseconds to pause between repeats of a macro.
         /// </summary>
         public const int WAIT_TIME = 10;
+        public const int CONST_NUM_0 = 0;
+        public const int CONST_NUM_1 = 1;
+        public const int CONST_NUM_10 = 10;
+        public const int CONST_NUM_100 = 100;
+        public const int CONST_NUM_512 = 512;
+        public const int CONST_NUM_3000 = 3000;
         /// <summary>
         /// Macro files live under a fixed subfolder of the user's Documents folder.
         /// </summary>
