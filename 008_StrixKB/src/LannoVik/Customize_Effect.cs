@@ -10,11 +10,10 @@ using _point = System.Windows.Point;
 using _left = System.Windows.Controls.Canvas;
 using _media = System.Windows.Media;
 using _linq = System.Linq.Enumerable;
-using System.Management;
 using ColorConverter = System.Windows.Media.ColorConverter;
 using System.Text.RegularExpressions;
 
-namespace LannoVik
+namespace StrixKB
 {
     /// <summary>
     /// Customize_Effect.xaml 的互動邏輯

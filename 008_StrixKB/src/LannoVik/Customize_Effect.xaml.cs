@@ -1,4 +1,4 @@
-namespace LannoVik
+namespace StrixKB
 {
     using System;
     using System.Collections.Concurrent;

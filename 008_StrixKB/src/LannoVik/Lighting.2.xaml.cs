@@ -1,11 +1,9 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using System.IO.Ports;
-using System.Management;
 
 
-namespace LannoVik
+namespace StrixKB
 {
     /// <summary>
     /// Interaction logic for Lighting.xaml

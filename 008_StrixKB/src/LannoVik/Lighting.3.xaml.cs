@@ -3,10 +3,8 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
 using System.Windows.Media.Animation;
-using System.Windows.Forms;
-using System.Security.Policy;
 
-namespace LannoVik
+namespace StrixKB
 {
     public partial class Lighting : System.Windows.Controls.UserControl
     {
@@ -132,10 +130,10 @@ namespace LannoVik
         }
 
         /// <summary>
-        /// Static, so one set of seven slots is shared by every Lighting instance; each slot is
-        /// null until assigned.
+        /// Static, so one list of (at most seven) stop buttons is shared by every Lighting
+        /// instance; each list is empty until filled.
         /// </summary>
-        static System.Windows.Controls.RadioButton[] rbbtn = new System.Windows.Controls.RadioButton[7];
-        static System.Windows.Controls.RadioButton[] rbbtnRipple = new System.Windows.Controls.RadioButton[7];
+        static System.Collections.Generic.List<System.Windows.Controls.RadioButton> rbbtnColorBar = new System.Collections.Generic.List<System.Windows.Controls.RadioButton>();
+        static System.Collections.Generic.List<System.Windows.Controls.RadioButton> rbbtnColorBar_Ripple = new System.Collections.Generic.List<System.Windows.Controls.RadioButton>();
     }
 }

@@ -4,7 +4,7 @@ using System.Windows.Controls;
 
 
 
-namespace LannoVik
+namespace StrixKB
 {
     /// <summary>
     /// Interaction logic for Lighting.xaml
@@ -14,11 +14,12 @@ namespace LannoVik
 
         /// <summary>
         /// Effect index 1, 2 and 3 map to device effects 0, 1 and 2. Any other index is saved and
-        /// selected but sends nothing to the device.
+        /// selected but sends nothing to the device. The INI key and cbEffect hold the 0-based
+        /// index (index - 1).
         /// </summary>
         public void SetSyncEffect(int iEffectIndex, int iColorR, int iColorG, int iColorB)
         {
-            IniHelper.getInstance().setProfile("Lighting", "Effect", iEffectIndex.ToString());
+            IniHelper.getInstance().setProfile("Lighting", "Effect", (iEffectIndex - 1).ToString());
 
             EffectModeData[] arrEMD = null;
             arrEMD = new EffectModeData[5];
@@ -39,7 +40,7 @@ namespace LannoVik
             IniHelper.getInstance().setProfile("Lighting", "ColorB", iColorB.ToString());
 
             //update UI
-            cbEffect.SelectedIndex = iEffectIndex;
+            cbEffect.SelectedIndex = iEffectIndex - 1;
             if (iEffectIndex == 1)
             {
                 // Only the R control's flag is raised around all three writes, then cleared.

@@ -7,7 +7,7 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
 
-namespace LannoVik
+namespace StrixKB
 {
     /// <summary>
     /// Lighting.xaml 的互動邏輯

@@ -6,7 +6,6 @@ using Image = System.Windows.Controls.Image;
 using System.Windows.Input;
 using System.Threading;
 using System.Windows.Threading;
-using StrixKB.utility;
 using System;
 using System.Runtime.InteropServices;
 
@@ -21,8 +20,10 @@ namespace StrixKB
         /// Exception text from the handlers goes to an attached debugger through kernel32 and is
         /// not shown to the user.
         /// </summary>
+#if false // repeats Customize_Effect.xaml.cs
         [DllImport("kernel32.dll", EntryPoint = "OutputDebugString")]
         public static extern void OutputDebugString( string message );
+#endif
 
         #region GridBody -> Dots
 

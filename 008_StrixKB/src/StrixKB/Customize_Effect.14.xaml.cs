@@ -6,7 +6,6 @@ using System.Windows.Media;
 using System.Xml.Serialization;
 using System.Windows.Shapes;
 
-using StrixKB.SysClasses;
 
 namespace StrixKB
 {

@@ -1,8 +1,4 @@
-using Aac_Tools.Mail;
-using Aac_Tools.Strix;
-using Shutil;
 using StrixKB;
-using StrixR3Library;
 using System;
 using System.Drawing;
 using System.IO;
@@ -12,10 +8,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Xml.Serialization;
-using static Aac_Tools.Function_Library;
-using static Aac_Tools.Strix.Lighting;
-using static Aac_Tools.Strix.StrixKB_Library;
-using static Aac_Tools.Strix.StrixKB_Shortcut;
 using UserControl = System.Windows.Controls.UserControl;
 using Rectangle = System.Windows.Shapes.Rectangle;
 using Path = System.Windows.Shapes.Path;
@@ -29,9 +21,7 @@ using MouseButtonEventArgs = System.Windows.Input.MouseButtonEventArgs;
 using ProgressBar = System.Windows.Controls.ProgressBar;
 using TextBox = System.Windows.Controls.TextBox;
 using Color = System.Windows.Media.Color;
-using Clipboard = System.Windows.Forms.Clipboard;
 using TextDataFormat = System.Windows.TextDataFormat;
-using View = StrixR3Library.View;
 using ListViewItem = System.Windows.Controls.ListViewItem;
 using Application = System.Windows.Application;
 
@@ -535,7 +525,7 @@ namespace StrixKB
                 RbtnSingleColor_StarsCurrent_Sky.IsChecked = true;
                 m_settings[lvEffect.SelectedIndex].iType3_SkyOnOrSkyOff = 0;
             }
-            if (RbtnOff_SkyStarryNight.IsChecked == true)
+            if (RbtnOff_SkyCurrent.IsChecked == true)
             {
                 m_settings[lvEffect.SelectedIndex].iType3_SkyOnOrSkyOff = 1;
             }

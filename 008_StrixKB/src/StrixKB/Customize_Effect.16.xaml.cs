@@ -11,6 +11,7 @@ namespace StrixKB
 {
     public partial class Customize_Effect : UserControl
     {
+#if false // repeats Customize_Effect.xaml.cs and Customize_Effect.10.xaml.cs
         #region basic
         [DllImport("kernel32.dll")]
         public static extern void OutputDebugString(string message);
@@ -22,6 +23,7 @@ namespace StrixKB
         const int Brightness_75 = 75;
         const int Brightness_100 = 100;
         #endregion
+#endif
         #region array
         /// <summary>
         /// These arrays are indexed as [effect, channel], with channel 0, 1 and 2 for R, G and B.
@@ -41,6 +43,7 @@ namespace StrixKB
 
         #endregion
 
+#if false // repeats Customize_Effect.xaml.cs
         #region other
         bool m_bCurrentColor;
         bool m_bRainDropColor;
@@ -52,6 +55,7 @@ namespace StrixKB
         int m_iLastColorG_RainDrop;
         int m_iLastColorB_RainDrop;
         #endregion
+#endif
 
         #region Current
 
@@ -216,7 +220,7 @@ namespace StrixKB
 
 
                 // keyin value over range => DO NOT UPDATE
-                if (ucColorPicker_RainDrop.RGBtoHSL(ucColorR_RainDrop.getValue(), ucColorG_RainDrop.getValue(), ucColorB_RainDrop.getValue()).Y <= ucColorPicker_Current.TriangleGrid.Height)
+                if (ucColorPicker_RainDrop.RGBtoHSL(ucColorR_RainDrop.getValue(), ucColorG_RainDrop.getValue(), ucColorB_RainDrop.getValue()).Y <= ucColorPicker_RainDrop.TriangleGrid.Height)
                 {
                     // The m_iLastColor fields only ever hold a colour that passed both checks.
                     // They are the values written to the settings below, never the raw text.
@@ -401,12 +405,12 @@ namespace StrixKB
                 if ((ucColorR_RainDrop.getValue() == ucColorG_RainDrop.getValue()) && (ucColorG_RainDrop.getValue() == ucColorB_RainDrop.getValue()))
                 {
                     ucColorPicker_RainDrop.IsEnabled = false;
-                    ucColorPicker_Current.CircleRGB.Visibility = Visibility.Hidden;
+                    ucColorPicker_RainDrop.CircleRGB.Visibility = Visibility.Hidden;
                 }
                 else
                 {
                     ucColorPicker_RainDrop.IsEnabled = true;
-                    ucColorPicker_Current.CircleRGB.Visibility = Visibility.Visible;
+                    ucColorPicker_RainDrop.CircleRGB.Visibility = Visibility.Visible;
                 }
             }
         }
@@ -441,7 +445,7 @@ namespace StrixKB
                 {
                     slider_Saturation_RainDrop.IsEnabled = false;
                     ucColorPicker_RainDrop.IsEnabled = false;
-                    ucColorPicker_Current.CircleRGB.Visibility = Visibility.Hidden;
+                    ucColorPicker_RainDrop.CircleRGB.Visibility = Visibility.Hidden;
                 }
                 else
                 {
@@ -449,12 +453,12 @@ namespace StrixKB
                     if ((ucColorR_RainDrop.getValue() == ucColorG_RainDrop.getValue()) && (ucColorG_RainDrop.getValue() == ucColorB_RainDrop.getValue()))
                     {
                         ucColorPicker_RainDrop.IsEnabled = false;
-                        ucColorPicker_Current.CircleRGB.Visibility = Visibility.Hidden;
+                        ucColorPicker_RainDrop.CircleRGB.Visibility = Visibility.Hidden;
                     }
                     else
                     {
                         ucColorPicker_RainDrop.IsEnabled = true;
-                        ucColorPicker_Current.CircleRGB.Visibility = Visibility.Visible;
+                        ucColorPicker_RainDrop.CircleRGB.Visibility = Visibility.Visible;
                     }
                 }
             }
@@ -471,12 +475,11 @@ namespace StrixKB
                 // Choosing the single sky mode also selects its swatch, so the next colour edit
                 // goes to RainDrop_Sky.
                 RbtnSingleColor_StarsRainDrop_Sky.IsChecked = true;
-                // iType3_SkyOnOrSkyOff is 0 for the sky on and 1 for the sky off. Note that the
-                // off state is read from the StarryNight button.
+                // iType3_SkyOnOrSkyOff is 0 for the sky on and 1 for the sky off.
                 m_settings[lvEffect.SelectedIndex].iType3_SkyOnOrSkyOff = 0;
             }
 
-            if (RbtnOff_SkyStarryNight.IsChecked == true)
+            if (RbtnOff_SkyRainDrop.IsChecked == true)
             {
                 m_settings[lvEffect.SelectedIndex].iType3_SkyOnOrSkyOff = 1;
             }

@@ -91,7 +91,7 @@ namespace StrixKB
                 // Settings are stored flat with 8 entries per column. The key at column i, slot i1
                 // lives at index 8 * i + i1, so column 2, slot 3 is index 19.
                 m_customEffectInfo.customEffectSettings = new System.Collections.Generic.List<CustomEffectSettings>();
-                for (int i = 0; i < this.COL; i++)
+                for (int i = 0; i < COL; i++)
                 {
                     for (int i1 = 0; i1 < 8; i1++)
                     {
@@ -101,7 +101,7 @@ namespace StrixKB
                 }
             }
 
-            for (int i = 0; i < this.COL; i++)
+            for (int i = 0; i < COL; i++)
             {
                 for (int i1 = 0; i1 < 8; i1++)
                 {
@@ -218,7 +218,7 @@ namespace StrixKB
 
             // Looks for keys whose effect number equals the removed list value, using the same
             // 8-per-column layout as CEDefault.
-            for (int i = 0; i < this.COL; i++)
+            for (int i = 0; i < COL; i++)
             {
                 for (int i1 = 0; i1 < 8; i1++)
                 {

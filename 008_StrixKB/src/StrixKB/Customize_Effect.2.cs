@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 
 using System.Windows.Input;
-using LiquidCode.Utility;
 
 using System.Windows.Markup;
 
@@ -483,24 +482,24 @@ namespace StrixKB
                     {
                         // All seven separator locations are set to 255 and all seven RGB triples
                         // are set to zero; the loop covers the three channels of each entry.
-                        m_setting.SeparateLocation_Ripple[0] = 255;
-                        m_setting.SeparateLocation_Ripple[1] = 255;
-                        m_setting.SeparateLocation_Ripple[2] = 255;
-                        m_setting.SeparateLocation_Ripple[3] = 255;
-                        m_setting.SeparateLocation_Ripple[4] = 255;
-                        m_setting.SeparateLocation_Ripple[5] = 255;
-                        m_setting.SeparateLocation_Ripple[6] = 255;
+                        m_settings[lvEffect.SelectedIndex].SeparateLocation_Ripple[0] = 255;
+                        m_settings[lvEffect.SelectedIndex].SeparateLocation_Ripple[1] = 255;
+                        m_settings[lvEffect.SelectedIndex].SeparateLocation_Ripple[2] = 255;
+                        m_settings[lvEffect.SelectedIndex].SeparateLocation_Ripple[3] = 255;
+                        m_settings[lvEffect.SelectedIndex].SeparateLocation_Ripple[4] = 255;
+                        m_settings[lvEffect.SelectedIndex].SeparateLocation_Ripple[5] = 255;
+                        m_settings[lvEffect.SelectedIndex].SeparateLocation_Ripple[6] = 255;
 
 
                         for (i = 0; i <= 2; i++)
                         {
-                            m_setting.SeparateColor_Ripple[0, i] = 0;
-                            m_setting.SeparateColor_Ripple[1, i] = 0;
-                            m_setting.SeparateColor_Ripple[2, i] = 0;
-                            m_setting.SeparateColor_Ripple[3, i] = 0;
-                            m_setting.SeparateColor_Ripple[4, i] = 0;
-                            m_setting.SeparateColor_Ripple[5, i] = 0;
-                            m_setting.SeparateColor_Ripple[6, i] = 0;
+                            m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[0, i] = 0;
+                            m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[1, i] = 0;
+                            m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[2, i] = 0;
+                            m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[3, i] = 0;
+                            m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[4, i] = 0;
+                            m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[5, i] = 0;
+                            m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[6, i] = 0;
                         }
                     }
 

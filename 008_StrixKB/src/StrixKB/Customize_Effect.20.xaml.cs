@@ -1,4 +1,3 @@
-using StrixKB_NS;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Windows.Shapes;
 using System.Windows.Threading;
-using System.Management;
 using System.Windows.Controls.Primitives;
 
 

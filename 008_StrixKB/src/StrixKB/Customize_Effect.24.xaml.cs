@@ -839,12 +839,9 @@ namespace StrixKB
             RBtnStarryNightBrightness_100 = CreateRadioButton(StarryNightBrightness_Checked);
             LblSpeed_StarryNight = new Label();
             img_Dir_StarryNight = new Image();
-            // The Starry night speed buttons use StarryNightSpeed_Checked on Checked but
-            // StarryNightBrightness_Checked on Unchecked. Moving between speeds therefore runs the
-            // brightness handler for the button losing the check.
-            RbtnSpeedShort_DURATION_StarryNight = CreateRadioButton(StarryNightSpeed_Checked, StarryNightBrightness_Checked);
-            RbtnSpeedMedium_DURATION_StarryNight = CreateRadioButton(StarryNightSpeed_Checked, StarryNightBrightness_Checked);
-            RbtnSpeedLong_DURATION_StarryNight = CreateRadioButton(StarryNightSpeed_Checked, StarryNightBrightness_Checked);
+            RbtnSpeedShort_DURATION_StarryNight = CreateRadioButton(StarryNightSpeed_Checked);
+            RbtnSpeedMedium_DURATION_StarryNight = CreateRadioButton(StarryNightSpeed_Checked);
+            RbtnSpeedLong_DURATION_StarryNight = CreateRadioButton(StarryNightSpeed_Checked);
             mask_StarryNight = new Border();
 
             // Quicksand

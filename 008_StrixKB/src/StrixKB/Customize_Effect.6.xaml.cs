@@ -10,11 +10,9 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 
 
-using System.Windows.Forms;
 using System.Timers;
 using System.Runtime.Serialization.Json;
 using System.Windows.Markup;
-using System.Management;
 
 
 

@@ -2,8 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 
-using System.Management;
-using StrixKBApp;
 using Microsoft.Win32;
 
 namespace StrixKB

@@ -1,8 +1,5 @@
 using System;
 
-using System.Security.Cryptography;
-using System.Security.AccessControl;
-using System.Management;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;

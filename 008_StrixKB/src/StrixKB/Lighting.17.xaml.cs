@@ -688,9 +688,12 @@ namespace StrixKB
         {
             // With no buttons passed, params gives an empty array and the loop does nothing.
             // Passing the same button twice subscribes the handler twice, and it then runs twice
-            // for each change of that button.
+            // for each change of that button. The buttons of one call are one radio group.
+            string groupName = System.Guid.NewGuid().ToString();
             foreach (ToggleButton button in buttons)
             {
+                if (button is RadioButton radioButton)
+                    radioButton.GroupName = groupName;
                 // Handlers are only ever added here, never removed. Calling HookLayoutEvents a
                 // second time would double every subscription, so it must run once per instance.
                 button.Checked += handler;

@@ -173,7 +173,7 @@ namespace StrixKB
 
     /// <summary>
     /// Decides what to show each time the page appears. A "Customize Effect" value of 0 loads the
-    /// saved profile, and a value of 1 selects entry 9 and starts the custom effect.
+    /// saved profile, and a value of 1 selects entry 10 (Custom Effect) and starts the custom effect.
     /// </summary>
     private void _IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
     {
@@ -193,9 +193,9 @@ namespace StrixKB
             case 1:
               // The flag is raised before SelectedIndex changes because that assignment raises
               // SelectionChanged synchronously, so any handler it triggers already sees the flag
-              // set. If the index is already 9, no event fires at all.
+              // set. If the index is already 10, no event fires at all.
               this.m_bLoadProfile = true;
-              this.cbEffect.SelectedIndex = 9;
+              this.cbEffect.SelectedIndex = 10;
               Customize_Effect.getInstance().Customize_init();
               break;
           }

@@ -20,8 +20,8 @@ namespace StrixKB
                     break;
                 case 1:
                     m_bLoadProfile = true;
-                    // Index 9 is assumed to be the custom entry in the effect list.
-                    cbEffect.SelectedIndex = 9; 
+                    // Index 10 is the custom entry in the effect list.
+                    cbEffect.SelectedIndex = 10; 
                     Customize_Effect.getInstance().Customize_init();
                     break;
                 case 2:

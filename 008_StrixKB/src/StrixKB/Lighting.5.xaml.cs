@@ -5,8 +5,6 @@ using System.Windows.Threading;
 using System.Windows;
 using System.Windows.Media;
 using System.Diagnostics;
-using StrixKB.Properties;
-using LEDLib;
 
 namespace StrixKB
 {

@@ -1,7 +1,5 @@
 namespace StrixKB
 {
-    using StrixKB.enums;
-    using StrixKB.Logging;
     using System;
     using System.Threading;
     using System.Windows;

@@ -1,11 +1,9 @@
-using StrixKB.SysValue;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using StrixKB.SysHelpers;
 using StrixKB;
 
 namespace StrixKB

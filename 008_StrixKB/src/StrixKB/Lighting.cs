@@ -801,7 +801,7 @@ namespace StrixKB
                 effectModeData[0].byteSelectedEffect = Convert.ToByte((object)6);
                 Interface.getInstance().setEffect((byte)6, effectModeData);
             }
-            else if (this.cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "QuickSand")))
+            else if (this.cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Quicksand")))
             {
                 // QuickSand speed values are 4 for slow, 3 for medium and 1 for fast.
                 bool? isChecked = this.RbtnSpeedSlow_Quicksand.IsChecked;

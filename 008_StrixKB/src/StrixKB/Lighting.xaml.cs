@@ -91,6 +91,8 @@ namespace StrixKB
         int m_iLastColorB_RainDrop = 0;
         #endregion
         #region controls
+        // The controls are created in code (Lighting.17.xaml.cs); this copy of their fields stays out.
+#if XAML_VIEW
         /// <summary>
         /// These are the named controls from the XAML. They stay null until InitializeComponent
         /// connects them.
@@ -521,6 +523,7 @@ namespace StrixKB
         internal Button BtnSave;
         internal Canvas defaultMaskCanvas;
         internal TextBlock tbDefault;
+#endif
         #endregion
         #region constructor
         /// <summary>
@@ -529,9 +532,10 @@ namespace StrixKB
         /// </summary>
         public Lighting()
         {
-            // Named controls are only connected once InitializeComponent has run. Every line below
+            m_instance = this;
+            // The controls are built and wired in InitializeEffectControls. Every line below
             // reads them, so it has to come first.
-            InitializeComponent();
+            InitializeEffectControls();
             // Sync starts checked only when KB_CoverRGB is exactly 1. Load_config, reached through
             // init, unchecks it again when the stored mode is static.
             this.ckSync.IsChecked = (StrixKB._Setting.KB_CoverRGB == 1);
