@@ -10,7 +10,6 @@ using System.Timers;
 using Brushes = System.Windows.Media.Brushes;
 using Color = System.Windows.Media.Color;
 using Spatha;
-using ColorConvert;
 
 namespace Spatha
 {

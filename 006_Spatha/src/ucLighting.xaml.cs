@@ -8,7 +8,6 @@ using Color = System.Windows.Media.Color;
 using ColorConverter = System.Windows.Media.ColorConverter;
 using WinForms = System.Windows.Forms;
 using SPATHALib;
-using Dialog;
 
 namespace Spatha
 {
