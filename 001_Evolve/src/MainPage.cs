@@ -1,23 +1,17 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Pugio;
 
 namespace Evolve
 {
     /// <summary>
-    /// The program's main page: loads the mouse's DLL, opens the mouse and shows the Performance
-    /// and Calibration pages, which read the mouse through EvolveLibProtocol whenever they are shown.
+    /// The program's main page: opens the mouse as Pugio's start does (the mouse speaks Pugio's
+    /// protocol) and shows the Performance and Calibration pages, which read the mouse through
+    /// EvolveLibProtocol whenever they are shown.
     /// </summary>
     public class MainPage : Window
     {
         public const int LANGUAGE_CODE = 1033;
-        // No file names the Evolve mouse's ids; these are Pugio's (003_MacroAgent Define.Pugio),
-        // the mouse whose protocol it speaks.
-        public const int VID = 0x0B05;
-        public const int PID = 0x1846;
-        public const int USAGE = 0x0001;
-        public const int USAGE_PAGE = 0xFF01;
 
         public MainPage()
         {
@@ -25,8 +19,7 @@ namespace Evolve
             Width = 840;
             Height = 600;
             Background = Brushes.Black;
-            Protocol.getInstance().Pugio_LoadDll();
-            Protocol.getInstance().GetHandle(VID, PID, USAGE, USAGE_PAGE);
+            Pugio.MainPage.getInstance().Start();
             Performance.getInstance().LoadMultiLanguages();
             Calibration.getInstance().LoadMultiLanguages();
             TabControl tabs = new TabControl() { Background = Brushes.Black };

@@ -1,16 +1,12 @@
-/* Stand-in for kernel32.dll: LoadLibraryW/A, GetProcAddress and FreeLibrary. A DLL name
+/* Stand-in for kernel32.dll: LoadLibraryA and GetProcAddress. A DLL name
  * ("Pugiop503.dll", or a path ending in it) is loaded as the stand-in built for it,
  * lib<name without .dll>.so, looked for first in the folder that holds this library, then on the
- * dlopen search path. GetProcAddress is dlsym, FreeLibrary dlclose. */
+ * dlopen search path. GetProcAddress is dlsym. */
 #define _GNU_SOURCE
 #include <stdio.h>
 #include <dlfcn.h>
-#include <stdint.h>
-#include <stdlib.h>
 #include <string.h>
 #include <strings.h>
-
-char *kernel32_wide_to_utf8(const uint16_t *wide); /* profile.c */
 
 void *LoadLibraryA(const char *name)
 {
@@ -44,22 +40,9 @@ void *LoadLibraryA(const char *name)
     return module;
 }
 
-void *LoadLibraryW(const uint16_t *name)
-{
-    char *text = kernel32_wide_to_utf8(name);
-    void *module = LoadLibraryA(text);
-    free(text);
-    return module;
-}
-
 void *GetProcAddress(void *module, const char *name)
 {
     if (module == NULL || name == NULL)
         return NULL;
     return dlsym(module, name);
-}
-
-int FreeLibrary(void *module)
-{
-    return module != NULL && dlclose(module) == 0;
 }

@@ -25,6 +25,9 @@ namespace MacroAgent.Tests
         [DllImport("libMacroControl.so")] private static extern int mc_input(int pid, byte[] report, int length);
         [DllImport("libMacroControl.so")] private static extern int mc_key_count();
         [DllImport("libMacroControl.so")] private static extern int mc_key(int index, out int isMouse, out int code, out int flags);
+        [DllImport("libMacroControl.so")] private static extern IntPtr GetHidHandle(int vid, int pid, int usage, int usagePage);
+        [DllImport("libMacroControl.so")] private static extern bool InterruptTransfer_Write(IntPtr hid, byte[] report, int length);
+        [DllImport("libMacroControl.so")] private static extern void CloseHidHandle(IntPtr hid);
 
         static Agent()
         {
@@ -92,6 +95,18 @@ namespace MacroAgent.Tests
             return state;
         }
 
+        /// <summary>A device program switches the mouse to profile index (0-based) with 50 02 index.</summary>
+        public static void ChangeProfile(int pid, int index)
+        {
+            IntPtr hid = GetHidHandle(0x0B05, pid, 1, 0xFF01);
+            byte[] report = new byte[64];
+            report[0] = 0x50;
+            report[1] = 0x02;
+            report[2] = (byte)index;
+            Assert.True(InterruptTransfer_Write(hid, report, report.Length));
+            CloseHidHandle(hid);
+        }
+
         /// <summary>Reports written to the mouse so far, as "pid: hex of the first bytes".</summary>
         public static List<string> Written(int bytes)
         {
@@ -156,8 +171,10 @@ namespace MacroAgent.Tests
         {
             ConstructorInfo create = typeof(InputLanguage).GetConstructor(BindingFlags.Instance | BindingFlags.NonPublic, null,
                 new Type[] { typeof(IntPtr), typeof(CultureInfo), typeof(string) }, null);
-            InputLanguage language = (InputLanguage)create.Invoke(new object[] { IntPtr.Zero, new CultureInfo(culture), culture });
-            typeof(InputLanguage).GetField("current_input", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, language);
+            FieldInfo current = typeof(InputLanguage).GetField("current_input", BindingFlags.Static | BindingFlags.NonPublic);
+            Assert.True(create != null && current != null, "Mono's InputLanguage has no (handle, culture, name) constructor or current_input field");
+            current.SetValue(null, create.Invoke(new object[] { IntPtr.Zero, new CultureInfo(culture), culture }));
+            Assert.Equal(new CultureInfo(culture).KeyboardLayoutId, InputLanguage.CurrentInputLanguage.Culture.KeyboardLayoutId);
         }
     }
 }

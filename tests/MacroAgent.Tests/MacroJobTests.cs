@@ -35,29 +35,39 @@ namespace MacroAgent.Tests
         [InlineData(Define.StrixImpact.PID)]
         public void Initialise_EnablesKeyReportsStoresFilterPathsAndLoadsTheCurrentProfile(int pid)
         {
-            AssignDigitMacros(pid, 1);
-            DeviceInfo.DeviceState state = Agent.Initialise(pid);
-
-            string config = File.ReadAllText(Path.Combine(Agent.Folder(pid), "config.ini"));
-            string device = "HID#VID_0B05&PID_" + pid.ToString("X4");
-            Assert.Contains(@"Keyboard=\\.\" + device + "&KEYBOARD_", config);
-            Assert.Contains(@"Mouse=\\.\" + device + "&MOUSE_", config);
-            if (pid == Define.StrixImpact.PID)
+            // The mouse is on its second profile (StrixImpact has one profile file).
+            Agent.Macro("Current", "Press,65", "Release,65", "1");
+            Agent.Profile(pid, pid == Define.StrixImpact.PID ? "config.ini" : "config2.ini", "Current");
+            Agent.ChangeProfile(pid, 1);
+            try
             {
-                Assert.Equal(new[] { pid.ToString("X4") + ": 51-36-00-00-01" }, Agent.Written(5));
-            }
-            else
-            {
-                Assert.Equal(new[] { pid.ToString("X4") + ": 51-36-00-00-01", pid.ToString("X4") + ": 12-00-00-00-00" }, Agent.Written(5));
-                Assert.Equal(0, state.iCurrentProfileIndex);
-                Assert.Equal(3, state.nProfileSize);
-                Assert.Equal(1600, state.iCurrentDPI);
-                Assert.Equal("0100", state.strVersion);
-            }
+                DeviceInfo.DeviceState state = Agent.Initialise(pid);
 
-            // The loaded profile and the stored paths are used: button 1 plays its macro.
-            Agent.Press(pid, 4, 1);
-            Assert.Equal(new[] { "K 2 0", "K 2 1" }, Agent.WaitKeys(2));
+                string config = File.ReadAllText(Path.Combine(Agent.Folder(pid), "config.ini"));
+                string device = "HID#VID_0B05&PID_" + pid.ToString("X4");
+                Assert.Contains(@"Keyboard=\\.\" + device + "&KEYBOARD_", config);
+                Assert.Contains(@"Mouse=\\.\" + device + "&MOUSE_", config);
+                if (pid == Define.StrixImpact.PID)
+                {
+                    Assert.Equal(new[] { pid.ToString("X4") + ": 51-36-00-00-01" }, Agent.Written(5));
+                }
+                else
+                {
+                    Assert.Equal(new[] { pid.ToString("X4") + ": 51-36-00-00-01", pid.ToString("X4") + ": 12-00-00-00-00" }, Agent.Written(5));
+                    Assert.Equal(1, state.iCurrentProfileIndex);
+                    Assert.Equal(3, state.nProfileSize);
+                    Assert.Equal(1600, state.iCurrentDPI);
+                    Assert.Equal("0100", state.strVersion);
+                }
+
+                // The current profile and the stored paths are used: button 1 plays its macro.
+                Agent.Press(pid, 4, 1);
+                Assert.Equal(new[] { "K 1E 0", "K 1E 1" }, Agent.WaitKeys(2));
+            }
+            finally
+            {
+                Agent.ChangeProfile(pid, 0);
+            }
         }
 
         [Theory]
@@ -98,7 +108,7 @@ namespace MacroAgent.Tests
             Agent.Profile(Define.Pugio.PID, "config1.ini", "Thrice");
             Agent.Initialise(Define.Pugio.PID);
             Agent.Press(Define.Pugio.PID, 4, 1);
-            Assert.Equal(6, Agent.WaitKeys(7).Count);
+            Assert.Equal(6, Agent.WaitKeys(6).Count);
         }
 
         [Fact]

@@ -17,7 +17,7 @@ namespace Pugio.Tests
         }
 
         [Fact]
-        public void CalibrationSave_On_ThenShown_ReadsSurfaceAndDistance()
+        public void CalibrationSave_OnThenOff_ThenShown_ReadsWhatWasSaved()
         {
             Assert.True(evolve.SetCalibration(0, 8, 1));    // list index 1, Mid
             Assert.True(evolve.SetProfile());
@@ -29,13 +29,8 @@ namespace Pugio.Tests
             Mouse.Sent(2, 0x12, 0x00);
             Mouse.Sent(3, 0x12, 0x04);
             Mouse.Sent(4, 0x12, 0x06);
-        }
-
-        [Fact]
-        public void CalibrationSave_Off_ThenShown_ReadsOff()
-        {
-            Assert.True(evolve.SetCalibration(255, 0, 0));
-            Mouse.Sent(0, 0x51, 0x35, 0xFF, 0x00, 0, 0);
+            Assert.True(evolve.SetCalibration(255, 0, 0));  // calibration off
+            Mouse.Sent(6, 0x51, 0x35, 0xFF, 0x00, 0, 0);
             Assert.Equal(0, evolve.GetCalibrationInfo().iType);
         }
 

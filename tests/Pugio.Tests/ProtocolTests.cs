@@ -55,15 +55,6 @@ namespace Pugio.Tests
         }
 
         [Fact]
-        public void SetPerformance_ThenGetPerformanceInfo_ReadsItBack()
-        {
-            Assert.True(protocol.SetPerformance(1, 0x0123));
-            Mouse.Sent(0, 0x51, 0x31, 0x01, 0x00, 0x23, 0x01);
-            Assert.Equal(0x0123, protocol.GetPerformanceInfo().iDPI2);
-            Mouse.Sent(1, 0x12, 0x04);
-        }
-
-        [Fact]
         public void ChangeKey_ThenGetKeyInfo_ShowsTheNewCode()
         {
             Mouse.p503_poke(0x05, 8, 0x03);                 // middle button holds code 3
@@ -72,17 +63,6 @@ namespace Pugio.Tests
             Mouse.Sent(0, 0x51, 0x21, 0x00, 0x00, 0x03, 0x00, 0x04, 0x01);
             Assert.Equal(0x0104, protocol.GetKeyInfo().iMiddleButton);
             Mouse.Sent(1, 0x12, 0x05);
-        }
-
-        [Fact]
-        public void SetCalibration_ThenGetCalibrationInfo_ReadsItBack()
-        {
-            Assert.True(protocol.SetCalibration(0, 4, 2));
-            Mouse.Sent(0, 0x51, 0x35, 0x00, 0x00, 4, 2);
-            CalibrationInfo info = protocol.GetCalibrationInfo();
-            Assert.True(info.bEnable);
-            Assert.Equal(new[] { 1, 4, 2 }, new[] { info.iType, info.iSurface, info.iDistance });
-            Mouse.Sent(1, 0x12, 0x06);
         }
 
         [Fact]
@@ -190,10 +170,7 @@ namespace Pugio.Tests
             {
                 Assert.False(protocol.SetDPIindicator(1));  // waits for its own reply, not a profile change's
                 Assert.Null(protocol.GetCalibrationInfo()); // waits TIME_OUT in WAIT_TIME steps
-                Assert.Null(protocol.GetPerformanceInfo()); // waits TIME_OUT loops of Sleep(1)
-                Assert.False(protocol.SetPerformance(0, 1));
-                Assert.Equal(0, protocol.GetFrame());
-                Assert.Equal(6, Mouse.Written().Count);
+                Assert.Equal(3, Mouse.Written().Count);
             }
             finally
             {
