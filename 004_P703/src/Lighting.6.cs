@@ -87,7 +87,7 @@ namespace P703
             }
             catch (Exception ex)
             {
-                OutputDebugString("[GladiusII][Lighting][Button_Click] Exception: " + ex.Message.ToString());
+                OutputDebugString("[Lighting][Button_Click] Exception: " + ex.Message.ToString());
             }
         }
 

@@ -29,38 +29,29 @@ public class ProtocolTests
         return report;
     }
 
+    /// <summary>
+    /// Save as SetEffect sends it after a comet: static to all areas first, then the chosen effect
+    /// to one area, save, read back.
+    /// </summary>
     [Fact]
-    public void SaveToAllAreas_SetsEffectSavesAndReadsItBack()
+    public void Save_SetsEffectsSavesAndReadsThemBack()
     {
         Protocol protocol = Protocol.getInstance();
         mc_reset();
 
-        Assert.True(protocol.SetEffct(1, 3, 4, 0, 255, 0, 255, false));
+        Assert.True(protocol.SetEffct(0, 3, 0, 0, 1, 1, 1, false));
+        Assert.True(protocol.SetEffct(5, 2, 3, 1, 10, 20, 30, true));
         Assert.True(protocol.SaveProfile());
         EffectInfo info = protocol.GetEffectInfo();
 
-        Assert.Equal(3, mc_written_count());
-        Assert.Equal(new byte[] { 0x51, 0x28, 3, 0, 1, 4, 255, 0, 255, 0, 0 }, Written(0).Take(11));
-        Assert.Equal(new byte[] { 0x50, 0x03 }, Written(1).Take(2));
-        Assert.Equal(new byte[] { 0x12, 0x03 }, Written(2).Take(2));
+        Assert.Equal(4, mc_written_count());
+        Assert.Equal(new byte[] { 0x51, 0x28, 2, 0, 5, 3, 10, 20, 30, 1, 1 }, Written(1).Take(11));
+        Assert.Equal(new byte[] { 0x50, 0x03 }, Written(2).Take(2));
+        Assert.Equal(new byte[] { 0x12, 0x03 }, Written(3).Take(2));
         Assert.NotNull(info);
-        Assert.Equal(new[] { 1, 4, 255, 0, 255 }, new[] { info.iLogoEffectIndex, info.iLogoBrightness, info.iLogoColorR, info.iLogoColorG, info.iLogoColorB });
-        Assert.Equal(new[] { 1, 4, 255, 0, 255 }, new[] { info.iMouseWheelEffectIndex, info.iMouseWheelBrightness, info.iMouseWheelColorR, info.iMouseWheelColorG, info.iMouseWheelColorB });
-        Assert.Equal(new[] { 1, 4, 255, 0, 255 }, new[] { info.iBaseEffectIndex, info.iBaseBrightness, info.iBaseColorR, info.iBaseColorG, info.iBaseColorB });
-    }
-
-    [Fact]
-    public void OneArea_DirectionAndRandom_ReadBackIntoTheirOwnFields()
-    {
-        Protocol protocol = Protocol.getInstance();
-        protocol.SetEffct(0, 3, 0, 0, 1, 1, 1, false);
-
-        Assert.True(protocol.SetEffct(5, 2, 3, 1, 10, 20, 30, true));
-        EffectInfo info = protocol.GetEffectInfo();
-
-        Assert.Equal(new[] { 5, 3, 10, 20, 30 }, new[] { info.iBaseEffectIndex, info.iBaseBrightness, info.iBaseColorR, info.iBaseColorG, info.iBaseColorB });
         Assert.Equal(new[] { 0, 0, 1, 1, 1 }, new[] { info.iLogoEffectIndex, info.iLogoBrightness, info.iLogoColorR, info.iLogoColorG, info.iLogoColorB });
         Assert.Equal(new[] { 0, 0, 1, 1, 1 }, new[] { info.iMouseWheelEffectIndex, info.iMouseWheelBrightness, info.iMouseWheelColorR, info.iMouseWheelColorG, info.iMouseWheelColorB });
+        Assert.Equal(new[] { 5, 3, 10, 20, 30 }, new[] { info.iBaseEffectIndex, info.iBaseBrightness, info.iBaseColorR, info.iBaseColorG, info.iBaseColorB });
         Assert.Equal(1, info.iDirection);
         Assert.True(info.bRandom);
     }
