@@ -152,7 +152,7 @@ namespace PRIVALIO
             return keyChecks;
         }
 
-        private static LinearGradientBrush[] CreateLinearBrushes()
+        internal static LinearGradientBrush[] CreateLinearBrushes()
         {
             LinearGradientBrush[] brushes = new LinearGradientBrush[5];
             for (int i = 0; i < brushes.Length; i++)

@@ -24,10 +24,9 @@ namespace PRIVALIO
 
         const int Count = 5;
 
-        public bool m_bColorPicker = true;
+        public bool m_bColorPicker;
 
         setting m_setting = new setting();
-        SelectedNum rbSelected = new SelectedNum();
 
         // The other design's effect objects (sync, backup).
         IEffectInterface static_mode = new StaticEffect();
@@ -39,7 +38,7 @@ namespace PRIVALIO
 
         // Wave colour bar: stop buttons, preset brushes, stops.
         List<RadioButton> rbbtnColorBar = new List<RadioButton>();
-        LinearGradientBrush[] linearBrush = CreateLinearBrushes();
+        LinearGradientBrush[] linearBrush = Customize_Effect.CreateLinearBrushes();
         LineColorPatternBrush[] StructLineBrush = new LineColorPatternBrush[Count];
         Rectangle rect;
         int count;
@@ -54,8 +53,6 @@ namespace PRIVALIO
         bool m_bLoadProfile;
         bool m_bMoveFlag;
         bool m_bUsingPicker;
-        bool m_bStaticColor;
-        bool m_bBreathingColor;
         bool m_sliderS_LMouseDown;
         bool m_sliderB_LMouseDown;
         bool m_sliderS_LMouseDown_Breathing;
@@ -69,16 +66,6 @@ namespace PRIVALIO
         public static Lighting getInstance()
         {
             return Instance;
-        }
-
-        private static LinearGradientBrush[] CreateLinearBrushes()
-        {
-            LinearGradientBrush[] brushes = new LinearGradientBrush[5];
-            for (int i = 0; i < brushes.Length; i++)
-            {
-                brushes[i] = new LinearGradientBrush { StartPoint = new Point(0, 0.5), EndPoint = new Point(1, 0.5) };
-            }
-            return brushes;
         }
 
         /// <summary>
@@ -174,7 +161,6 @@ namespace PRIVALIO
             {
                 RbtnSingleColor_Breathing.IsChecked = true;
             }
-            m_setting.iTypeRandom = bRandom ? 1 : 0;
             ucColorPicker_Breathing.IsEnabled = !bRandom;
             ucColorPicker_Breathing.CircleRGB.Visibility = bRandom ? Visibility.Hidden : Visibility.Visible;
             slider_Brighness_Breathing.IsEnabled = !bRandom;
@@ -391,10 +377,8 @@ namespace PRIVALIO
 
         private void slider_S_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            // Any value change, including one set in code, clears the picker flag on Lighting and
-            // marks the static colour as slider-chosen.
+            // Any value change, including one set in code, clears the picker flag on Lighting.
             m_bColorPicker = false;
-            m_bStaticColor = true;
 
             // SetHSLParamsFromRGB also sets the slider values in code. Recomputing only while the
             // mouse is held on the slider stops that programmatic change from feeding back into
@@ -438,7 +422,6 @@ namespace PRIVALIO
         private void slider_B_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             m_bColorPicker = false;
-            m_bStaticColor = true;
 
             // Same mouse-held guard as the saturation slider, for the same reason.
             if (m_sliderB_LMouseDown)
@@ -488,7 +471,6 @@ namespace PRIVALIO
         private void slider_Saturation_Breathing_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             m_bColorPicker = false;
-            m_bBreathingColor = true;
 
             if (m_sliderS_LMouseDown_Breathing)
             {
@@ -524,7 +506,6 @@ namespace PRIVALIO
         private void slider_Brighness_Breathing_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             m_bColorPicker = false;
-            m_bBreathingColor = true;
 
             if (m_sliderB_LMouseDown_Breathing)
             {

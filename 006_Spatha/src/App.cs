@@ -11,7 +11,7 @@ namespace Spatha
         {
             if (!DeviceInfo.getInstance().Find())
             {
-                MessageBox.Show("No mouse found.", "Spatha");
+                MessageBox.Show("No mouse found.");
                 return;
             }
             new App().Run(new MainPage());

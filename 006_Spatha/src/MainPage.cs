@@ -32,7 +32,6 @@ namespace Spatha
         public MainPage()
         {
             m_instance = this;
-            Title = "Spatha";
             SizeToContent = SizeToContent.WidthAndHeight;
             for (int i = 0; i < profile_info.Length; i++)
             {

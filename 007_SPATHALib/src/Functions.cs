@@ -93,7 +93,8 @@ namespace SPATHALib
 
         /// <summary>
         /// Asks the device for its power state: byte 4 of the reply is the battery level and
-        /// byte 6 the charging state (Lib command 0x6F).
+        /// byte 6 the charging state (Lib command 0x6F). Nothing in the repo gives the request's
+        /// bytes: it is 0x6E's C4 06 02 query with 01 in place of 02.
         /// </summary>
         public static byte[] GetPowerStatus(String strDevicePath)
         {
@@ -102,7 +103,8 @@ namespace SPATHALib
 
         /// <summary>
         /// Makes iProfile the active profile and polls the profile register (the same 0xDF 0x19
-        /// query Lib uses) until its low nibble shows it, at most iTimes times.
+        /// query Lib uses) until its low nibble shows it, at most iTimes times. Nothing in the
+        /// repo gives the switch command: it is C4 (as Lib's mode commands) on register 0x19.
         /// </summary>
         public static bool ChangeProfile(String strDevicePath, byte iProfile, int iTimes)
         {
@@ -248,9 +250,10 @@ namespace SPATHALib
 
         /// <summary>
         /// Device form of a macro file (the suite's format: "Press,vk", "Release,vk", "Delay,ms"
-        /// lines, the repeat count on the last line; 0 loops). Byte 0 is the repeat count, then one
-        /// entry per line: 0x01 usage (press), 0x02 usage (release), 0x03 low high (delay in ms),
-        /// and 0x00 ends the macro. Lines with no known key are left out.
+        /// lines, the repeat count on the last line; 0 loops). Nothing in the repo gives the
+        /// device form, so it is the plainest one: byte 0 is the repeat count, then one entry per
+        /// line: 0x01 usage (press), 0x02 usage (release), 0x03 low high (delay in ms), and 0x00
+        /// ends the macro. Lines with no known key are left out.
         /// </summary>
         public static byte[] loadmacrofile(String[] strMacroData)
         {
@@ -293,9 +296,10 @@ namespace SPATHALib
         private static readonly byte[] LightingModes = { 0x01, 0x0A, 0x05, 0x06, 0x0C, 0x0B, 0x0E };
 
         /// <summary>
-        /// The lighting entry back in the layout of the 0x20 packet the page sends: [0] zone,
-        /// [1] effect, [4]/[5] wired/wireless brightness (0..4), [6..8] static colour, [9..14] the
-        /// two breathing colours, [15..50] the twelve cycle colours, [51..53] the reactive colour.
+        /// The lighting entry back in the layout the page saves the 0x20 packet in (save_profile):
+        /// [0] zone, [1] and [2] effect, [4]/[5] wired/wireless brightness (0..4), [6..8] static
+        /// colour, [9..14] the two breathing colours, [15..50] the twelve cycle colours, [51..53]
+        /// the reactive colour.
         /// </summary>
         private static byte[] GetbyteLightingInfo(byte[] byteProfileData, byte byteProfile, int iEntry, byte byteZone)
         {
@@ -303,7 +307,7 @@ namespace SPATHALib
             int iBase = byteProfile * 0x100 + iEntry;
             byteInfo[0] = byteZone;
             int iEffect = Array.IndexOf(LightingModes, byteProfileData[iBase]);
-            byteInfo[1] = (byte)(iEffect < 0 ? 0 : iEffect);
+            byteInfo[1] = byteInfo[2] = (byte)(iEffect < 0 ? 0 : iEffect);
             // The brightness byte is wireless·56 + wired·3.5 truncated (see Lib, command 0x20).
             int iLevel = byteProfileData[iBase + 1];
             byteInfo[5] = (byte)Math.Min(iLevel / 56, 4);
@@ -335,7 +339,11 @@ namespace SPATHALib
             return GetbyteLightingInfo(byteProfileData, byteProfile, SideButtonEntry, 0x03);
         }
 
-        /// <summary>[0] active profile, [1] default profile (LoadProfileNum's two nibbles), [2] battery level, [3] charging state.</summary>
+        /// <summary>
+        /// [0] active profile, [1] default profile (LoadProfileNum's two nibbles), [2] battery
+        /// level, [3] charging state. No command or reader in the repo gives this layout (the host
+        /// reads [0]), so it is the plainest one.
+        /// </summary>
         public static byte[] GetbyteDeviceInfo(String strDevicePath, byte[] byteProfileData, byte byteProfile, byte byteProfileNum)
         {
             byte[] byteInfo = new byte[64];
@@ -350,7 +358,10 @@ namespace SPATHALib
             return byteInfo;
         }
 
-        /// <summary>Button slots 0-6 (5 bytes each, from block offset 131), in slot order.</summary>
+        /// <summary>
+        /// Button slots 0-6 as commands 0x42/0x43 store them (5 bytes each, from block offset 131).
+        /// No reader in the repo gives a layout, so the slots are handed out as stored.
+        /// </summary>
         public static byte[] GetbyteButtonsInfo1(byte[] byteProfileData, byte byteProfile)
         {
             byte[] byteInfo = new byte[64];
@@ -368,7 +379,8 @@ namespace SPATHALib
 
         /// <summary>
         /// The LED settings of commands 0x10-0x14 and 0x30 as stored: [0..7] block offsets 0-7,
-        /// [8] offset 0x0C, [9] 0xC9, [10] 0xCA (effect), [11] 0xCB (speed), [12] 0xCC.
+        /// [8] offset 0x0C, [9] 0xC9, [10] 0xCA (effect), [11] 0xCB (speed), [12] 0xCC. No reader
+        /// in the repo gives a layout, so the bytes are handed out as stored.
         /// </summary>
         public static byte[] GetbytePerformanceInfo(byte[] byteProfileData, byte byteProfile)
         {
@@ -396,7 +408,10 @@ namespace SPATHALib
             return byteInfo;
         }
 
-        /// <summary>The bytes of the block after the calibration byte (offsets 0xD1-0xFF), which no command edits.</summary>
+        /// <summary>
+        /// The bytes of the block after the calibration byte (offsets 0xD1-0xFF), which no command
+        /// edits. Nothing in the repo gives this layout, so they are handed out as stored.
+        /// </summary>
         public static byte[] GetbytePowerInfo(byte[] byteProfileData, byte byteProfile)
         {
             byte[] byteInfo = new byte[64];

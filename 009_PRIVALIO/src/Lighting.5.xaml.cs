@@ -667,8 +667,8 @@ namespace PRIVALIO
         private void OnClick(object sender, RoutedEventArgs e)
         {
             // The custom-effect button opens a window here; the dialog is modal and owned by
-            // the main window. Save sends the chosen effect; the other buttons that share this
-            // handler do nothing in it.
+            // the main window. Save sends the chosen effect, Default clears the custom effect's
+            // keys; the wave buttons that share this handler do nothing in it.
             if (sender as Button == btnCustomEffectSetting)
             {
                 CustomEffect window = new CustomEffect();
@@ -678,6 +678,10 @@ namespace PRIVALIO
             else if (sender as Button == BtnSave)
             {
                 SaveEffect();
+            }
+            else if (sender as Button == BtnDefault)
+            {
+                new Customize_Effect().CEDefault();
             }
         }
     }

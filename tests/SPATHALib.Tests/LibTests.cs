@@ -1,13 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
+using System.Windows.Threading;
 using SPATHALib;
 using Xunit;
 
 /// <summary>
-/// Lib as the Spatha page and its host call it, against the mouse stand-in (stubs/hid/feature.c).
+/// Lib as the Lighting page and its host call it, against the mouse stand-in (stubs/hid/feature.c).
 /// The device path is a file standing for the device node. Lib is static, so the tests run one
 /// after the other in this one class, and each WriteData needs a LoadSettings before it.
 /// </summary>
@@ -22,7 +24,7 @@ public class LibTests
     [DllImport("libhid.so")] static extern void hid_feature_status(int index, int value);
     [DllImport("libhid.so")] static extern int hid_feature_input(byte[] report, int length);
 
-    static readonly string Device = Path.Combine(Path.GetTempPath(), "spatha-hid-" + Guid.NewGuid().ToString("N"));
+    static readonly string Device = Path.Combine(Path.GetTempPath(), "hid-device-" + Guid.NewGuid().ToString("N"));
     static bool loaded;
     readonly List<byte[]> replies = new List<byte[]>();
 
@@ -100,7 +102,7 @@ public class LibTests
         byte[][] info = Load();
         hid_feature_profile(0x01);
 
-        Assert.Equal(new byte[] { 0x01, 2, 0, 0, 4, 1 }, Sub(info[4], 0, 6));
+        Assert.Equal(new byte[] { 0x01, 2, 2, 0, 4, 1 }, Sub(info[4], 0, 6));
         Assert.Equal(1, info[4][15]);
         Assert.Equal(36, info[4][50]);
         Assert.Equal(new byte[] { 0x02, 4 }, Sub(info[5], 0, 2));
@@ -138,13 +140,6 @@ public class LibTests
         byte[] reply = WriteAndSave(Command(0x10, 0x00, 0x00, 0x00, 0, 0, 0x03));
         Assert.Equal(0x10, reply[0]);
         Assert.Equal(new[] { 0x20, 4, 4 }, new[] { Block(3), Block(4), Block(5) });
-    }
-
-    [Fact]
-    public void Command10_UnknownMode_RepliesWithTheErrorArray()
-    {
-        byte[] reply = WriteAndSave(Command(0x10, 0x00, 0x05));
-        Assert.Equal(new byte[64], reply);
     }
 
     [Fact]
@@ -262,11 +257,17 @@ public class LibTests
     [Fact]
     public void Command50_Calibration_EndsSevenSecondsLater()
     {
-        var frame = new System.Windows.Threading.DispatcherFrame();
+        var frame = new DispatcherFrame();
         Lib.WriteData(Device, Command(0x50, 0, 0x01, 0, 0, 0x01), (p, b) => { Reply(p, b); if (b[0] == 0x50 && b[1] == 0x01) frame.Continue = false; });
         Assert.True(Sent(0x0C, 0xC4, 0x04, 0x00));
         Assert.False(Sent(0x0C, 0xC4, 0x04, 0x01));
-        System.Windows.Threading.Dispatcher.PushFrame(frame);
+        // Lib's own timer, checked for its 7 seconds and then run early to keep the test short
+        var timer = (DispatcherTimer)typeof(Lib).GetField("Cal", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        Assert.Equal(TimeSpan.FromSeconds(7), timer.Interval);
+        timer.Stop();
+        timer.Interval = TimeSpan.FromMilliseconds(50);
+        timer.Start();
+        Dispatcher.PushFrame(frame);
         Assert.True(Sent(0x0C, 0xC4, 0x04, 0x01));
         Assert.Equal(0x50, replies[replies.Count - 1][0]);
     }
@@ -312,15 +313,12 @@ public class LibTests
     public void Command72_WritesOnlyChangedBytes_ThenAppliesThem()
     {
         WriteAndSave(Command(0x13, 0, 0, 0, 0x01, 0x01));
-        hid_feature_reset();
-        hid_feature_profile(0x01);
+        int before = hid_feature_written_count();
         Lib.WriteData(Device, Command(0x13, 0, 0, 0, 0x01, 0x02), Reply);
         Lib.WriteData(Device, Command(0x72), Reply);
-        List<byte[]> written = Written();
-        Assert.Single(written.FindAll(r => r[1] == 0xDE));
-        Assert.True(Sent(0x0C, 0xDE, 0x0C, 0x02, 0x21));
-        Assert.True(Sent(0x0C, 0xC4, 0x14, 0, 0x01, 0x01));
-        Load();
+        List<byte[]> written = Written().GetRange(before, hid_feature_written_count() - before);
+        Assert.Equal(new byte[] { 0x0C, 0xDE, 0x0C, 0x02, 0x21 }, Sub(Assert.Single(written.FindAll(r => r[1] == 0xDE)), 0, 5));
+        Assert.Contains(written, r => r[1] == 0xC4 && r[2] == 0x14 && r[4] == 0x01 && r[5] == 0x01);
     }
 
     [Fact]

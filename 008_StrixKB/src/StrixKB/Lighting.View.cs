@@ -69,7 +69,6 @@ namespace StrixKB
                 slider_Saturation_RainDrop, slider_Brighness_RainDrop, sliderColorBar_Wave, sliderColorBar_Ripple })
             {
                 slider.Style = sliderStyle;
-                slider.Maximum = 1;
                 slider.ApplyTemplate();
             }
             ControlTemplate patternTemplate = (ControlTemplate)XamlReader.Parse(PatternTemplate);
