@@ -16,11 +16,11 @@ namespace StrixKB
     /// </summary>
     public partial class Customize_Effect : UserControl
     {
+#if false // repeats Customize_Effect.xaml.cs
         /// <summary>
         /// Exception text from the handlers goes to an attached debugger through kernel32 and is
         /// not shown to the user.
         /// </summary>
-#if false // repeats Customize_Effect.xaml.cs
         [DllImport("kernel32.dll", EntryPoint = "OutputDebugString")]
         public static extern void OutputDebugString( string message );
 #endif

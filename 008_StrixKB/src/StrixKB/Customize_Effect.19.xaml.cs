@@ -285,34 +285,34 @@ namespace StrixKB
             string stCurrent = MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Current");
             string stRainDrop = MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Rain Drop");
 
-            if (stStatic == lvEffect.SelectedValue.ToString())
+            if (lvEffect.SelectedValue.ToString().Contains(stStatic))
                 return 0;
 
-            if (stBreathing == lvEffect.SelectedValue.ToString())
+            if (lvEffect.SelectedValue.ToString().Contains(stBreathing))
                 return 1;
 
-            if (stColorCycle == lvEffect.SelectedValue.ToString())
+            if (lvEffect.SelectedValue.ToString().Contains(stColorCycle))
                 return 2;
 
-            if (stWave == lvEffect.SelectedValue.ToString())
+            if (lvEffect.SelectedValue.ToString().Contains(stWave))
                 return 4;
 
-            if (stRipple == lvEffect.SelectedValue.ToString())
+            if (lvEffect.SelectedValue.ToString().Contains(stRipple))
                 return 5;
 
-            if (stReactive == lvEffect.SelectedValue.ToString())
+            if (lvEffect.SelectedValue.ToString().Contains(stReactive))
                 return 3;
 
-            if (stStarrynight == lvEffect.SelectedValue.ToString())
+            if (lvEffect.SelectedValue.ToString().Contains(stStarrynight))
                 return 6;
 
-            if (stQuicksand == lvEffect.SelectedValue.ToString())
+            if (lvEffect.SelectedValue.ToString().Contains(stQuicksand))
                 return 7;
 
-            if (stCurrent == lvEffect.SelectedValue.ToString())
+            if (lvEffect.SelectedValue.ToString().Contains(stCurrent))
                 return 8;
 
-            if (stRainDrop == lvEffect.SelectedValue.ToString())
+            if (lvEffect.SelectedValue.ToString().Contains(stRainDrop))
                 return 9;
 
             // An unmatched name also returns 0, so it cannot be told apart from Static.

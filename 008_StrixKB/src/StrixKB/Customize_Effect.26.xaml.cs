@@ -149,6 +149,13 @@ namespace StrixKB
                     int[] level1 = LoadColor(saved.strColorLevel1R, saved.strColorLevel1G, saved.strColorLevel1B);
                     int[] level2 = LoadColor(saved.strColorLevel2R, saved.strColorLevel2G, saved.strColorLevel2B);
                     int[] background = LoadColor(saved.strBackGroundColorR, saved.strBackGroundColorG, saved.strBackGroundColorB);
+                    // LoadSettings shows the colour levels from these arrays, which the save wrote.
+                    for (int c = 0; c < COLOR; c++)
+                    {
+                        iCEColorLevel1[lvEffect.SelectedIndex, c] = level1[c];
+                        iCEColorLevel2[lvEffect.SelectedIndex, c] = level2[c];
+                        iCEBackgroundColor[lvEffect.SelectedIndex, c] = background[c];
+                    }
                     iBrightness = LoadValue(saved.strLightness);
                     iRandom = LoadValue(saved.strColor_Random);
                     iSingleDouble = LoadValue(saved.strSingleDouble);
