@@ -3,8 +3,8 @@ using System.Collections.Generic;
 /// <summary>
 /// The texts the keyboard pages show, by language code. The pages compare list entries with
 /// these texts, so an effect's text must be the same wherever it is asked for. A code without a
-/// table of its own gets the English text; a text no table holds (the Upgrade window's English
-/// texts) comes back as its key.
+/// table of its own gets the English text; a text no table holds (the Upgrade window's title and
+/// warning, which name the maker) comes back as its key.
 /// </summary>
 public class MultiLang
 {
@@ -28,6 +28,9 @@ public class MultiLang
                 { "Current", "Current" },
                 { "Rain Drop", "Rain Drop" },
                 { "Off", "Off" },
+                { "Custom Effect", "Custom Effect" },
+                { "Finished", "Finished" },
+                { "Firmware update is completed!", "Firmware update is completed!" },
             }
         },
     };

@@ -27,7 +27,6 @@ namespace Keyboard.Tests
             mc_reset();
             if (Directory.Exists(IniHelper.PROFILE_DIR))
                 Directory.Delete(IniHelper.PROFILE_DIR, true);
-            ProtocolDefine.iProfile = 0;
             IniHelper.getInstance().setCEProfileIndex(1);
         }
 

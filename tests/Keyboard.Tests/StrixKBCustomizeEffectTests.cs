@@ -69,42 +69,56 @@ namespace Keyboard.Tests
         }
 
         [Fact]
-        public void DeletingAGroupShiftsTheListAndDropsTheLastIndex()
+        public void DeletingTheLastEffectAndSavingClearsTheKeysAndSendsStatic()
         {
             IniHelper ini = IniHelper.getInstance();
-            ini.setCEProfile("Profile", "Group Listview Count", "3");
-            ini.setCEProfile("List View", "Index1", "0");
-            ini.setCEProfile("List View", "Index2", "4");
-            ini.setCEProfile("List View", "Index3", "5");
-            // The list shift of the delete (iIndex 0); the last copy reads one key past the count.
-            int iIndex = 0;
-            int iTotalCount = Convert.ToInt32(ini.getCEProfile("Profile", "Group Listview Count"));
-            int iListIndex = Convert.ToInt32(ini.getCEProfile("List View", "Index" + (iIndex + 1)));
-            for (int i = iIndex; i < iTotalCount; i++)
-                ini.setCEProfile("List View", "Index" + (i + 1).ToString(), ini.getCEProfile("List View", "Index" + (i + 2)));
+            CustomEffectInfo m_customEffectInfo = NewCustomEffectInfo("1");
+            m_customEffectInfo.customEffectSettings[8 * 3 + 2].strIscheck = "1";
+            // OnClick(btnDelete) removes the only group and stores the new count.
+            ini.setCEProfile("Profile", "Group Listview Count", "0");
+            // OnClick(btnSave) with nothing selected: deleteLvItems, then the plain static effect.
+            m_customEffectInfo.customEffectSettings[8 * 3 + 2].strIscheck = "0";
+            XmlHelper.getInstance().WriteCustomEffectProfile(1, m_customEffectInfo);
+            ini.setCEProfile("GamingPresets", "ckAll", "0");
+            EffectModeData[] tempEffect = NewRecords(5);
+            tempEffect[0].byteLightness = 100;
+            tempEffect[0].byteSpeed = 255;
+            ini.setCEProfile("Profile", "Customize Effect", "2");
+            ini.setProfile("Lighting", "Effect", "0");
 
-            Assert.Equal(0, iListIndex);
-            Assert.Equal("4", ini.getCEProfile("List View", "Index1"));
-            Assert.Equal("5", ini.getCEProfile("List View", "Index2"));
-            Assert.Null(ini.getCEProfile("List View", "Index3"));
+            Assert.True(Interface.getInstance().setEffect(0, tempEffect));
+
+            Assert.Equal("0", XmlHelper.getInstance().ReadCustomEffectProfile(1).customEffectSettings[8 * 3 + 2].strIscheck);
+            // Lighting's custom effect button then opens the editor without loading.
+            Assert.Equal(2, Convert.ToInt32(ini.getCEProfile("Profile", "Customize Effect")));
+            Assert.Equal(new byte[] { 0, 5, 0, 100, 255 }, Slice(Received(Interface.SET_EFFECT), 0, 5));
         }
 
         [Fact]
-        public void RestoreDefaultsReplacesTheStoredEffectsAndSendsNothing()
+        public void RestoreDefaultsResetsEveryKeyAndSendsNothing()
         {
-            CustomEffectInfo saved = NewCustomEffectInfo("3");
-            foreach (CustomEffectSettings settings in saved.customEffectSettings)
-                settings.strPattern07_Color_Proporty = "a longer text than the defaults leave in the file";
-            XmlHelper.getInstance().WriteCustomEffectProfile(2, saved);
+            CustomEffectInfo m_customEffectInfo = NewCustomEffectInfo("999");
+            m_customEffectInfo.customEffectSettings[8 * 3 + 2].strEffect = "1";
+            m_customEffectInfo.customEffectSettings[8 * 3 + 2].strColorLevel1B = "128";
+            XmlHelper.getInstance().WriteCustomEffectProfile(1, m_customEffectInfo);
 
-            // CEDefault: every key back to 999, to the XML and the INI only.
-            XmlHelper.getInstance().WriteCustomEffectProfile(2, NewCustomEffectInfo("999"));
-            IniHelper.getInstance().setCEProfile("Profile", "Default", "1");
+            // CEDefault: every key not yet 999 back to 999, in the INI and the XML only.
+            for (int i = 0; i < 16; i++)
+            {
+                for (int i1 = 0; i1 < 8; i1++)
+                {
+                    if (Convert.ToInt32(m_customEffectInfo.customEffectSettings[8 * i + i1].strEffect) != 999)
+                    {
+                        IniHelper.getInstance().setCEProfile("KeyAssignment-" + i.ToString() + "," + i1.ToString(), "Effect", "999");
+                        m_customEffectInfo.customEffectSettings[8 * i + i1].strEffect = "999";
+                    }
+                }
+            }
+            XmlHelper.getInstance().WriteCustomEffectProfile(1, m_customEffectInfo);
 
-            List<CustomEffectSettings> stored = XmlHelper.getInstance().ReadCustomEffectProfile(2).customEffectSettings;
-            Assert.Equal(128, stored.Count);
+            List<CustomEffectSettings> stored = XmlHelper.getInstance().ReadCustomEffectProfile(1).customEffectSettings;
             Assert.All(stored, settings => Assert.Equal("999", settings.strEffect));
-            Assert.All(stored, settings => Assert.Null(settings.strPattern07_Color_Proporty));
+            Assert.Contains("[KeyAssignment-3,2]\r\nEffect=999", ProfileFile("CustomEffect1.ini"));
             Assert.Equal(0, mc_written_count());
         }
 
