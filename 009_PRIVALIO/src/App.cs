@@ -14,7 +14,7 @@ namespace PRIVALIO
             App app = new App();
             // The Lighting page keeps a custom effect window it never shows (its sync object).
             app.ShutdownMode = ShutdownMode.OnMainWindowClose;
-            app.Resources.MergedDictionaries.Add((ResourceDictionary)LoadComponent(new Uri("/PRIVALIO;component/Styles.xaml", UriKind.Relative)));
+            app.Resources.MergedDictionaries.Add((ResourceDictionary)LoadComponent(new Uri("/PRIVALIO;component/src/Styles.xaml", UriKind.Relative)));
             app.Run(MainPage.getInstance());
         }
     }
