@@ -41,7 +41,6 @@ public class MessageReceiver
 
     private static readonly List<MessageReceiver> m_receivers = new List<MessageReceiver>();
     private readonly WndProcDelegate m_wndProc;
-    private readonly IntPtr m_hWnd;
 
     public event EventHandler<MessageEventArgs> WndProc;
 
@@ -57,7 +56,7 @@ public class MessageReceiver
         RegisterClass(ref wndClass);
 
         // Style 0 leaves the window hidden.
-        m_hWnd = CreateWindowEx(0, className, windowName, 0, 0, 0, 0, 0, IntPtr.Zero, IntPtr.Zero, hInstance, IntPtr.Zero);
+        CreateWindowEx(0, className, windowName, 0, 0, 0, 0, 0, IntPtr.Zero, IntPtr.Zero, hInstance, IntPtr.Zero);
 
         lock (m_receivers)
         {

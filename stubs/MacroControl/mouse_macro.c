@@ -1,16 +1,15 @@
 /* Stand-in for the four mice that the macro agent serves (pids 0x1845, 0x1877, 0x1846, 0x1847)
- * behind MacroControl.dll: a device personality of macrocontrol.c. Each mouse keeps its own
- * memory: the key-report setting (0x51 0x36, echoed), the current profile (set with
- * 0x50 0x02 <index>, echoed) and its fixed firmware facts, and answers 0x12 0x00 (device info)
- * from it: bytes 4-7 version, 8 profile count, 9 effect count, 10 current profile, 11 DPI index,
- * 12 DPI (raw steps of 100). */
+ * behind MacroControl.dll: a device personality of macrocontrol.c. Each mouse echoes the
+ * key-report setting (0x51 0x36), keeps its current profile (set with 0x50 0x02 <index>, echoed)
+ * beside its fixed firmware facts, and answers 0x12 0x00 (device info) from them: bytes 4-7
+ * version, 8 profile count, 9 effect count, 10 current profile, 11 DPI index, 12 DPI (raw steps
+ * of 100). */
 #include <pthread.h>
 #include <string.h>
 #include "macrocontrol_device.h"
 
 struct mouse {
     int pid;
-    int key_report;
     int profile;
     int dpi_index;
     int dpi;
@@ -18,10 +17,10 @@ struct mouse {
 
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static struct mouse mice[] = {
-    { 0x1845, 0, 0, 1, 15 },
-    { 0x1877, 0, 0, 1, 15 },
-    { 0x1846, 0, 0, 1, 15 },
-    { 0x1847, 0, 0, 1, 15 },
+    { 0x1845, 0, 1, 15 },
+    { 0x1877, 0, 1, 15 },
+    { 0x1846, 0, 1, 15 },
+    { 0x1847, 0, 1, 15 },
 };
 
 static int answer(struct mouse *m, const unsigned char *report, int len, unsigned char reply[64])
@@ -31,7 +30,6 @@ static int answer(struct mouse *m, const unsigned char *report, int len, unsigne
         return 0;
     pthread_mutex_lock(&lock);
     if (report[0] == 0x51 && report[1] == 0x36) {
-        m->key_report = report[4];
         memcpy(reply, report, n);
     } else if (report[0] == 0x50 && report[1] == 0x02) {
         m->profile = report[2];

@@ -1,4 +1,4 @@
-/* Stand-in for kernel32.dll: CreateFileW / CreateFileA (open(2) of the path, '\\' -> '/'),
+/* Stand-in for kernel32.dll: CreateFileA (open(2) of the path, '\\' -> '/'),
  * CloseHandle and GetLastError (the last error of this library's calls on this thread). A handle
  * is the file descriptor; INVALID_HANDLE_VALUE is -1. Access 0 (attribute queries only) opens
  * the path without reading or writing it. */
@@ -9,8 +9,7 @@
 #include <stdlib.h>
 #include <unistd.h>
 
-char *kernel32_wide_to_utf8(const uint16_t *wide); /* profile.c */
-char *kernel32_unix_path(const char *path);        /* profile.c */
+char *kernel32_unix_path(const char *path); /* profile.c */
 
 #define GENERIC_READ 0x80000000u
 #define GENERIC_WRITE 0x40000000u
@@ -51,15 +50,6 @@ void *CreateFileA(const char *name, unsigned int access, unsigned int share, voi
                   unsigned int creation, unsigned int attributes, void *template_file)
 {
     return create_file(name, access, creation);
-}
-
-void *CreateFileW(const uint16_t *name, unsigned int access, unsigned int share, void *security,
-                  unsigned int creation, unsigned int attributes, void *template_file)
-{
-    char *name8 = kernel32_wide_to_utf8(name);
-    void *handle = create_file(name8, access, creation);
-    free(name8);
-    return handle;
 }
 
 int CloseHandle(void *handle)

@@ -1,8 +1,7 @@
-/* Stand-in for kernel32.dll: GetPrivateProfileStringW/A and WritePrivateProfileStringW/A on real
- * INI files. W strings are UTF-16 (as CharSet.Unicode passes them), A strings are plain char
- * strings; files are kept as UTF-8 text with CRLF line ends. Backslashes in paths become '/'.
- * Sections and keys match without regard to ASCII case, as on Windows. Also holds the string
- * helpers file.c uses. */
+/* Stand-in for kernel32.dll: GetPrivateProfileStringW and WritePrivateProfileStringW on real
+ * INI files. Strings are UTF-16 (as CharSet.Unicode passes them); files are kept as UTF-8 text
+ * with CRLF line ends. Backslashes in paths become '/'. Sections and keys match without regard
+ * to ASCII case, as on Windows. Also holds the path helper file.c uses. */
 #include <ctype.h>
 #include <pthread.h>
 #include <stdint.h>
@@ -14,7 +13,7 @@
 static pthread_mutex_t profile_lock = PTHREAD_MUTEX_INITIALIZER;
 
 /* UTF-16 string -> malloc'd UTF-8 string (NULL stays NULL). */
-char *kernel32_wide_to_utf8(const uint16_t *wide)
+static char *wide_to_utf8(const uint16_t *wide)
 {
     size_t n = 0, i = 0;
     char *out;
@@ -251,28 +250,11 @@ static int profile_write(const char *section, const char *key, const char *value
     return ok;
 }
 
-unsigned int GetPrivateProfileStringA(const char *section, const char *key, const char *def,
-                                      char *buffer, unsigned int size, const char *file)
-{
-    char *value = profile_read(section, key, file);
-    const char *text = value ? value : (def ? def : "");
-    unsigned int n = 0;
-    if (size > 0) {
-        n = (unsigned int)strlen(text);
-        if (n > size - 1)
-            n = size - 1;
-        memcpy(buffer, text, n);
-        buffer[n] = '\0';
-    }
-    free(value);
-    return n;
-}
-
 unsigned int GetPrivateProfileStringW(const uint16_t *section, const uint16_t *key, const uint16_t *def,
                                       uint16_t *buffer, unsigned int size, const uint16_t *file)
 {
-    char *section8 = kernel32_wide_to_utf8(section), *key8 = kernel32_wide_to_utf8(key);
-    char *def8 = kernel32_wide_to_utf8(def), *file8 = kernel32_wide_to_utf8(file);
+    char *section8 = wide_to_utf8(section), *key8 = wide_to_utf8(key);
+    char *def8 = wide_to_utf8(def), *file8 = wide_to_utf8(file);
     char *value = profile_read(section8, key8, file8);
     int n = utf8_to_wide(value ? value : (def8 ? def8 : ""), buffer, (int)size);
     free(section8);
@@ -283,16 +265,11 @@ unsigned int GetPrivateProfileStringW(const uint16_t *section, const uint16_t *k
     return (unsigned int)n;
 }
 
-int WritePrivateProfileStringA(const char *section, const char *key, const char *value, const char *file)
-{
-    return profile_write(section, key, value ? value : "", file);
-}
-
 int WritePrivateProfileStringW(const uint16_t *section, const uint16_t *key, const uint16_t *value,
                                const uint16_t *file)
 {
-    char *section8 = kernel32_wide_to_utf8(section), *key8 = kernel32_wide_to_utf8(key);
-    char *value8 = kernel32_wide_to_utf8(value), *file8 = kernel32_wide_to_utf8(file);
+    char *section8 = wide_to_utf8(section), *key8 = wide_to_utf8(key);
+    char *value8 = wide_to_utf8(value), *file8 = wide_to_utf8(file);
     int ok = profile_write(section8, key8, value8 ? value8 : "", file8);
     free(section8);
     free(key8);
