@@ -21,6 +21,7 @@ namespace Microsoft.Windows.Controls
         private const double OuterRadius = 75;
         private const double InnerRadius = 59;
         private const double TriangleWidth = 94;
+        private const double TriangleHeight = 81.4;
 
         public Ellipse CircleRGB;
         public Slider ColorWheelSlider;
@@ -41,7 +42,7 @@ namespace Microsoft.Windows.Controls
                 m_canvas.Children.Add(RingSegment(i, i + 5, HSLtoRGB(i + 2.5, 1, 0.5)));
             }
 
-            TriangleGrid = new Grid { Width = TriangleWidth, Height = 81.4 };
+            TriangleGrid = new Grid { Width = TriangleWidth, Height = TriangleHeight };
             Polygon triangleGrey = CreateTriangle();
             triangleGrey.Fill = new LinearGradientBrush(Colors.Black, Colors.White, 0);
             m_triangleHue = CreateTriangle();
@@ -179,7 +180,7 @@ namespace Microsoft.Windows.Controls
 
         private static Polygon CreateTriangle()
         {
-            return new Polygon { Points = new PointCollection { new Point(TriangleWidth / 2, 0), new Point(0, 81.4), new Point(TriangleWidth, 81.4) } };
+            return new Polygon { Points = new PointCollection { new Point(TriangleWidth / 2, 0), new Point(0, TriangleHeight), new Point(TriangleWidth, TriangleHeight) } };
         }
 
         private static Path RingSegment(double dFrom, double dTo, ColorElements color)

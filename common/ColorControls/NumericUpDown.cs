@@ -72,11 +72,6 @@ namespace Microsoft.Windows.Controls
             return Convert.ToInt32(dValue);
         }
 
-        public void setValue(int iValue)
-        {
-            tbColor.Text = iValue.ToString();
-        }
-
         public void setValue(double dValue)
         {
             tbColor.Text = Math.Round(dValue, 2).ToString();
