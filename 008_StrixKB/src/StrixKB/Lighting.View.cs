@@ -4,7 +4,6 @@ namespace StrixKB
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
-    using System.Windows.Markup;
     using System.Windows.Media;
     using System.Windows.Shapes;
 
@@ -56,9 +55,9 @@ namespace StrixKB
         private void InitializeEffectControls()
         {
             // Style and template parts the page looks up by name: "rbbtnColorBar" and the sliders'
-            // "RectSlider" come from the resources it shares with Customize_Effect, the pattern
-            // items' "Rect" from PatternTemplate. The sliders' templates are applied at once, as
-            // GradientSlider paints them before the page is first laid out.
+            // "RectSlider" and the pattern items' "Rect" come from the resources it shares with
+            // Customize_Effect. The sliders' templates are applied at once, as GradientSlider
+            // paints them before the page is first laid out.
             Resources.MergedDictionaries.Add((ResourceDictionary)Application.LoadComponent(
                 new Uri("/StrixKB;component/src/StrixKB/Customize_Effect.Resources.xaml", UriKind.Relative)));
             Style sliderStyle = (Style)FindResource("ColorBarSlider");
@@ -71,7 +70,7 @@ namespace StrixKB
                 slider.Style = sliderStyle;
                 slider.ApplyTemplate();
             }
-            ControlTemplate patternTemplate = (ControlTemplate)XamlReader.Parse(PatternTemplate);
+            ControlTemplate patternTemplate = (ControlTemplate)FindResource("PatternItem");
             foreach (ComboBoxItem item in new[] { cbColorPattern00_Wave, cbColorPattern01_Wave, cbColorPattern02_Wave,
                 cbColorPattern03_Wave, cbColorPattern04_Wave, cbColorPattern00_Ripple, cbColorPattern01_Ripple,
                 cbColorPattern02_Ripple, cbColorPattern03_Ripple, cbColorPattern04_Ripple })
@@ -229,11 +228,6 @@ namespace StrixKB
             // The starting choices, once the radio groups are set.
             initstrixKB();
         }
-
-        const string PatternTemplate =
-            "<ControlTemplate TargetType='ComboBoxItem' xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation'" +
-            " xmlns:x='http://schemas.microsoft.com/winfx/2006/xaml'><Grid>" +
-            "<Rectangle x:Name='Rect' Width='140' Height='12'/><ContentPresenter/></Grid></ControlTemplate>";
 
         /// <summary>
         /// Puts the children into the panel one under the other, in columns 480 high.
