@@ -1,15 +1,15 @@
 namespace Microsoft.Windows.Controls
 {
     /// <summary>
-    /// A colour as the colour picker returns it: red, green and blue, each 0..255 in whole numbers.
+    /// A colour as the colour picker returns it: red, green and blue, each 0..255.
     /// </summary>
     public class ColorElements
     {
-        public double R;
-        public double G;
-        public double B;
+        public byte R;
+        public byte G;
+        public byte B;
 
-        public ColorElements(double r, double g, double b)
+        public ColorElements(byte r, byte g, byte b)
         {
             R = r;
             G = g;

@@ -104,7 +104,7 @@ namespace Microsoft.Windows.Controls
                 default: dR = dChroma; dB = dSecond; break;
             }
             double dMin = l - dChroma / 2;
-            return new ColorElements(Math.Round((dR + dMin) * 255), Math.Round((dG + dMin) * 255), Math.Round((dB + dMin) * 255));
+            return new ColorElements((byte)Math.Round((dR + dMin) * 255), (byte)Math.Round((dG + dMin) * 255), (byte)Math.Round((dB + dMin) * 255));
         }
 
         /// <summary>

@@ -426,7 +426,7 @@ namespace StrixKB
                 {
                     Rectangle rect = RbtnSingleColor_StarsStarryNight_Sky.Template.FindName("Rect", this.RbtnSingleColor_StarsStarryNight_Sky) as Rectangle;
 
-                    rect.Fill = new SolidColorBrush(Color.FromRgb(Convert.ToByte(Colors.R), Convert.ToByte(Colors.G), Convert.ToByte(Colors.B)));
+                    rect.Fill = new SolidColorBrush(Color.FromRgb(Colors.R, Colors.G, Colors.B));
 
                     // The stored value is read back from the brush, so the settings always match
                     // the swatch shown.
@@ -444,7 +444,7 @@ namespace StrixKB
                 {
                     Rectangle rect2 = RbtnSingleColor_StarsStarryNight_Stars.Template.FindName("Rect", this.RbtnSingleColor_StarsStarryNight_Stars) as Rectangle;
 
-                    rect2.Fill = new SolidColorBrush(Color.FromRgb(Convert.ToByte(Colors.R), Convert.ToByte(Colors.G), Convert.ToByte(Colors.B)));
+                    rect2.Fill = new SolidColorBrush(Color.FromRgb(Colors.R, Colors.G, Colors.B));
                     col = (Color)rect2.Fill.GetValue(SolidColorBrush.ColorProperty);
 
                     m_settings[lvEffect.SelectedIndex].iColor[0] = col.R;
@@ -491,7 +491,7 @@ namespace StrixKB
                 {
                     Rectangle rect = RbtnSingleColor_StarsStarryNight_Sky.Template.FindName("Rect", this.RbtnSingleColor_StarsStarryNight_Sky) as Rectangle;
 
-                    rect.Fill = new SolidColorBrush(Color.FromRgb(Convert.ToByte(Colors.R), Convert.ToByte(Colors.G), Convert.ToByte(Colors.B)));
+                    rect.Fill = new SolidColorBrush(Color.FromRgb(Colors.R, Colors.G, Colors.B));
 
                     col = (Color)rect.Fill.GetValue(SolidColorBrush.ColorProperty);
 
@@ -504,7 +504,7 @@ namespace StrixKB
                 {
                     Rectangle rect2 = RbtnSingleColor_StarsStarryNight_Stars.Template.FindName("Rect", this.RbtnSingleColor_StarsStarryNight_Stars) as Rectangle;
 
-                    rect2.Fill = new SolidColorBrush(Color.FromRgb(Convert.ToByte(Colors.R), Convert.ToByte(Colors.G), Convert.ToByte(Colors.B)));
+                    rect2.Fill = new SolidColorBrush(Color.FromRgb(Colors.R, Colors.G, Colors.B));
                     col = (Color)rect2.Fill.GetValue(SolidColorBrush.ColorProperty);
 
                     m_settings[lvEffect.SelectedIndex].iColor[0] = col.R;
