@@ -3,7 +3,8 @@
  * device path of the setupapi stand-in ("/dev/hidrawN"). The answers come from what Linux knows
  * of that device: vendor and product from /sys/class/hidraw/hidrawN/device/uevent (HID_ID), the
  * version from the USB device's bcdDevice, and the capabilities (first top-level collection's
- * usage and usage page, report lengths, collection count) from its report descriptor. */
+ * usage and usage page, report lengths, collection count) from its report descriptor. HIDRAW_CLASS,
+ * where a test sets it, stands for /sys/class/hidraw, as in the setupapi stand-in. */
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -28,7 +29,7 @@ static int device_folder(void *handle, char *folder, size_t size)
 {
     char link[64], target[256];
     ssize_t n;
-    const char *name;
+    const char *name, *root = getenv("HIDRAW_CLASS");
 
     snprintf(link, sizeof link, "/proc/self/fd/%d", (int)(intptr_t)handle);
     n = readlink(link, target, sizeof target - 1);
@@ -38,7 +39,7 @@ static int device_folder(void *handle, char *folder, size_t size)
     name = strrchr(target, '/');
     if (name == NULL || strncmp(name + 1, "hidraw", 6) != 0)
         return 0;
-    snprintf(folder, size, "/sys/class/hidraw/%s/device", name + 1);
+    snprintf(folder, size, "%s/%s/device", root ? root : "/sys/class/hidraw", name + 1);
     return 1;
 }
 

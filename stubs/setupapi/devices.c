@@ -2,7 +2,9 @@
  * HID devices Linux knows (/sys/class/hidraw). SetupDiGetClassDevs with the HID interface class
  * takes a snapshot of them; SetupDiEnumDeviceInterfaces walks it; SetupDiGetDeviceInterfaceDetail
  * gives an interface's device path ("/dev/hidrawN", which CreateFile opens) in the ANSI detail
- * structure, reporting the size it needs first; SetupDiDestroyDeviceInfoList frees the snapshot. */
+ * structure, reporting the size it needs first; SetupDiDestroyDeviceInfoList frees the snapshot.
+ * A test may set HIDRAW_CLASS to a folder that stands for /sys/class/hidraw; the device paths are
+ * then that folder's entries. */
 #include <dirent.h>
 #include <stddef.h>
 #include <stdint.h>
@@ -48,14 +50,15 @@ void *SetupDiGetClassDevs(const struct guid *interface_class, const char *enumer
     struct device_set *set = calloc(1, sizeof *set);
     DIR *dir;
     struct dirent *entry;
+    const char *root = getenv("HIDRAW_CLASS");
 
     if (interface_class == NULL || memcmp(interface_class, &hid_interface, sizeof hid_interface) != 0
         || !(flags & DIGCF_DEVICEINTERFACE))
         return set;
-    dir = opendir("/sys/class/hidraw");
+    dir = opendir(root ? root : "/sys/class/hidraw");
     while (dir != NULL && (entry = readdir(dir)) != NULL && set->count < MAX_DEVICES)
         if (strncmp(entry->d_name, "hidraw", 6) == 0)
-            snprintf(set->paths[set->count++], sizeof set->paths[0], "/dev/%s", entry->d_name);
+            snprintf(set->paths[set->count++], sizeof set->paths[0], "%s/%s", root ? root : "/dev", entry->d_name);
     if (dir != NULL)
         closedir(dir);
     qsort(set->paths, set->count, sizeof set->paths[0], by_name);

@@ -22,10 +22,28 @@ namespace MacroAgent.Tests
         }
 
         [Fact]
-        public void Query_IsFalseForAMouseThatIsNotPlugged()
+        public void Query_FindsAPluggedModelPastOtherDevices()
         {
-            // MainWindow initialises only the models Query finds; the HID devices are this machine's.
-            Assert.False(DeviceInfo.GetInstance().Query(0x0B05, 0xFFFF));
+            // MainWindow initialises only the models Query finds. Two HID devices: another vendor's
+            // mouse, then a Pugio.
+            string root = Path.Combine(Path.GetTempPath(), "hidraw-" + Guid.NewGuid().ToString("N"));
+            string[] ids = { "0003:0000046D:0000C077", "0003:00000B05:" + Define.Pugio.PID.ToString("X8") };
+            for (int i = 0; i < ids.Length; i++)
+            {
+                Directory.CreateDirectory(Path.Combine(root, "hidraw" + i, "device"));
+                File.WriteAllText(Path.Combine(root, "hidraw" + i, "device", "uevent"), "HID_ID=" + ids[i] + "\n");
+            }
+            Environment.SetEnvironmentVariable("HIDRAW_CLASS", root);
+            try
+            {
+                Assert.True(DeviceInfo.GetInstance().Query(0x0B05, Define.Pugio.PID));
+                Assert.False(DeviceInfo.GetInstance().Query(0x0B05, Define.StrixImpact.PID));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("HIDRAW_CLASS", null);
+                Directory.Delete(root, true);
+            }
         }
 
         [Theory]
