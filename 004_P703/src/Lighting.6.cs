@@ -199,6 +199,8 @@ namespace P703
                 {
                     slider.Minimum = 0;
                     slider.Maximum = 1;
+                    // Saturation 1 and lightness 0.5, the full colour of the wheel's hue.
+                    slider.Value = iSlider == 0 ? 1 : 0.5;
                     slider.Width = 200;
                     slider.Template = m_sliderTemplate;
                     // GradientSlider looks up the track at once, also on a hidden effect's canvas.
