@@ -635,7 +635,7 @@ namespace PRIVALIO
                     lvEffect.SelectedIndex = lvEffect.Items.Count - 1;
 
                     // A newly added effect gets default controls: full brightness, medium speed
-                    // and single colour; wave also gets colour pattern 4, and breathing gets red
+                    // and single colour; wave also gets the last colour pattern, and breathing gets red
                     // for single and red plus magenta for double.
                     if (strTest.Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Wave")))
                     {
@@ -643,7 +643,7 @@ namespace PRIVALIO
                         RbtnSpeedMedium_Wave.IsChecked = true;
                         RbtnSingle_Wave.IsChecked = true;
 
-                        cbColorPattern_Wave.SelectedIndex = 4;
+                        cbColorPattern_Wave.SelectedIndex = 3;
                     }
                     else if (strTest.Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Breathing")))
                     {

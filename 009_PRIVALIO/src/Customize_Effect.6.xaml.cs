@@ -96,6 +96,8 @@ namespace PRIVALIO
                         // SelectedIndex, so they run before the row itself is removed.
                         this.checkGamePresetDet(lvEffect.SelectedIndex);
                         this.customEffectIndexList.RemoveAt(lvEffect.SelectedIndex);
+                        // The saved list loses the row too, before its count is lowered below.
+                        shiftIndex(lvEffect.SelectedIndex);
 
                         lvEffect.Items.Remove(lvEffect.SelectedItem);
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
@@ -30,7 +31,12 @@ namespace PRIVALIO
 
         private ProtocolInfo m_protocolInfo = new ProtocolInfo();
         private ZoneMultiColorInfo m_multiColor = new ZoneMultiColorInfo();
-        private CustomEffectInfo m_customEffectInfo = new CustomEffectInfo();
+        // COL x ROW key entries, as CEDefault and inifunction_ckKey build them: a dialog that has
+        // loaded nothing saves too.
+        private CustomEffectInfo m_customEffectInfo = new CustomEffectInfo
+        {
+            customEffectSettings = Enumerable.Range(0, COL * ROW).Select(i => new CustomEffectSettings()).ToList()
+        };
 
         // One entry per lvEffect item (effect group), in the same order.
         private List<Setting> m_settings = new List<Setting>();

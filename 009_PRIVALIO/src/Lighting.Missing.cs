@@ -62,6 +62,9 @@ namespace PRIVALIO
         int m_iLastColorR_Wave;
         int m_iLastColorG_Wave;
         int m_iLastColorB_Wave;
+        int m_iLastColorR_Breathing;
+        int m_iLastColorG_Breathing;
+        int m_iLastColorB_Breathing;
 
         public static Lighting getInstance()
         {
@@ -169,7 +172,7 @@ namespace PRIVALIO
 
         /// <summary>
         /// A breathing swatch is chosen: its stored colour goes into the colour controls, which
-        /// from then on edit that swatch (SetHSLParamsFromRGB stores it back).
+        /// from then on edit that swatch (OnTextChanged_Breathing stores it back).
         /// </summary>
         private void BreathingColor_Checked(object sender, RoutedEventArgs e)
         {
@@ -220,6 +223,79 @@ namespace PRIVALIO
                 swatchRect.Fill = new SolidColorBrush(Color.FromRgb(Convert.ToByte(nR), Convert.ToByte(nG), Convert.ToByte(nB)));
         }
 
+        /// <summary>
+        /// A press or a drag on the Static or Breathing wheel, as OnMouseLeftButtonDown_Wave and
+        /// OnPreviewMouseMove_Wave: the picked colour goes into the R, G and B boxes, then into
+        /// the HSL controls.
+        /// </summary>
+        private void PickColor(MouseEventArgs e, ColorPicker picker, Slider saturation, Slider lightness,
+            NumericUpDown colorR, NumericUpDown colorG, NumericUpDown colorB)
+        {
+            try
+            {
+                if (e.LeftButton != MouseButtonState.Pressed)
+                    return;
+                m_bUsingPicker = true;
+                ColorElements colorElement = picker.HSLtoRGB(saturation.Value, lightness.Value);
+                colorR.setValue(Convert.ToInt32(colorElement.R));
+                colorG.setValue(Convert.ToInt32(colorElement.G));
+                colorB.setValue(Convert.ToInt32(colorElement.B));
+                SetHSLParamsFromRGB(Convert.ToInt32(colorElement.R), Convert.ToInt32(colorElement.G), Convert.ToInt32(colorElement.B));
+                m_bUsingPicker = false;
+            }
+            catch (Exception ex)
+            {
+                OutputDebugString("[PRIVALIO][Lighting][PickColor] Exception: " + ex.Message.ToString());
+            }
+        }
+
+        /// <summary>
+        /// A breathing colour typed, picked or set by a quick button is checked as OnTextChanged_Wave
+        /// checks the wave colour, then kept in the checked swatch, which SaveEffect sends.
+        /// </summary>
+        private void OnTextChanged_Breathing(object Sender, TextChangedEventArgs e)
+        {
+            try
+            {
+                if (m_bLoadProfile == true)
+                {
+                    BtnSave.IsEnabled = true;
+                }
+                GradientSlider();
+                if (!m_bUsingPicker)
+                {
+                    if (ucColorR_Breathing.getValue() < 0 || ucColorG_Breathing.getValue() < 0 || ucColorB_Breathing.getValue() < 0)
+                    {
+                        ucColorR_Breathing.setValue(m_iLastColorR_Breathing);
+                        ucColorG_Breathing.setValue(m_iLastColorG_Breathing);
+                        ucColorB_Breathing.setValue(m_iLastColorB_Breathing);
+                    }
+                    Point newPoint = ucColorPicker_Breathing.RGBtoHSL(ucColorR_Breathing.getValue(), ucColorG_Breathing.getValue(), ucColorB_Breathing.getValue());
+                    if (newPoint.Y >= 0 && newPoint.Y <= ucColorPicker_Breathing.TriangleGrid.Height)
+                    {
+                        m_iLastColorR_Breathing = ucColorR_Breathing.getValue();
+                        m_iLastColorG_Breathing = ucColorG_Breathing.getValue();
+                        m_iLastColorB_Breathing = ucColorB_Breathing.getValue();
+                    }
+                    else
+                    {
+                        if (ucColorR_Breathing.bDoNotTriggerTextChange)
+                        {
+                            return;
+                        }
+                        ucColorR_Breathing.setValue(m_iLastColorR_Breathing);
+                        ucColorG_Breathing.setValue(m_iLastColorG_Breathing);
+                        ucColorB_Breathing.setValue(m_iLastColorB_Breathing);
+                    }
+                }
+                StoreBreathingColor(ucColorR_Breathing.getValue(), ucColorG_Breathing.getValue(), ucColorB_Breathing.getValue());
+            }
+            catch (Exception ex)
+            {
+                OutputDebugString("[PRIVALIO][Lighting][OnTextChanged_Breathing] Exception: " + ex.Message.ToString());
+            }
+        }
+
 		/// <summary>
 		/// Pushes an RGB colour into the H, S and L boxes, the two sliders and the hue label of
 		/// whichever effect is selected.
@@ -268,7 +344,6 @@ namespace PRIVALIO
 
                     int iHue = Convert.ToInt32(h);
                     TbBreathingHue.Text = Convert.ToString(iHue);
-                    StoreBreathingColor(nR, nG, nB);
                 }
                 if (cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Wave")))
                 {
@@ -339,7 +414,6 @@ namespace PRIVALIO
                     int iHue = Convert.ToInt32(dH);
                     TbBreathingHue.Text = Convert.ToString(iHue);
                     ucColorR_Breathing.bDoNotTriggerTextChange = false;
-                    StoreBreathingColor(Convert.ToInt32(colorElements.R), Convert.ToInt32(colorElements.G), Convert.ToInt32(colorElements.B));
                 }
                 if (cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Wave")))
                 {

@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 
 namespace PRIVALIO
 {
@@ -7,8 +8,8 @@ namespace PRIVALIO
     {
         /// <summary>
         /// Finishes the view InitializeComponent builds: the effects cbEffect offers, the styles
-        /// whose template parts the page paints, the places of the controls, the wave colour
-        /// handlers InitializeComponent leaves out, and the first choices.
+        /// whose template parts the page paints, the places of the controls, the Static, Breathing
+        /// and Wave colour handlers InitializeComponent leaves out, and the first choices.
         /// </summary>
         private void FinishView()
         {
@@ -34,6 +35,14 @@ namespace PRIVALIO
             ucColorPicker_Wave.PreviewMouseMove += OnPreviewMouseMove_Wave;
             foreach (NumericUpDown box in new NumericUpDown[] { ucColorR_Wave, ucColorG_Wave, ucColorB_Wave })
                 box.tbColor.TextChanged += OnTextChanged_Wave;
+            MouseEventHandler pickStatic = (sender, e) => PickColor(e, ucColorPicker_Static, slider_S, slider_B, ucColorR_Static, ucColorG_Static, ucColorB_Static);
+            ucColorPicker_Static.MouseLeftButtonDown += (sender, e) => pickStatic(sender, e);
+            ucColorPicker_Static.PreviewMouseMove += pickStatic;
+            MouseEventHandler pickBreathing = (sender, e) => PickColor(e, ucColorPicker_Breathing, slider_Saturation_Breathing, slider_Brighness_Breathing, ucColorR_Breathing, ucColorG_Breathing, ucColorB_Breathing);
+            ucColorPicker_Breathing.MouseLeftButtonDown += (sender, e) => pickBreathing(sender, e);
+            ucColorPicker_Breathing.PreviewMouseMove += pickBreathing;
+            foreach (NumericUpDown box in new NumericUpDown[] { ucColorR_Breathing, ucColorG_Breathing, ucColorB_Breathing })
+                box.tbColor.TextChanged += OnTextChanged_Breathing;
 
             ViewLayout.Caption(this);
             ViewLayout.Column(25, 20, lblTitle);

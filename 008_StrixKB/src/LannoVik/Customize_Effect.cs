@@ -60,6 +60,7 @@ namespace StrixKB
                     m_bMultiSaveflag = true;
                     if (lvEffect.SelectedIndex > -1)
                     {
+                        int iDeleted = lvEffect.SelectedIndex;
                         // The colour controls for the selected group are zeroed before they are
                         // removed from m_colorR, m_colorG and m_colorB.
                         m_colorR[lvEffect.SelectedIndex].setValue(0);
@@ -125,6 +126,8 @@ namespace StrixKB
                         m_bDeleteEffect = true;
                         EmptyCheckBoxState();
                         m_bDeleteEffect = false;
+                        // The saved "List View" entries after the deleted group move up one place.
+                        shiftIndex(iDeleted);
                     }
                 }
                 else if (sender == btnSave)
