@@ -29,6 +29,7 @@ public class MultiLang
                 { "Rain Drop", "Rain Drop" },
                 { "Off", "Off" },
                 { "Custom Effect", "Custom Effect" },
+                { "Upgrade", "Upgrade" },
                 { "Finished", "Finished" },
                 { "Firmware update is completed!", "Firmware update is completed!" },
             }

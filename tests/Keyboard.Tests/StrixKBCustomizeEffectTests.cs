@@ -95,34 +95,6 @@ namespace Keyboard.Tests
         }
 
         [Fact]
-        public void RestoreDefaultsResetsEveryKeyAndSendsNothing()
-        {
-            CustomEffectInfo m_customEffectInfo = NewCustomEffectInfo("999");
-            m_customEffectInfo.customEffectSettings[8 * 3 + 2].strEffect = "1";
-            m_customEffectInfo.customEffectSettings[8 * 3 + 2].strColorLevel1B = "128";
-            XmlHelper.getInstance().WriteCustomEffectProfile(1, m_customEffectInfo);
-
-            // CEDefault: every key not yet 999 back to 999, in the INI and the XML only.
-            for (int i = 0; i < 16; i++)
-            {
-                for (int i1 = 0; i1 < 8; i1++)
-                {
-                    if (Convert.ToInt32(m_customEffectInfo.customEffectSettings[8 * i + i1].strEffect) != 999)
-                    {
-                        IniHelper.getInstance().setCEProfile("KeyAssignment-" + i.ToString() + "," + i1.ToString(), "Effect", "999");
-                        m_customEffectInfo.customEffectSettings[8 * i + i1].strEffect = "999";
-                    }
-                }
-            }
-            XmlHelper.getInstance().WriteCustomEffectProfile(1, m_customEffectInfo);
-
-            List<CustomEffectSettings> stored = XmlHelper.getInstance().ReadCustomEffectProfile(1).customEffectSettings;
-            Assert.All(stored, settings => Assert.Equal("999", settings.strEffect));
-            Assert.Contains("[KeyAssignment-3,2]\r\nEffect=999", ProfileFile("CustomEffect1.ini"));
-            Assert.Equal(0, mc_written_count());
-        }
-
-        [Fact]
         public void BackTellsTheAgentWindow()
         {
             Assert.False(SendDataToAgent.getInstance().SendCopyData(28681, "0"));

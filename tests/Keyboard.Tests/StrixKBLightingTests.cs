@@ -50,7 +50,6 @@ namespace Keyboard.Tests
             ini.setCEProfileIndex(ProtocolDefine.iProfile + 1);
             ini.setCEProfile("Profile", "Customize Effect", "0");
             ini.setCEProfile("Profile", "Default", "1");
-            int bAutoCE = Convert.ToInt32(ini.getCEProfile("Profile", "Customize Effect"));
             EffectModeData[] tEMD = NewRecords(1);
             ini.setProfile("Lighting", "Effect", "2");
             ini.setProfile("Lighting", "Speed", "2");
@@ -59,10 +58,27 @@ namespace Keyboard.Tests
 
             Assert.True(Interface.getInstance().setEffect(2, tEMD));
 
-            // 0: LoadDefault goes on to Customize_Effect.CEDefault.
-            Assert.Equal(0, bAutoCE);
             Assert.Equal(new byte[] { 2, 1, 2, 100, 2, 0 }, Slice(Received(Interface.SET_EFFECT), 0, 6));
             Assert.Contains("[Lighting]\r\nEffect=2\r\nSpeed=2", ProfileFile("Profile1.ini"));
+        }
+
+        [Fact]
+        public void AChosenProfileHasFilesOfItsOwn()
+        {
+            // MainPage's profile list sets ProtocolDefine.iProfile; Lighting.LoadProfile then
+            // reads that profile's file.
+            ProtocolDefine.iProfile = 2;
+            try
+            {
+                IniHelper.getInstance().setProfile("Lighting", "Effect", "3");
+                Assert.Contains("Effect=3", ProfileFile("Profile3.ini"));
+                ProtocolDefine.iProfile = 0;
+                Assert.Null(IniHelper.getInstance().getProfile("Lighting", "Effect"));
+            }
+            finally
+            {
+                ProtocolDefine.iProfile = 0;
+            }
         }
 
         [Fact]

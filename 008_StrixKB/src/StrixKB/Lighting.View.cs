@@ -87,7 +87,9 @@ namespace StrixKB
             BtnDel_Wave.Content = BtnDel_Ripple.Content = "-";
 
             Content = MainCanvas;
-            Place(MainCanvas, lblTitle, cbEffect, ckSync, BtnDefault, BtnSave, defaultMaskCanvas, loadingAnimation);
+            // The custom effect button stays in the shown column: Canvas_CustomEffect is hidden on
+            // every effect choice.
+            Place(MainCanvas, lblTitle, cbEffect, ckSync, BtnDefault, BtnSave, btnCustomEffectSetting, defaultMaskCanvas, loadingAnimation);
             foreach (Canvas effect in new[] { Canvas_Static, Canvas_Breathing, Canvas_ColorCycle, Canvas_Wave, Canvas_Ripple,
                 Canvas_Reactive, Canvas_StarryNight, Canvas_Quicksand, Canvas_Current, Canvas_RainDrop, Canvas_CustomEffect })
             {
@@ -199,7 +201,7 @@ namespace StrixKB
                 RBtnRainDropBrightness_75, RBtnRainDropBrightness_100, LblSpeed_RainDrop, img_Dir_RainDrop,
                 RbtnSpeedShort_DURATION_RainDrop, RbtnSpeedMedium_DURATION_RainDrop, RbtnSpeedLong_DURATION_RainDrop,
                 mask_RainDrop);
-            Place(Canvas_CustomEffect, lblCustomEffect_setting, btnCustomEffectSetting);
+            Place(Canvas_CustomEffect, lblCustomEffect_setting);
             Place(defaultMaskCanvas, tbDefault);
 
             MakeColorPattern_Wave();
