@@ -582,7 +582,11 @@ namespace P703
             if (m_sliderS_LMouseDown)
             {
 
-                double dH = Convert.ToDouble(ucColorH_Static.TbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Static.TbColor.Text, out dH))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dH, slider_S.Value, slider_B.Value);
                 int nH = Convert.ToInt32(dH);
                 TbStaticHue.Text = Convert.ToString(nH); 
@@ -618,7 +622,11 @@ namespace P703
 
             if (m_sliderB_LMouseDown)
             {
-                double dH = Convert.ToDouble(ucColorH_Static.TbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Static.TbColor.Text, out dH))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dH, slider_S.Value, slider_B.Value);
                 int nH = Convert.ToInt32(dH);
                 TbStaticHue.Text = Convert.ToString(nH);
