@@ -152,7 +152,7 @@ namespace Pugio
 
             bReturn = m_InterruptTransfer_Write(byteOut, 64);
             //m_bDeviceState value will be changed by CBfunc
-            for (int i = 0; !m_bDeviceState; Thread.Sleep(1), ++i)
+            for (int i = 0; !m_bDeviceState; Thread.Sleep(WAIT_TIME), i += WAIT_TIME)
             {
                 if (i >= TIME_OUT)
                 {
@@ -175,7 +175,7 @@ namespace Pugio
 
             bReturn = m_InterruptTransfer_Write(byteOut, 64);
             //m_bKeyCount value will be changed by CBfunc
-            for (int i = 0; !m_bKeyCount; Thread.Sleep(1), ++i)
+            for (int i = 0; !m_bKeyCount; Thread.Sleep(WAIT_TIME), i += WAIT_TIME)
             {
                 if (i >= TIME_OUT)
                 {
@@ -198,7 +198,7 @@ namespace Pugio
 
             bReturn = m_InterruptTransfer_Write(byteOut, 64);
             //m_bEffectInfo value will be changed by CBfunc
-            for (int i = 0; !m_bEffectInfo; Thread.Sleep(1), ++i)
+            for (int i = 0; !m_bEffectInfo; Thread.Sleep(WAIT_TIME), i += WAIT_TIME)
             {
                 if (i >= TIME_OUT)
                 {
@@ -221,7 +221,7 @@ namespace Pugio
 
             bReturn = m_InterruptTransfer_Write(byteOut, 64);
             //m_bKeyInfo value will be changed by CBfunc
-            for (int i = 0; !m_bKeyInfo; Thread.Sleep(1), ++i)
+            for (int i = 0; !m_bKeyInfo; Thread.Sleep(WAIT_TIME), i += WAIT_TIME)
             {
                 if (i >= TIME_OUT)
                 {
@@ -244,7 +244,7 @@ namespace Pugio
 
             bReturn = m_InterruptTransfer_Write(byteOut, 64);
             //m_bPerformanceInfo value will be changed by CBfunc
-            for (int i = 0; !m_bPerformanceInfo; Thread.Sleep(1), ++i)
+            for (int i = 0; !m_bPerformanceInfo; Thread.Sleep(WAIT_TIME), i += WAIT_TIME)
             {
                 if (i >= TIME_OUT)
                 {
@@ -293,7 +293,7 @@ namespace Pugio
             Array.Copy(tmp, 0, byteOut, 4, 2);
 
             bReturn = m_InterruptTransfer_Write(byteOut, 64);            
-            for (int i = 0; !m_bSetPerformance; Thread.Sleep(1), ++i)
+            for (int i = 0; !m_bSetPerformance; Thread.Sleep(WAIT_TIME), i += WAIT_TIME)
             {
                 if (i >= TIME_OUT)
                 {
@@ -315,7 +315,7 @@ namespace Pugio
             byteOut[3] = (byte)0x00;
 
             bReturn = m_InterruptTransfer_Write(byteOut, 64);
-            for (int i = 0; !m_bEnableBootloaderMode; Thread.Sleep(1), ++i)
+            for (int i = 0; !m_bEnableBootloaderMode; Thread.Sleep(WAIT_TIME), i += WAIT_TIME)
             {
                 if (i >= TIME_OUT)
                 {
@@ -340,7 +340,9 @@ namespace Pugio
 
             int iLocalVer = 0, iDeviceVer = 0;
             int.TryParse(strUpgrade.ToString(), out iLocalVer);
-            // GetDeviceInfo returns null on timeout, so state must be non-null here.
+            // GetDeviceInfo returns null on timeout; no update is reported then.
+            if (state == null)
+                return false;
             int.TryParse(state.strVersion, out iDeviceVer);
 
             if (iLocalVer > iDeviceVer)
@@ -359,6 +361,8 @@ namespace Pugio
             int iWebVer = Convert.ToInt32(strWebVersion);
             DeviceState state = GetDeviceInfo();
             int iDeviceVer = 0;
+            if (state == null)
+                return false;
             int.TryParse(state.strVersion, out iDeviceVer);
 
             if (iWebVer > iDeviceVer)
@@ -399,7 +403,7 @@ namespace Pugio
             byteOut[11] = Convert.ToByte(iSpeed);
 
             bReturn = m_InterruptTransfer_Write(byteOut, 64);
-            for (int i = 0; !m_bSetEffct; Thread.Sleep(1), ++i)
+            for (int i = 0; !m_bSetEffct; Thread.Sleep(WAIT_TIME), i += WAIT_TIME)
             {
                 if (i >= TIME_OUT)
                 {
@@ -422,7 +426,7 @@ namespace Pugio
             byteOut[3] = (byte)0x00;
 
             bReturn = m_InterruptTransfer_Write(byteOut, 64);
-            for (int i = 0; !m_bSetProfile; Thread.Sleep(1), ++i)
+            for (int i = 0; !m_bSetProfile; Thread.Sleep(WAIT_TIME), i += WAIT_TIME)
             {
                 if (i >= TIME_OUT)
                 {
@@ -444,7 +448,7 @@ namespace Pugio
             byteOut[3] = (byte)0x00;
             
             bReturn = m_InterruptTransfer_Write(byteOut, 64);
-            for (int i = 0; !m_bChangeProfile; Thread.Sleep(1), ++i)
+            for (int i = 0; !m_bChangeProfile; Thread.Sleep(WAIT_TIME), i += WAIT_TIME)
             {
                 if (i >= TIME_OUT)
                 {
@@ -472,7 +476,7 @@ namespace Pugio
             Array.Copy(TargetByte, 0, byteOut, 6, 2);
 
             bReturn = m_InterruptTransfer_Write(byteOut, 64);
-            for (int i = 0; !m_bChangeKey; Thread.Sleep(1), ++i)
+            for (int i = 0; !m_bChangeKey; Thread.Sleep(WAIT_TIME), i += WAIT_TIME)
             {
                 if (i >= TIME_OUT)
                 {
@@ -560,7 +564,7 @@ namespace Pugio
             byteOut[3] = (byte)0x00;
 
             bReturn = m_InterruptTransfer_Write(byteOut, 64);
-            for (int i = 0; !m_bSetDPIindicator; Thread.Sleep(1), ++i)
+            for (int i = 0; !m_bSetDPIindicator; Thread.Sleep(WAIT_TIME), i += WAIT_TIME)
             {
                 if (i >= TIME_OUT)
                 {
@@ -575,6 +579,8 @@ namespace Pugio
         {
             KeyCount keyCount = GetKeyCount();
             DeviceState state = GetDeviceInfo();
+            if (keyCount == null || state == null)
+                return null;
             // Converts the raw distance count to centimetres by dividing by the current DPI
             // (counts per inch) and multiplying by 2.54; for example 80000 counts at 800 DPI gives
             // 100 inches, 254 cm.

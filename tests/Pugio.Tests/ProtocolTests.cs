@@ -171,6 +171,7 @@ namespace Pugio.Tests
                 Assert.False(protocol.SetDPIindicator(1));  // waits for its own reply, not a profile change's
                 Assert.Null(protocol.GetCalibrationInfo()); // waits TIME_OUT in WAIT_TIME steps
                 Assert.Equal(3, Mouse.Written().Count);
+                Assert.False(protocol.CheckLocalFwVersion()); // no device version, no update
             }
             finally
             {
