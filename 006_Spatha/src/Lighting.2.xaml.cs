@@ -325,9 +325,12 @@ namespace Spatha
                         Side[count * 3 + 17] = LastColorCycleColor_B[count];
                     }
                 }
-                // This runs after both branches, so the effect combo always ends on index 1 when
-                // this method returns normally.
-                cbEffect.SelectedIndex = 1;
+                // This runs after both branches. Profiles 0 to 4 end on index 1, and profile 5
+                // keeps the colour cycle index set above.
+                if (MainPage.getInstance().LvProfile.SelectedIndex != 5)
+                {
+                    cbEffect.SelectedIndex = 1;
+                }
 
                 //Logo, Wheel, Base check
                 CkLogoArea.IsChecked = true;
