@@ -247,9 +247,24 @@ namespace Spatha
             try
             {
                 BtnSave.IsEnabled = true;
-                // The loader sees the new SelectedIndex. It fills the controls from Logo whichever
-                // area is checked.
-                LoadEffectSettings_Logo();
+                // The loader sees the new SelectedIndex. It fills the controls from the data of
+                // the checked area, with Logo taking precedence.
+                if (CkLogoArea.IsChecked == true)
+                {
+                    LoadEffectSettings_Logo();
+                }
+                else if (CkWheelArea.IsChecked == true)
+                {
+                    LoadEffectSettings_Wheel();
+                }
+                else if (CkBaseArea.IsChecked == true)
+                {
+                    LoadEffectSettings_Base();
+                }
+                else
+                {
+                    LoadEffectSettings_Logo();
+                }
                 // Everything is hidden first so that at most one panel shows. The random colour
                 // circle stays hidden for every effect.
                 CvStatic.Visibility = CvBreathing.Visibility = CvColorCycle.Visibility = CvRandom.Visibility = CvReactive.Visibility = CvPower.Visibility = UcRandomColorPicker.CircleRGB.Visibility = Visibility.Hidden;
