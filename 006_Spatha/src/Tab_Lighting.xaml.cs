@@ -24,19 +24,19 @@ namespace Spatha
             if (byteOut[1] == 0) //save all LED 's data
             {
                 //Logo
-                MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_Logo = byteOut;
+                MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_Logo = (byte[])byteOut.Clone();
                 // Byte 0 of each stored record becomes the zone number (1, 2 or 3) and byte 1
                 // takes the value from byteOut[2].
                 MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_Logo[0] = (byte)0x01;
                 MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_Logo[1] = byteOut[2];
 
                 //ScrollWheel
-                MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_ScrollWheel = byteOut;
+                MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_ScrollWheel = (byte[])byteOut.Clone();
                 MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_ScrollWheel[0] = (byte)0x02;
                 MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_ScrollWheel[1] = byteOut[2];
 
                 //SideButton
-                MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_SideButton = byteOut;
+                MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_SideButton = (byte[])byteOut.Clone();
                 MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_SideButton[0] = (byte)0x03;
                 MainPage.getInstance().profile_info[MainPage.getInstance().profile].byteLightingInfo_SideButton[1] = byteOut[2];
             }
@@ -324,7 +324,8 @@ namespace Spatha
             // SetRGBParamsFromHSL.
             if (m_sliderS_LMouseDown)
             {
-                double iHue = System.Convert.ToDouble(ucColorH_Static.tbColor.Text);
+                double iHue;
+                if (!double.TryParse(ucColorH_Static.tbColor.Text, out iHue)) { return; }
                 SetRGBParamsFromHSL(iHue, slider_S.Value, slider_B.Value);
                 int iHueToInt = System.Convert.ToInt32(iHue);
                 TbStaticHue.Text = System.Convert.ToString(iHueToInt);
@@ -362,7 +363,8 @@ namespace Spatha
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown)
             {
-                double iHue = System.Convert.ToDouble(ucColorH_Static.tbColor.Text);
+                double iHue;
+                if (!double.TryParse(ucColorH_Static.tbColor.Text, out iHue)) { return; }
                 SetRGBParamsFromHSL(iHue, slider_S.Value, slider_B.Value);
                 int iHueToInt = System.Convert.ToInt32(iHue);
                 TbStaticHue.Text = System.Convert.ToString(iHueToInt);
