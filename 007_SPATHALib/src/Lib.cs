@@ -186,8 +186,10 @@ namespace SPATHALib
             for (int i = 0; i < ProfileData.Length; i++)
                 ProfileDataTemp[i] = ProfileData[i];
             // Needs the worker's Load instance. If it fails, ThreadStatus is already true and
-            // LoadDone false, but the writes below still run.
+            // LoadDone false, so the worker stops here.
             LoadProfileNum();
+            if (ThreadStatus)
+                return;
             // A fixed series of single-byte writes with 50 ms pauses between them, sent while
             // still in information mode. Keep the order and the pauses as they are.
             Functions.HIDSetFeature(new byte[] { 0xC, 0xDE, 140, 0, 2 }, DevicePath, 12, 0, Delay);
@@ -1071,9 +1073,9 @@ namespace SPATHALib
                                     if (byteIn[1] == 0)
                                         ProfileData[NowProfile * 0x100 + 135 + 5 * i] = byteIn[2];
                                 }
-                                // This branch returns without the final readData call, so the
-                                // caller gets no reply for it.
-                                return;
+                                // This branch leaves the switch and reaches the final readData
+                                // call like the others.
+                                break;
                             }
                             else
                             {
@@ -1119,6 +1121,7 @@ namespace SPATHALib
                             // in Cal_Tick. The callback is saved because that result arrives after
                             // this method has returned.
                             Functions.SetFeature(new byte[] { 0xC, 0xC4, 0x4, 0x0, 0, 0x0 }, DevicePath);
+                            Cal.Stop();
                             Cal = null;
                             Cal = new DispatcherTimer();
                             Cal.Interval = new TimeSpan(0, 0, 0, 7);

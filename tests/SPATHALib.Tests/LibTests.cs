@@ -245,6 +245,9 @@ public class LibTests
         // Ctrl + Shift + A on button 0xFB (slot 7)
         WriteAndSave(Command(0x43, 0, 0, 0, 0xFB, 0x00, 0x11, 0x00, 0x10, 0x00, 0x41, 0x00));
         Assert.Equal(new[] { 0x02, 0x03, 0x04 }, new[] { Block(131 + 35), Block(132 + 35), Block(133 + 35) });
+        // a combination that starts with a plain key (A + B) is answered as well
+        Lib.WriteData(Device, Command(0x43, 0, 0, 0, 0xFB, 0x00, 0x41, 0x00, 0x42, 0x00), Reply);
+        Assert.Equal(0x43, replies[replies.Count - 1][0]);
     }
 
     [Fact]
@@ -258,12 +261,18 @@ public class LibTests
     public void Command50_Calibration_EndsSevenSecondsLater()
     {
         var frame = new DispatcherFrame();
-        Lib.WriteData(Device, Command(0x50, 0, 0x01, 0, 0, 0x01), (p, b) => { Reply(p, b); if (b[0] == 0x50 && b[1] == 0x01) frame.Continue = false; });
+        Lib.ReadData ended = (p, b) => { Reply(p, b); if (b[0] == 0x50 && b[1] == 0x01) frame.Continue = false; };
+        Lib.WriteData(Device, Command(0x50, 0, 0x01, 0, 0, 0x01), ended);
         Assert.True(Sent(0x0C, 0xC4, 0x04, 0x00));
         Assert.False(Sent(0x0C, 0xC4, 0x04, 0x01));
         // Lib's own timer, checked for its 7 seconds and then run early to keep the test short
-        var timer = (DispatcherTimer)typeof(Lib).GetField("Cal", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        FieldInfo cal = typeof(Lib).GetField("Cal", BindingFlags.NonPublic | BindingFlags.Static);
+        var timer = (DispatcherTimer)cal.GetValue(null);
         Assert.Equal(TimeSpan.FromSeconds(7), timer.Interval);
+        // started again: the first timer stops, the new one ends it
+        Lib.WriteData(Device, Command(0x50, 0, 0x01, 0, 0, 0x01), ended);
+        Assert.False(timer.IsEnabled);
+        timer = (DispatcherTimer)cal.GetValue(null);
         timer.Stop();
         timer.Interval = TimeSpan.FromMilliseconds(50);
         timer.Start();
