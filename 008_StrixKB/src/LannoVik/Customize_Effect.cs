@@ -176,7 +176,8 @@ namespace StrixKB
                         return;
                     }
                     // Back and Save stay disabled, with the loading animation shown, while the
-                    // save continues on another thread; nothing in this method turns them back on.
+                    // save continues on another thread; in this method only the catch block turns
+                    // them back on, when the save fails before the thread starts.
                     loadingCEanimation.Visibility = Visibility.Visible;
                     btnBack.IsEnabled = false;
                     btnSave.IsEnabled = false;
@@ -365,12 +366,11 @@ namespace StrixKB
                             _left.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count], _left.GetLeft(rbbtnColorBar[6]) + 16);
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].Checked += OnChecked;
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown;
-                            // This branch adds the button to the ripple canvas and uses the ripple
-                            // colour controls, while indexing by the wave canvas count. Its
-                            // background is set after the gradient is updated.
-                            PatternRippleCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
-                            lineGradientBrush_Ripple(iSelectedRadiobtn, _left.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
-                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
+                            // This branch adds the button to the wave canvas and uses the wave
+                            // colour controls, like the other wave branches.
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue())));
+                            PatternWaveCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
+                            lineGradientBrush(iSelectedRadiobtn, _left.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue()), 0);
                             count++; // 用於受限顏色柱顏色
                         }
                         LineBrushSlider();
@@ -395,7 +395,7 @@ namespace StrixKB
                     // the position check.
                     m_bDelFlag = true;
                     // iSelectedRadiobtn is one-based: value n removes the stop at index n-1, and
-                    // only values 1 to 6 are handled. The button is taken off the canvas before it
+                    // values 1 to 7 are handled. The button is taken off the canvas before it
                     // leaves the list, so the same object is removed from both.
                     if (iSelectedRadiobtn == 1)
                     {
@@ -431,6 +431,12 @@ namespace StrixKB
                     {
                         PatternWaveCanvas.Children.Remove(rbbtnColorBar[5]);
                         rbbtnColorBar.RemoveAt(5);
+                        LineBrushSlider();
+                    }
+                    else if (iSelectedRadiobtn == 7)
+                    {
+                        PatternWaveCanvas.Children.Remove(rbbtnColorBar[6]);
+                        rbbtnColorBar.RemoveAt(6);
                         LineBrushSlider();
                     }
                     else
@@ -473,9 +479,9 @@ namespace StrixKB
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown_Ripple;
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            // The ripple branches call the wave gradient update lineGradientBrush,
-                            // but the ripple slider rebuild LineBrushSlider_Ripple.
-                            lineGradientBrush(iSelectedRadiobtn_Ripple, _left.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            // The ripple branches call the ripple gradient update
+                            // lineGradientBrush_Ripple and the ripple slider rebuild LineBrushSlider_Ripple.
+                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, _left.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
                             count++; // 用於受限顏色柱顏色
                         }
                         LineBrushSlider_Ripple();
@@ -494,7 +500,7 @@ namespace StrixKB
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown_Ripple;
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn_Ripple, _left.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, _left.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
                             count++; // 用於受限顏色柱顏色
                         }
                         LineBrushSlider_Ripple();
@@ -513,7 +519,7 @@ namespace StrixKB
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown_Ripple;
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn_Ripple, _left.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, _left.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
                             count++; // 用於受限顏色柱顏色
                         }
                         LineBrushSlider_Ripple();
@@ -532,7 +538,7 @@ namespace StrixKB
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown_Ripple;
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn_Ripple, _left.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, _left.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
                             count++; // 用於受限顏色柱顏色
                         }
                         LineBrushSlider_Ripple();
@@ -551,7 +557,7 @@ namespace StrixKB
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown_Ripple;
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn_Ripple, _left.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, _left.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
                             count++; // 用於受限顏色柱顏色
                         }
                         LineBrushSlider_Ripple();
@@ -570,7 +576,7 @@ namespace StrixKB
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown_Ripple;
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn_Ripple, _left.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, _left.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
                             count++; // 用於受限顏色柱顏色
                         }
                         LineBrushSlider_Ripple();
@@ -610,8 +616,8 @@ namespace StrixKB
                         return;
                     }
                     m_bDelFlag = true;
-                    // Same one-based mapping as the wave delete: values 1 to 6 remove index 0 to
-                    // 5.
+                    // Same one-based mapping as the wave delete: values 1 to 7 remove index 0 to
+                    // 6.
                     if (iSelectedRadiobtn_Ripple == 1)
                     {
                         PatternRippleCanvas.Children.Remove(rbbtnColorBar_Ripple[0]);
@@ -648,6 +654,12 @@ namespace StrixKB
                         rbbtnColorBar_Ripple.RemoveAt(5);
                         LineBrushSlider_Ripple();
                     }
+                    else if (iSelectedRadiobtn_Ripple == 7)
+                    {
+                        PatternRippleCanvas.Children.Remove(rbbtnColorBar_Ripple[6]);
+                        rbbtnColorBar_Ripple.RemoveAt(6);
+                        LineBrushSlider_Ripple();
+                    }
                     else
                     {
                         iSelectedRadiobtn_Ripple = 0;
@@ -664,6 +676,12 @@ namespace StrixKB
                 // Every failure in this handler is only written to the debug output; no error is
                 // shown to the user.
                 OutputDebugString("[LannoVik][Customize_Effect][OnClick] Exception: " + ex.Message.ToString());
+                if (sender == btnSave)
+                {
+                    loadingCEanimation.Visibility = Visibility.Hidden;
+                    btnBack.IsEnabled = true;
+                    btnSave.IsEnabled = true;
+                }
             }
         }
     }

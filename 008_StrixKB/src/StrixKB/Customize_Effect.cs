@@ -37,9 +37,8 @@ namespace StrixKB
                 case 6:   //StarryNight
                 case 9:      //RainDrop
                 case 8:      //Current
-                    // Any of the three sky-single buttons enables this block, whichever of the
-                    // three effects is being loaded.
-                    if (RbtnSingle_SkyStarryNight.IsChecked == true || RbtnSingle_SkyCurrent.IsChecked == true || RbtnSingle_SkyRainDrop.IsChecked == true)
+                    // The sky-single button of the effect being loaded enables this block.
+                    if ((iEffectId == 6 && RbtnSingle_SkyStarryNight.IsChecked == true) || (iEffectId == 8 && RbtnSingle_SkyCurrent.IsChecked == true) || (iEffectId == 9 && RbtnSingle_SkyRainDrop.IsChecked == true))
                     {
                         if (iEffectId == 6)
                         {
@@ -191,9 +190,9 @@ namespace StrixKB
                 // colour 01 to colour 02, the same way the Quicksand chain does.
                 case 1:    //Breathing
                 case 3:    //Reactive
-                    // The double button of either effect enables this block, whatever iEffectId
-                    // is. The buttons ticked inside are still chosen by iEffectId.
-                    if (RbtnDouble_Breathing.IsChecked == true || RbtnDouble_Reactive.IsChecked == true)
+                    // The double button of the effect being loaded enables this block. The
+                    // buttons ticked inside are chosen by iEffectId.
+                    if ((iEffectId == 1 && RbtnDouble_Breathing.IsChecked == true) || (iEffectId == 3 && RbtnDouble_Reactive.IsChecked == true))
                     {
                         if (iEffectId == 1)
                         {
