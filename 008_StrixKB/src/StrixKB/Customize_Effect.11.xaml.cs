@@ -45,6 +45,7 @@ namespace StrixKB
                     // 4, and 119.6 shows as 120.
                     iHue = Convert.ToInt32(dH);
                     this.TbStaticHue.Text = Convert.ToString(iHue);
+                    ucColorR_Static.bDoNotTriggerTextChange = false;
                 }
                 #endregion
                 #region Breathing
@@ -115,7 +116,7 @@ namespace StrixKB
                     this.slider_Brighness_StarryNight.Value = dL;
                     iHue = Convert.ToInt32(dH);
                     this.TbStarryNightHue.Text = Convert.ToString(iHue);
-                    // Only this block and the ones in SetRGBParamsFromHSL clear the flag after
+                    // Only this block, the Static block and the ones in SetRGBParamsFromHSL clear the flag after
                     // writing. The other blocks here leave it set.
                     ucColorR_StarryNight.bDoNotTriggerTextChange = false;
                 }
@@ -499,8 +500,13 @@ namespace StrixKB
 
             if (this.m_sliderS_LMouseDown)
             {
-                // The hue is read as text from the H box, which must hold a parseable number.
-                double dHue = Convert.ToDouble(this.ucColorH_Static.tbColor.Text);
+                // The hue is read as text from the H box. If it does not hold a parseable number,
+                // the change is not applied.
+                double dHue;
+                if (!double.TryParse(this.ucColorH_Static.tbColor.Text, out dHue))
+                {
+                    return;
+                }
                 this.SetRGBParamsFromHSL(dHue, this.slider_S.Value, this.slider_B.Value);
                 int iHue = Convert.ToInt32(dHue);
                 this.TbStaticHue.Text = Convert.ToString(iHue);
@@ -541,7 +547,11 @@ namespace StrixKB
 
             if (this.m_sliderB_LMouseDown)
             {
-                double dHue = Convert.ToDouble(this.ucColorH_Static.tbColor.Text);
+                double dHue;
+                if (!double.TryParse(this.ucColorH_Static.tbColor.Text, out dHue))
+                {
+                    return;
+                }
                 this.SetRGBParamsFromHSL(dHue, this.slider_S.Value, this.slider_B.Value);
                 int iHue = Convert.ToInt32(dHue);
                 this.TbStaticHue.Text = Convert.ToString(iHue);
