@@ -81,13 +81,9 @@ namespace StrixKB
             {
                 for (h = 0; h < 8; h++)
                 {
-                    // A key joins this group when its selected effect equals the group's effect
-                    // number or equals 8. Because 8 is also the effect number that the Current
-                    // branch handles, keys marked 8 are pulled into every group saved here. They
-                    // are then written with this group's effect, not their own, as long as
-                    // m_bCheckedKey has them checked for this group.
-                    if (m_protocolInfo.groupMap.byteSelectEffect[k, h] == iEffect_Number[iKeyCount] ||
-                        m_protocolInfo.groupMap.byteSelectEffect[k, h] == 8)
+                    // A key joins this group only when its selected effect equals the group's
+                    // effect number.
+                    if (m_protocolInfo.groupMap.byteSelectEffect[k, h] == iEffect_Number[iKeyCount])
                     {
                         // strIscheck becomes "1" for every matched key before the checked test
                         // below. Two cases reach no branch: a matched key that is not checked in
@@ -841,8 +837,7 @@ namespace StrixKB
                         }
                         else if (iEffect_Number[iKeyCount] == 8 && m_bCheckedKey[iKeyCount, k, h])
                         {
-                            // Current is number 8. That is the same value that pulls keys into
-                            // every group at the top of the loop. It keeps colour levels, random
+                            // Current is number 8. It keeps colour levels, random
                             // type, sky on/off, speed, brightness and single/double, with its
                             // group under strGroup_Current.
                             m_customEffectInfo.customEffectSettings[8 * k + h].strEffect = iEffect_Number[iKeyCount].ToString();
