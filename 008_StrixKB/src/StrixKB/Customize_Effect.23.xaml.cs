@@ -482,20 +482,20 @@ namespace StrixKB
 
                     // Decide the location of defined color in Canvas (Ripple).
                     Canvas.SetLeft(rbbtnColorBar_Ripple[value],
-                    ((m_settings[lvEffect.SelectedIndex].SeparateLocation[value] - 16d) / 100d) * 140d);
+                    ((m_settings[lvEffect.SelectedIndex].SeparateLocation_Ripple[value] - 16d) / 100d) * 140d);
                     rbbtnColorBar_Ripple[value].Checked += new RoutedEventHandler(OnChecked);
                     rbbtnColorBar_Ripple[value].PreviewMouseDown += new System.Windows.Input.MouseButtonEventHandler(this.PreviewMouseDown_Ripple);
                     rbbtnColorBar_Ripple[value].Style = FindResource("rbbtnColorBar") as Style;
                     // The color is rebuilt from stored bytes, with full opacity.
-                    rbbtnColorBar_Ripple[value].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[value, 0]),
-                                                                                                                    Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[value, 1]),
-                                                                                                                    Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[value, 2])));
+                    rbbtnColorBar_Ripple[value].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[value, 0]),
+                                                                                                                    Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[value, 1]),
+                                                                                                                    Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[value, 2])));
 
                     // Generating linear gradient brush.
                     lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, Canvas.GetLeft(rbbtnColorBar_Ripple[value]),
-                    Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[value, 0]),
-                    Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[value, 1]),
-                    Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor[value, 2]),
+                    Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[value, 0]),
+                    Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[value, 1]),
+                    Convert.ToByte(m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[value, 2]),
                     0d);
 
                     // Update count of defined color in Canvas (Ripple).
