@@ -35,6 +35,7 @@ namespace StrixKB
                     // This is used only when appending; a replace keeps the entry's existing
                     // Setting.
                     Setting m_setting = new Setting();
+                    int iSelectIndex = -1;
 
                     // customEffectIndexList, lvEffect.Items and m_settings are kept in parallel,
                     // so one position means the same entry in all three. This branch appends to
@@ -59,6 +60,7 @@ namespace StrixKB
 
                         indexOri = customEffectIndexList[lvEffect.SelectedIndex];
                         index_new = lvEffect.SelectedIndex;
+                        iSelectIndex = index_new;
 
                         customEffectIndexList[lvEffect.SelectedIndex] = lvAddEffect.SelectedIndex;
                         // This stores the plain string rather than a ListViewItem. Its ToString is
@@ -98,10 +100,10 @@ namespace StrixKB
                     lvAddEffect.Visibility = System.Windows.Visibility.Hidden;
                     lvEffect.Visibility = System.Windows.Visibility.Visible;
 
-                    // Selecting the last entry raises SelectionChanged on lvEffect at once, so the
+                    // Selecting the new or replaced entry raises SelectionChanged on lvEffect at once, so the
                     // lvEffect branch below runs for that entry before the defaults that follow
                     // are applied. Those defaults therefore override whatever that branch set.
-                    lvEffect.SelectedIndex = lvEffect.Items.Count - 1;
+                    lvEffect.SelectedIndex = iSelectIndex >= 0 ? iSelectIndex : lvEffect.Items.Count - 1;
 
                     if (selectedEffect.Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Starry Night")))
                     {
