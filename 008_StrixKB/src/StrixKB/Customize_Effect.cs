@@ -65,10 +65,9 @@ namespace StrixKB
 
                     }
 
-                    // Only the StarryNight single and double buttons are tested here. They also
-                    // gate RainDrop and Current, which pick their own colour buttons by iEffectId
-                    // inside.
-                    if (RbtnSingle_StarsStarryNight.IsChecked == true)
+                    // The single and double buttons of the effect being loaded are tested here,
+                    // and each effect picks its own colour buttons by iEffectId inside.
+                    if ((iEffectId == 6 && RbtnSingle_StarsStarryNight.IsChecked == true) || (iEffectId == 9 && RbtnSingle_StarsRainDrop.IsChecked == true) || (iEffectId == 8 && RbtnSingle_StarsCurrent.IsChecked == true))
                     {
                         if (iEffectId == 6)
                         {
@@ -88,7 +87,7 @@ namespace StrixKB
                         m_colorG[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 1]);
                         m_colorB[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 2]);
                     }
-                    else if (RbtnDouble_StarsStarryNight.IsChecked == true)
+                    else if ((iEffectId == 6 && RbtnDouble_StarsStarryNight.IsChecked == true) || (iEffectId == 9 && RbtnDouble_StarsRainDrop.IsChecked == true) || (iEffectId == 8 && RbtnDouble_StarsCurrent.IsChecked == true))
                     {
                         // In double mode, colour 01 is ticked and loaded first, then colour 02.
                         // The sliders end on iCEColorLevel2 with the colour 02 button ticked, so
@@ -244,7 +243,7 @@ namespace StrixKB
 
 
                     }
-                    else if (RbtnSingle_Breathing.IsChecked == true)
+                    else if ((iEffectId == 1 && RbtnSingle_Breathing.IsChecked == true) || (iEffectId == 3 && RbtnSingle_Reactive.IsChecked == true))
                     {
                         // Single mode shows colour level 1 only.
                         m_colorR[lvEffect.SelectedIndex].setValue(iCEColorLevel1[lvEffect.SelectedIndex, 0]);
@@ -478,20 +477,20 @@ namespace StrixKB
                     break;
 
                 // Ripple speed codes are 2 for slow, 1 for medium and 0 for fast. The buttons
-                // ticked are the Wave speed buttons.
+                // ticked are Ripple's own speed buttons.
                 case 5:    //Ripple
                     {
                         if (m_settings[lvEffect.SelectedIndex].iSpeed == 2)
                         {
-                            RbtnSpeedSlow_Wave.IsChecked = true;
+                            RbtnSpeedSlow_Ripple.IsChecked = true;
                         }
                         else if (m_settings[lvEffect.SelectedIndex].iSpeed == 1)
                         {
-                            RbtnSpeedMedium_Wave.IsChecked = true;
+                            RbtnSpeedMedium_Ripple.IsChecked = true;
                         }
                         else if (m_settings[lvEffect.SelectedIndex].iSpeed == 0)
                         {
-                            RbtnSpeedFast_Wave.IsChecked = true;
+                            RbtnSpeedFast_Ripple.IsChecked = true;
                         }
 
                         if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
@@ -712,20 +711,20 @@ namespace StrixKB
                     break;
 
                 // RainDrop duration codes are 5 for short, 8 for medium and 11 for long. The
-                // buttons ticked are the StarryNight duration buttons.
+                // buttons ticked are RainDrop's own duration buttons.
                 case 9:      //RainDrop
                     {
                         if (m_settings[lvEffect.SelectedIndex].iSpeed == 5)
                         {
-                            RbtnSpeedShort_DURATION_StarryNight.IsChecked = true;
+                            RbtnSpeedShort_DURATION_RainDrop.IsChecked = true;
                         }
                         else if (m_settings[lvEffect.SelectedIndex].iSpeed == 8)
                         {
-                            RbtnSpeedMedium_DURATION_StarryNight.IsChecked = true;
+                            RbtnSpeedMedium_DURATION_RainDrop.IsChecked = true;
                         }
                         else if (m_settings[lvEffect.SelectedIndex].iSpeed == 11)
                         {
-                            RbtnSpeedLong_DURATION_StarryNight.IsChecked = true;
+                            RbtnSpeedLong_DURATION_RainDrop.IsChecked = true;
                         }
 
                         if (m_settings[lvEffect.SelectedIndex].byteBrightness == 0)
