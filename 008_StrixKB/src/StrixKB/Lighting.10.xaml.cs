@@ -288,7 +288,7 @@ namespace StrixKB
                     // OnTextChanged_StarryNight are not written into any stars colour array.
                     RbtnDoubleColor01_StarsStarryNight.IsChecked = false;
                     RbtnDoubleColor02_StarsStarryNight.IsChecked = false;
-                    RbtnSingle_StarsStarryNight.IsChecked = false;
+                    RbtnSingleColor_StarsStarryNight_Stars.IsChecked = false;
                 }
             }
             catch (Exception ex)
