@@ -511,9 +511,9 @@ namespace StrixKB {
                     if ( RbtnDouble_StarsRainDrop.IsChecked == true ) {
                         RbtnDoubleColor01_StarsRainDrop.IsChecked = true;
                     } else {
-                        // The random branch tests RbtnRandom_StarStarryNight, not a RainDrop-named
-                        // button.
-                        if ( RbtnRandom_StarStarryNight.IsChecked == true ) {
+                        // Neither single nor double is checked here, so a checked sender is the
+                        // RainDrop random button.
+                        if ( ( sender as RadioButton )?.IsChecked == true ) {
                             RbtnSingleColor_StarsRainDrop_Stars.IsChecked = false;
                             RbtnDoubleColor01_StarsRainDrop.IsChecked = false;
                             RbtnDoubleColor02_StarsRainDrop.IsChecked = false;
