@@ -367,17 +367,16 @@ namespace StrixKB
                                Canvas.GetLeft(rbbtnColorBar[6]) + 16);
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].Checked += OnChecked;
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown;
-                            PatternRippleCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
+                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(ucColorR_Wave.getValue()),
+                               Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue())));
+                            PatternWaveCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
 
-                            lineGradientBrush_Ripple(iSelectedRadiobtn,
+                            lineGradientBrush(iSelectedRadiobtn,
                                Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]),
-                                            Convert.ToByte(ucColorR_Ripple.getValue()),
-                                            Convert.ToByte(ucColorG_Ripple.getValue()),
-                                            Convert.ToByte(ucColorB_Ripple.getValue()),
+                                            Convert.ToByte(ucColorR_Wave.getValue()),
+                                            Convert.ToByte(ucColorG_Wave.getValue()),
+                                            Convert.ToByte(ucColorB_Wave.getValue()),
                                             0);
-
-                            rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()),
-                               Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
 
                             count++;
                         }
@@ -506,7 +505,7 @@ namespace StrixKB
 
                             // This reads the ripple colour controls and the new ripple stop's
                             // position.
-                            lineGradientBrush(iSelectedRadiobtn,
+                            lineGradientBrush_Ripple(iSelectedRadiobtn,
                                 Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
                                             Convert.ToByte(ucColorR_Ripple.getValue()),
                                             Convert.ToByte(ucColorG_Ripple.getValue()),
@@ -539,7 +538,7 @@ namespace StrixKB
                                 Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
 
-                            lineGradientBrush(iSelectedRadiobtn,
+                            lineGradientBrush_Ripple(iSelectedRadiobtn,
                                 Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
                                             Convert.ToByte(ucColorR_Ripple.getValue()),
                                             Convert.ToByte(ucColorG_Ripple.getValue()),
@@ -570,7 +569,7 @@ namespace StrixKB
                                 Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
 
-                            lineGradientBrush(iSelectedRadiobtn,
+                            lineGradientBrush_Ripple(iSelectedRadiobtn,
                                 Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
                                             Convert.ToByte(ucColorR_Ripple.getValue()),
                                             Convert.ToByte(ucColorG_Ripple.getValue()),
@@ -601,7 +600,7 @@ namespace StrixKB
                                 Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
 
-                            lineGradientBrush(iSelectedRadiobtn,
+                            lineGradientBrush_Ripple(iSelectedRadiobtn,
                                 Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
                                             Convert.ToByte(ucColorR_Ripple.getValue()),
                                             Convert.ToByte(ucColorG_Ripple.getValue()),
@@ -632,7 +631,7 @@ namespace StrixKB
                                 Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
 
-                            lineGradientBrush(iSelectedRadiobtn,
+                            lineGradientBrush_Ripple(iSelectedRadiobtn,
                                 Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
                                             Convert.ToByte(ucColorR_Ripple.getValue()),
                                             Convert.ToByte(ucColorG_Ripple.getValue()),
@@ -663,7 +662,7 @@ namespace StrixKB
                                 Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
 
-                            lineGradientBrush(iSelectedRadiobtn,
+                            lineGradientBrush_Ripple(iSelectedRadiobtn,
                                 Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]),
                                             Convert.ToByte(ucColorR_Ripple.getValue()),
                                             Convert.ToByte(ucColorG_Ripple.getValue()),
@@ -764,6 +763,12 @@ namespace StrixKB
                     {
                         PatternRippleCanvas.Children.Remove(rbbtnColorBar_Ripple[5]);
                         rbbtnColorBar_Ripple.RemoveAt(5);
+                        LineBrushSlider_Ripple();
+                    }
+                    else if (iSelectedRadiobtn == 7)
+                    {
+                        PatternRippleCanvas.Children.Remove(rbbtnColorBar_Ripple[6]);
+                        rbbtnColorBar_Ripple.RemoveAt(6);
                         LineBrushSlider_Ripple();
                     }
                     else
