@@ -552,8 +552,8 @@ namespace StrixKB
 						//Lighting Effect
 						IniHelper.getInstance().setProfile("Lighting", "Effect", "4");
 						//Lighting Color
-						IniHelper.getInstance().setProfile("Reactive", "colorR", "224");
-						IniHelper.getInstance().setProfile("Reactive", "colorG", "170");
+						IniHelper.getInstance().setProfile("Reactive", "colorR", "170");
+						IniHelper.getInstance().setProfile("Reactive", "colorG", "224");
 						IniHelper.getInstance().setProfile("Reactive", "colorB", "0");
 						//Single
 						IniHelper.getInstance().setProfile("Reactive", "Single", "1");
