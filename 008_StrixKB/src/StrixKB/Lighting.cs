@@ -210,18 +210,17 @@ namespace StrixKB
             }
             else if (this.cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Color Cycle")))
             {
-                // In Color Cycle, Slow writes iSpeed while Medium and Fast write byteSpeed. The
-                // saved Speed key is always read from iSpeed, so for Medium or Fast it holds
-                // iSpeed's default, not the chosen speed.
+                // In Color Cycle, Slow, Medium and Fast all write iSpeed, which is also what the
+                // saved Speed key is read from.
                 bool? isChecked = this.RbtnSpeedSlow_ColorCycle.IsChecked;
                 if (isChecked.GetValueOrDefault() && isChecked.HasValue)
                     effectModeData[0].iSpeed = 4;
                 bool? nullable7 = this.RbtnSpeedMedium_ColorCycle.IsChecked;
                 if (nullable7.GetValueOrDefault() && nullable7.HasValue)
-                    effectModeData[0].byteSpeed = (byte)2;
+                    effectModeData[0].iSpeed = 2;
                 nullable7 = this.RbtnSpeedFast_ColorCycle.IsChecked;
                 if (nullable7.GetValueOrDefault() && nullable7.HasValue)
-                    effectModeData[0].byteSpeed = (byte)0;
+                    effectModeData[0].iSpeed = 0;
                 bool? nullable8 = this.RBtnColorCycleBrightness_0.IsChecked;
                 if (nullable8.GetValueOrDefault() && nullable8.HasValue)
                     effectModeData[0].byteLightness = (byte)0;
@@ -593,7 +592,14 @@ namespace StrixKB
                 // separate Single button check.
                 bool? nullable18 = this.RbtnRandom_Ripple.IsChecked;
                 if (nullable18.GetValueOrDefault() && nullable18.HasValue)
+                {
                     effectModeData[0].byteRandColor = (byte)1;
+                    IniHelper.getInstance().setProfile("Lighting", "Speed", effectModeData[0].iSpeed.ToString());
+                    IniHelper.getInstance().setProfile("Lighting", "Lightness", ((int)effectModeData[0].byteLightness).ToString());
+                    IniHelper.getInstance().setProfile("Lighting", "RandColor", ((int)effectModeData[0].byteRandColor).ToString());
+                    IniHelper.getInstance().setProfile("Lighting", "Direction", ((int)effectModeData[0].byteDirection).ToString());
+                    IniHelper.getInstance().setProfile("Lighting", "Width", ((int)effectModeData[0].byteWidth).ToString());
+                }
                 else
                 {
                     effectModeData[0].byteRandColor = (byte)0;
@@ -637,8 +643,8 @@ namespace StrixKB
                     effectModeData[0].byteBackgroundR = (byte)0;
                     effectModeData[0].byteBackgroundG = (byte)0;
                     effectModeData[0].byteBackgroundB = (byte)0;
-                    // For Ripple, the profile is written only in non-random mode. Choosing Random
-                    // saves nothing beyond the Effect index before sending.
+                    // For Ripple, the pattern and colours are written to the profile only in
+                    // non-random mode.
                     IniHelper.getInstance().setProfile("Lighting", "Speed", effectModeData[0].iSpeed.ToString());
                     IniHelper.getInstance().setProfile("Lighting", "Lightness", ((int)effectModeData[0].byteLightness).ToString());
                     IniHelper.getInstance().setProfile("Lighting", "RandColor", ((int)effectModeData[0].byteRandColor).ToString());
