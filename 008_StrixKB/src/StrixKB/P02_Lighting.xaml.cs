@@ -301,9 +301,9 @@ namespace StrixKB
                     this.RbtnDoubleColor01_StarsRainDrop.Background =
                         new System.Windows.Media.SolidColorBrush(
                             System.Windows.Media.Color.FromRgb(
-                                (byte)0xff,
+                                (byte)0xe3,
                                 (byte)0x00,
-                                (byte)0x00
+                                (byte)0xaa
                                 )
                             );
 
@@ -312,9 +312,9 @@ namespace StrixKB
                     this.RbtnDoubleColor02_StarsRainDrop.Background =
                         new System.Windows.Media.SolidColorBrush(
                             System.Windows.Media.Color.FromRgb(
-                                (byte)0xff,
-                                (byte)0x00,
-                                (byte)0xff
+                                (byte)0xe3,
+                                (byte)0xaa,
+                                (byte)0x00
                                 )
                             );
 
