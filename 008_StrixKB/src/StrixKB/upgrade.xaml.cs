@@ -84,6 +84,7 @@ namespace StrixKB
         {
             while (iPercent < 100)
             {
+                bool bExited = m_updateToolProc.HasExited;
                 StringBuilder tmp = new StringBuilder();
                 // Polls the progress key that the update tool writes; "0" is returned when the key
                 // or the file is missing, so polling continues from zero.
@@ -92,9 +93,9 @@ namespace StrixKB
                 // int.Parse throws on an empty or non-numeric value, which ends this thread
                 // unhandled.
                 iPercent = int.Parse(a);
-                // Values below 100 are shown as progress, exactly 100 marks success, and only a
-                // value above 100 reaches the failure branch.
-                if (iPercent < 100)
+                // Values below 100 are shown as progress, exactly 100 marks success, and a value
+                // above 100, or below 100 once the tool has exited, reaches the failure branch.
+                if (iPercent < 100 && !bExited)
                 {
                     ThreadPool.QueueUserWorkItem(o =>
                     {
@@ -134,6 +135,7 @@ namespace StrixKB
                             btnFinish.Visibility = Visibility.Visible;
                         }));
                     });
+                    break;
                 }
             }
         }
