@@ -48,6 +48,7 @@ namespace PRIVALIO
                     // 122.
                     int iHue = Convert.ToInt32(h);
                     TbStaticHue.Text = Convert.ToString(iHue);
+                    ucColorR_Static.bDoNotTriggerTextChange = false;
                 }
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Breathing")))
                 {
@@ -63,6 +64,7 @@ namespace PRIVALIO
 
                     int iHue = Convert.ToInt32(h);
                     TbBreathingHue.Text = Convert.ToString(iHue);
+                    ucColorR_Breathing.bDoNotTriggerTextChange = false;
                 }
                 if (lvEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Wave")))
                 {
@@ -78,6 +80,7 @@ namespace PRIVALIO
 
                     int iHue = Convert.ToInt32(h);
                     TbWaveHue.Text = Convert.ToString(iHue);
+                    ucColorR_Wave.bDoNotTriggerTextChange = false;
                 }
       
             }
