@@ -86,10 +86,11 @@ namespace PRIVALIO
                 for (int q = 0; q < 8; q++)
                 {
                     // Keys count as matching when their selected effect equals this group's effect
-                    // number or is CES.CK. Every match gets strIscheck "1", but the effect fields
+                    // number or is CES.CK. Unchecked keys (CES.NON_CK) also enter so that the last
+                    // branch can reset them. Every match gets strIscheck "1", but the effect fields
                     // below are filled only when m_bCheckedKey also marks the key for this group.
                     // Other matching keys keep their earlier values apart from that flag.
-                    if (m_protocolInfo.groupMap.byteSelectEffect[p, q] == iEffect_Number[iKeyCount] || m_protocolInfo.groupMap.byteSelectEffect[p, q] == (byte)CES.CK)
+                    if (m_protocolInfo.groupMap.byteSelectEffect[p, q] == iEffect_Number[iKeyCount] || m_protocolInfo.groupMap.byteSelectEffect[p, q] == (byte)CES.CK || m_protocolInfo.groupMap.byteSelectEffect[p, q] == (byte)CES.NON_CK)
                     {
                         m_customEffectInfo.customEffectSettings[8 * p + q].strIscheck = "1";
                         if (iEffect_Number[iKeyCount] == (int)CES.No_Effect && m_bCheckedKey[iKeyCount, p, q])
