@@ -151,7 +151,9 @@ namespace PRIVALIO
             {
                 // The hue is read back from the H field's text, so that text must hold a number.
                 // The hue is kept while S and L come from the sliders.
-                double dH = Convert.ToDouble(ucColorH_Wave.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Wave.tbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_Saturation_Wave.Value, slider_Brighness_Wave.Value);
 
                 // Convert.ToInt32 rounds to the nearest integer, with halves going to even. For
@@ -192,7 +194,9 @@ namespace PRIVALIO
             if (m_sliderB_LMouseDown_Wave)
             {
 
-                double dH = Convert.ToDouble(ucColorH_Wave.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Wave.tbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_Saturation_Wave.Value, slider_Brighness_Wave.Value);
                 int iH = Convert.ToInt32(dH);
                 TbWaveHue.Text = Convert.ToString(iH);
