@@ -163,12 +163,11 @@ namespace PRIVALIO
             }
             if (cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Color Cycle")))
             {
-                // Slow sets iSpeed to 4, while medium and fast set byteSpeed to 2 and 0. The Speed
-                // key below is written from iSpeed, so the saved value only follows the slow
-                // choice.
+                // Slow, medium and fast set iSpeed to 4, 2 and 0. The Speed key below is written
+                // from iSpeed.
                 if (RbtnSpeedSlow_ColorCycle.IsChecked == true) { effectModeMsg[0].iSpeed = 4; }
-                if (RbtnSpeedMedium_ColorCycle.IsChecked == true) { effectModeMsg[0].byteSpeed = 2; }
-                if (RbtnSpeedFast_ColorCycle.IsChecked == true) { effectModeMsg[0].byteSpeed = 0; }
+                if (RbtnSpeedMedium_ColorCycle.IsChecked == true) { effectModeMsg[0].iSpeed = 2; }
+                if (RbtnSpeedFast_ColorCycle.IsChecked == true) { effectModeMsg[0].iSpeed = 0; }
                 if (RBtnColorCycleBrightness_0.IsChecked == true) { effectModeMsg[0].byteLightness = 0; }
                 if (RBtnColorCycleBrightness_25.IsChecked == true) { effectModeMsg[0].byteLightness = 25; }
                 if (RBtnColorCycleBrightness_50.IsChecked == true) { effectModeMsg[0].byteLightness = 50; }
