@@ -467,9 +467,15 @@ namespace PRIVALIO
             }
             catch (Exception err)
             {
-                // Any error in a click is logged and swallowed, so the handler just returns and
-                // the page stays open.
+                // Any error in a click is logged and swallowed, so the page stays open. A failed
+                // Save turns Back and Save on again.
                 OutputDebugString("[PRIVALIO][Customize_Effect][OnClick] Exception: " + err.Message.ToString());
+                if (sender == btnSave)
+                {
+                    loadingCEanimation.Visibility = Visibility.Hidden;
+                    btnBack.IsEnabled = true;
+                    btnSave.IsEnabled = true;
+                }
             }
 
 
