@@ -574,6 +574,7 @@ namespace PRIVALIO
                     }
 
                     Setting setting = new Setting();
+                    int iSelectIndex = -1;
 
                     // When the flag is set, the chosen effect is appended as a new entry;
                     // otherwise it replaces the entry currently selected in lvEffect, and the
@@ -598,6 +599,7 @@ namespace PRIVALIO
                         // the new effect.
                         int iTemp = customEffectIndexList[lvEffect.SelectedIndex];        // later display it at list view lvAddEffect
                         int iTemp02 = lvEffect.SelectedIndex;        // record where to put color picker iTemp列表改到右邊
+                        iSelectIndex = iTemp02;
 
                         customEffectIndexList[lvEffect.SelectedIndex] = lvAddEffect.SelectedIndex;
                         lvEffect.Items[lvEffect.SelectedIndex] = EFFECT[lvAddEffect.SelectedIndex];
@@ -632,7 +634,7 @@ namespace PRIVALIO
                     lvEffect.Visibility = Visibility.Visible;
 
                     // 目標裡面選的最後一個
-                    lvEffect.SelectedIndex = lvEffect.Items.Count - 1;
+                    lvEffect.SelectedIndex = iSelectIndex >= 0 ? iSelectIndex : lvEffect.Items.Count - 1;
 
                     // A newly added effect gets default controls: full brightness, medium speed
                     // and single colour; wave also gets the last colour pattern, and breathing gets red
