@@ -705,9 +705,11 @@ namespace PRIVALIO
                         m_setting.SeparateColor[i, 1] = 0;
                         m_setting.SeparateColor[i, 2] = 0;
                         //INI
-                        IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
-                        IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
-                        IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                        if(PatternWaveCanvas.Children.Count == 0) {
+                            IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
+                            IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
+                            IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                        }
                     } else if(PatternWaveCanvas.Children.Count > i) {
 
                         //為了取得色碼

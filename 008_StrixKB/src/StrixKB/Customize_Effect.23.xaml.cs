@@ -81,8 +81,7 @@ namespace StrixKB
                             m_settings[lvEffect.SelectedIndex].SeparateColor[0, 2] = Convert.ToByte(Converted_Color_Value[0].B);
 
                             // Every pass writes the same three keys, so only the last pass's
-                            // values remain. With fewer than seven stops, that last pass is an
-                            // unused slot and the keys end up as 0.
+                            // values remain.
                             IniHelper.getInstance().setProfile("Lighting", "ColorR", Converted_Color_Value[0].R.ToString());
                             IniHelper.getInstance().setProfile("Lighting", "ColorG", Converted_Color_Value[0].G.ToString());
                             IniHelper.getInstance().setProfile("Lighting", "ColorB", Converted_Color_Value[0].B.ToString());
@@ -95,9 +94,12 @@ namespace StrixKB
                         m_settings[lvEffect.SelectedIndex].SeparateColor[num_bar_i, 1] = 0;
                         m_settings[lvEffect.SelectedIndex].SeparateColor[num_bar_i, 2] = 0;
 
-                        IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
-                        IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
-                        IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                        if (PatternWaveCanvas.Children.Count == 0)
+                        {
+                            IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
+                            IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
+                            IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                        }
                     }
                     else if (PatternWaveCanvas.Children.Count > num_bar_i)
                     {
@@ -211,9 +213,12 @@ namespace StrixKB
                         m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[num_bar_i, 1] = 0;
                         m_settings[lvEffect.SelectedIndex].SeparateColor_Ripple[num_bar_i, 2] = 0;
 
-                        IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
-                        IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
-                        IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                        if (PatternRippleCanvas.Children.Count == 0)
+                        {
+                            IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
+                            IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
+                            IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                        }
                     }
                     else if (PatternRippleCanvas.Children.Count > num_bar_i)
                     {

@@ -71,9 +71,12 @@ namespace StrixKB {
                             m_setting.SeparateColor[i, 0] = 0;
                             m_setting.SeparateColor[i, 1] = 0;
                             m_setting.SeparateColor[i, 2] = 0;
-                            IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
-                            IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
-                            IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                            if (PatternWaveCanvas.Children.Count == 0)
+                            {
+                                IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
+                                IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
+                                IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                            }
                             break;
                         case int m when m > i:
                             if (rbbtnColorBar[Convert.ToInt32(my2[i])].Background is SolidColorBrush) // 實際的顏色
@@ -147,9 +150,12 @@ namespace StrixKB {
                             m_setting.SeparateColor_Ripple[i, 0] = 0;
                             m_setting.SeparateColor_Ripple[i, 1] = 0;
                             m_setting.SeparateColor_Ripple[i, 2] = 0;
-                            IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
-                            IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
-                            IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                            if (PatternRippleCanvas.Children.Count == 0)
+                            {
+                                IniHelper.getInstance().setProfile("Lighting", "ColorR", 0.ToString());
+                                IniHelper.getInstance().setProfile("Lighting", "ColorG", 0.ToString());
+                                IniHelper.getInstance().setProfile("Lighting", "ColorB", 0.ToString());
+                            }
                             break;
                         case int m when m > i:
                             if (rbbtnColorBar_Ripple[Convert.ToInt32(my2[i])].Background is SolidColorBrush) // 實際的顏色
