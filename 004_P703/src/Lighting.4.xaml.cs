@@ -29,7 +29,11 @@ namespace P703
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Breathing)
             {
-                Double dH = Convert.ToDouble(ucColorH_Breathing.TbColor.Text);
+                Double dH;
+                if (!double.TryParse(ucColorH_Breathing.TbColor.Text, out dH))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dH, slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value);
                 // Convert.ToInt32 rounds halves to even, so a hue of 12.5 shows as 12 and 13.5
                 // shows as 14.
@@ -75,7 +79,11 @@ namespace P703
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Breathing)
             {
-                Double dH = Convert.ToDouble(ucColorH_Breathing.TbColor.Text);
+                Double dH;
+                if (!double.TryParse(ucColorH_Breathing.TbColor.Text, out dH))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dH, slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value);
                 int iH = Convert.ToInt32(dH);
                 TbBreathingHue.Text = Convert.ToString(iH);
@@ -336,14 +344,18 @@ namespace P703
 
         /// <summary>
         /// Same rules as the Breathing saturation handler, applied to the Comet controls. A
-        /// non-numeric hue text throws out of this handler.
+        /// non-numeric hue text leaves the colour unchanged.
         /// </summary>
         private void slider_Saturation_Comet_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Comet)
             {
-                Double dH = Convert.ToDouble(ucColorH_Comet.TbColor.Text);
+                Double dH;
+                if (!double.TryParse(ucColorH_Comet.TbColor.Text, out dH))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dH, slider_Saturation_Comet.Value, slider_Brighness_Comet.Value);
                 int iH = Convert.ToInt32(dH);
                 TbCometHue.Text = Convert.ToString(iH);
@@ -381,7 +393,11 @@ namespace P703
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Comet)
             {
-                Double dH = Convert.ToDouble(ucColorH_Comet.TbColor.Text);
+                Double dH;
+                if (!double.TryParse(ucColorH_Comet.TbColor.Text, out dH))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dH, slider_Saturation_Comet.Value, slider_Brighness_Comet.Value);
                 int iH = Convert.ToInt32(dH);
                 TbCometHue.Text = Convert.ToString(iH);
@@ -545,7 +561,11 @@ namespace P703
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Reactive)
             {
-                Double dH = Convert.ToDouble(ucColorH_Reactive.TbColor.Text);
+                Double dH;
+                if (!double.TryParse(ucColorH_Reactive.TbColor.Text, out dH))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dH, slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value);
                 int iH = Convert.ToInt32(dH);
                 TbReactiveHue.Text = Convert.ToString(iH);
@@ -582,7 +602,11 @@ namespace P703
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Reactive)
             {
-                Double dH = Convert.ToDouble(ucColorH_Reactive.TbColor.Text);
+                Double dH;
+                if (!double.TryParse(ucColorH_Reactive.TbColor.Text, out dH))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dH, slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value);
                 int iH = Convert.ToInt32(dH);
                 TbReactiveHue.Text = Convert.ToString(iH);
@@ -748,7 +772,11 @@ namespace P703
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Battery_Mode)
             {
-                Double dH = Convert.ToDouble(ucColorH_Battery_Mode.TbColor.Text);
+                Double dH;
+                if (!double.TryParse(ucColorH_Battery_Mode.TbColor.Text, out dH))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dH, slider_Saturation_Battery_Mode.Value, slider_Brighness_Battery_Mode.Value);
                 int iH = Convert.ToInt32(dH);
                 TbBattery_ModeHue.Text = Convert.ToString(iH);
@@ -785,7 +813,11 @@ namespace P703
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Battery_Mode)
             {
-                Double dH = Convert.ToDouble(ucColorH_Battery_Mode.TbColor.Text);
+                Double dH;
+                if (!double.TryParse(ucColorH_Battery_Mode.TbColor.Text, out dH))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dH, slider_Saturation_Battery_Mode.Value, slider_Brighness_Battery_Mode.Value);
                 int iH = Convert.ToInt32(dH);
                 TbBattery_ModeHue.Text = Convert.ToString(iH);

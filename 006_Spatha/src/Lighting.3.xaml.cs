@@ -572,8 +572,12 @@ namespace Spatha
             // code while the button is up are ignored.
             if (m_sliderS_LMouseDown_Reactive)
             {
-                // Hue comes from the hue box text. Text that is not a number throws here.
-                double hValue = Convert.ToDouble(ucColorH_Reactive.tbColor.Text);
+                // Hue comes from the hue box text. Non-numeric text leaves the colour unchanged.
+                double hValue;
+                if (!double.TryParse(ucColorH_Reactive.tbColor.Text, out hValue))
+                {
+                    return;
+                }
                 // Rebuild RGB from the current hue plus both sliders. The gradient and the picker
                 // state below then reflect the new colour.
                 SetRGBParamsFromHSL(hValue, slider_S_Reactive.Value, slider_B_Reactive.Value);
@@ -613,7 +617,11 @@ namespace Spatha
 
             if (m_sliderB_LMouseDown_Reactive)
             {
-                double hValue = Convert.ToDouble(ucColorH_Reactive.tbColor.Text);
+                double hValue;
+                if (!double.TryParse(ucColorH_Reactive.tbColor.Text, out hValue))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(hValue, slider_S_Reactive.Value, slider_B_Reactive.Value);
                 int number = Convert.ToInt32(hValue);
                 TbReactiveHue.Text = Convert.ToString(number);

@@ -578,7 +578,8 @@ namespace Spatha
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Breathing)
             {
-                double iHue = System.Convert.ToDouble(ucColorH_Breathing.tbColor.Text);
+                double iHue;
+                if (!double.TryParse(ucColorH_Breathing.tbColor.Text, out iHue)) { return; }
                 SetRGBParamsFromHSL(iHue, slider_S_Breathing.Value, slider_B_Breathing.Value);
                 int iHueToInt = System.Convert.ToInt32(iHue);
                 TbBreathingHue.Text = System.Convert.ToString(iHueToInt);
@@ -614,7 +615,8 @@ namespace Spatha
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Breathing)
             {
-                double iHue = System.Convert.ToDouble(ucColorH_Breathing.tbColor.Text);
+                double iHue;
+                if (!double.TryParse(ucColorH_Breathing.tbColor.Text, out iHue)) { return; }
                 SetRGBParamsFromHSL(iHue, slider_S_Breathing.Value, slider_B_Breathing.Value);
                 int iHueToInt = System.Convert.ToInt32(iHue);
                 TbBreathingHue.Text = System.Convert.ToString(iHueToInt);

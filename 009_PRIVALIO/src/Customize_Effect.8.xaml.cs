@@ -247,7 +247,10 @@ namespace PRIVALIO {
         // change made from code or without that press leaves the colour alone, apart from clearing
         // m_bColorPicker above.
         if (m_sliderS_LMouseDown_Wave) {
-        double getvalue_H = System.Convert.ToDouble(ucColorH_Wave.tbColor.Text);
+        double getvalue_H;
+        if (!double.TryParse(ucColorH_Wave.tbColor.Text, out getvalue_H)) {
+            return;
+        }
         SetRGBParamsFromHSL(getvalue_H, slider_Saturation_Wave.Value, slider_Brighness_Wave.Value);
         // Convert.ToInt32 rounds half to even, so a hue of 120.5 shows as 120 and 121.5 shows as
         // 122.
@@ -277,7 +280,10 @@ namespace PRIVALIO {
       System.Windows.RoutedPropertyChangedEventArgs<double> e) {
         Lighting.getInstance().m_bColorPicker = false;
         if (m_sliderB_LMouseDown_Wave) {
-        double getvalue_H = System.Convert.ToDouble(ucColorH_Wave.tbColor.Text);
+        double getvalue_H;
+        if (!double.TryParse(ucColorH_Wave.tbColor.Text, out getvalue_H)) {
+            return;
+        }
         SetRGBParamsFromHSL(getvalue_H, slider_Saturation_Wave.Value, slider_Brighness_Wave.Value);
         int temp_H = System.Convert.ToInt32(getvalue_H);
         TbWaveHue.Text = System.Convert.ToString(temp_H);

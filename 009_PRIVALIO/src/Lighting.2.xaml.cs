@@ -149,7 +149,8 @@ namespace PRIVALIO
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Wave)
             {
-                // The hue is read back from the H field's text, so that text must hold a number.
+                // The hue is read back from the H field's text. Non-numeric text leaves the colour
+                // unchanged.
                 // The hue is kept while S and L come from the sliders.
                 double dH;
                 if (!double.TryParse(ucColorH_Wave.tbColor.Text, out dH))

@@ -461,7 +461,9 @@ namespace PRIVALIO
             {
                 // The hue is read back from the H box text, parsed with the current culture. The
                 // sliders supply only saturation and brightness.
-                double dH = Convert.ToDouble(ucColorH_Static.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Static.tbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_S.Value, slider_B.Value);
 
                 int iHue = Convert.ToInt32(dH);
@@ -500,7 +502,9 @@ namespace PRIVALIO
             // Same mouse-held guard as the saturation slider, for the same reason.
             if (m_sliderB_LMouseDown)
             {
-                double dH = Convert.ToDouble(ucColorH_Static.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Static.tbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_S.Value, slider_B.Value);
 
                 int iHue = Convert.ToInt32(dH);
@@ -548,7 +552,9 @@ namespace PRIVALIO
 
             if (m_sliderS_LMouseDown_Breathing)
             {
-                double dH = Convert.ToDouble(ucColorH_Breathing.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Breathing.tbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value);
 
                 int iHue = Convert.ToInt32(dH);
@@ -583,7 +589,9 @@ namespace PRIVALIO
 
             if (m_sliderB_LMouseDown_Breathing)
             {
-                double dH = Convert.ToDouble(ucColorH_Breathing.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_Breathing.tbColor.Text, out dH))
+                    return;
                 SetRGBParamsFromHSL(dH, slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value);
 
                 int iHue = Convert.ToInt32(dH);

@@ -118,9 +118,10 @@ namespace StrixKB {
             this.m_bBreathingColor = true;
             if (!this.m_sliderS_LMouseDown_Breathing)
                 return;
-            // Hue is read as text from the H field. Non-numeric text throws FormatException, and
-            // this handler has no catch.
-            double H = Convert.ToDouble(this.ucColorH_Breathing.tbColor.Text);
+            // Hue is read as text from the H field. Non-numeric text leaves the colour unchanged.
+            double H;
+            if (!double.TryParse(this.ucColorH_Breathing.tbColor.Text, out H))
+                return;
             this.SetRGBParamsFromHSL(H, this.slider_Saturation_Breathing.Value, this.slider_Brighness_Breathing.Value);
             // Convert.ToInt32 rounds to the nearest even integer on a tie, e.g. 120.5 becomes 120
             // and 121.5 becomes 122.
@@ -152,7 +153,9 @@ namespace StrixKB {
             this.m_bBreathingColor = true;
             if (!this.m_sliderB_LMouseDown_Breathing)
                 return;
-            double H = Convert.ToDouble(this.ucColorH_Breathing.tbColor.Text);
+            double H;
+            if (!double.TryParse(this.ucColorH_Breathing.tbColor.Text, out H))
+                return;
             this.SetRGBParamsFromHSL(H, this.slider_Saturation_Breathing.Value, this.slider_Brighness_Breathing.Value);
             int num = Convert.ToInt32(H);
             this.TbBreathingHue.Text = Convert.ToString(num);
@@ -487,7 +490,9 @@ namespace StrixKB {
             Lighting.getInstance().m_bColorPicker = false;
             if (!this.m_sliderS_LMouseDown_Wave)
                 return;
-            double H = Convert.ToDouble(this.ucColorH_Wave.tbColor.Text);
+            double H;
+            if (!double.TryParse(this.ucColorH_Wave.tbColor.Text, out H))
+                return;
             this.SetRGBParamsFromHSL(H, this.slider_Saturation_Wave.Value, this.slider_Brighness_Wave.Value);
             int num = Convert.ToInt32(H);
             this.TbWaveHue.Text = Convert.ToString(num);

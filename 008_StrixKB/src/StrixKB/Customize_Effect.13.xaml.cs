@@ -128,7 +128,11 @@ namespace StrixKB
             // the RGB fields and the sliders from updating each other in a loop.
             if (m_sliderS_LMouseDown_Reactive == true)
             {
-                double dHue = Convert.ToDouble(ucColorH_Reactive.tbColor.Text);
+                double dHue;
+                if (!double.TryParse(ucColorH_Reactive.tbColor.Text, out dHue))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dHue, slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value);
                 int ret = Convert.ToInt32(dHue);
                 TbReactiveHue.Text = Convert.ToString(ret);
@@ -167,7 +171,11 @@ namespace StrixKB
             m_bReactiveColor = true;
             if (m_sliderB_LMouseDown_Reactive == true)
             {
-                double dHue = Convert.ToDouble(ucColorH_Reactive.tbColor.Text);
+                double dHue;
+                if (!double.TryParse(ucColorH_Reactive.tbColor.Text, out dHue))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dHue, slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value);
                 int ret = Convert.ToInt32(dHue);
                 TbReactiveHue.Text = Convert.ToString(ret);

@@ -343,7 +343,11 @@ namespace StrixKB
             // during a drag begun with the left button on this slider.
             if (m_sliderS_LMouseDown_Quicksand)
             {
-                double _hue = Convert.ToDouble(ucColorH_Quicksand.tbColor.Text);
+                double _hue;
+                if (!double.TryParse(ucColorH_Quicksand.tbColor.Text, out _hue))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(_hue, slider_Saturation_Quicksand.Value, slider_Brighness_Quicksand.Value);
                 // Convert.ToInt32 rounds halves to the nearest even number, so 120.5 shows as 120
                 // and 121.5 as 122.
@@ -373,7 +377,11 @@ namespace StrixKB
 
             if (m_sliderB_LMouseDown_Quicksand)
             {
-                double _hue = Convert.ToDouble(ucColorH_Quicksand.tbColor.Text);
+                double _hue;
+                if (!double.TryParse(ucColorH_Quicksand.tbColor.Text, out _hue))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(_hue, slider_Saturation_Quicksand.Value, slider_Brighness_Quicksand.Value);
                 int temp = Convert.ToInt32(_hue);
                 TbQuicksandHue.Text = Convert.ToString(temp);

@@ -446,7 +446,11 @@ namespace StrixKB
             // loading a profile, is ignored.
             if (m_sliderS_LMouseDown_Current)
             {
-                double dHue = Convert.ToDouble(ucColorH_Current.tbColor.Text);
+                double dHue;
+                if (!double.TryParse(ucColorH_Current.tbColor.Text, out dHue))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dHue, slider_Saturation_Current.Value, slider_Brighness_Current.Value);
                 int iHue = Convert.ToInt32(dHue);
                 TbCurrentHue.Text = Convert.ToString(iHue);
@@ -479,7 +483,11 @@ namespace StrixKB
             m_bCurrentColor = true;
             if (m_sliderB_LMouseDown_Current)
             {
-                double dHue = Convert.ToDouble(ucColorH_Current.tbColor.Text);
+                double dHue;
+                if (!double.TryParse(ucColorH_Current.tbColor.Text, out dHue))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dHue, slider_Saturation_Current.Value, slider_Brighness_Current.Value);
                 int iHue = Convert.ToInt32(dHue);
                 TbCurrentHue.Text = Convert.ToString(iHue);

@@ -394,7 +394,11 @@ namespace StrixKB
             m_bRainDropColor = true;
             if (m_sliderS_LMouseDown_RainDrop == true)
             {
-                double dH = Convert.ToDouble(ucColorH_RainDrop.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_RainDrop.tbColor.Text, out dH))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dH, slider_Saturation_RainDrop.Value, slider_Brighness_RainDrop.Value);
 
                 int iCurrentH = Convert.ToInt32(dH);
@@ -432,7 +436,11 @@ namespace StrixKB
             m_bRainDropColor = true;
             if (m_sliderB_LMouseDown_RainDrop == true)
             {
-                double dH = Convert.ToDouble(ucColorH_RainDrop.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_RainDrop.tbColor.Text, out dH))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dH, slider_Saturation_RainDrop.Value, slider_Brighness_RainDrop.Value);
 
                 int iCurrentH = Convert.ToInt32(dH);

@@ -23,9 +23,13 @@ namespace StrixKB
             Lighting.getInstance().m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Wave)
             {
-                // Hue is read back from the hue text box, so non-numeric text throws a
-                // FormatException, and nothing here catches it.
-                double H = Convert.ToDouble(ucColorH_Wave.tbColor.Text);
+                // Hue is read back from the hue text box. Non-numeric text leaves the colour
+                // unchanged.
+                double H;
+                if (!double.TryParse(ucColorH_Wave.tbColor.Text, out H))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(H, slider_Saturation_Wave.Value, slider_Brighness_Wave.Value);
 
                 // Convert.ToInt32 rounds halves to even, so a hue of 120.5 shows as 120 and 121.5
@@ -369,7 +373,11 @@ namespace StrixKB
             // leave the colour alone.
             if (m_sliderS_LMouseDown_Ripple)
             {
-                double H = Convert.ToDouble(ucColorH_Ripple.tbColor.Text);
+                double H;
+                if (!double.TryParse(ucColorH_Ripple.tbColor.Text, out H))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(H, slider_Saturation_Ripple.Value, slider_Brighness_Ripple.Value);
 
                 int HValue = Convert.ToInt32(H);
@@ -404,7 +412,11 @@ namespace StrixKB
             // Recomputes only while the brightness slider is dragged.
             if (m_sliderB_LMouseDown_Ripple)
             {
-                double H = Convert.ToDouble(ucColorH_Ripple.tbColor.Text);
+                double H;
+                if (!double.TryParse(ucColorH_Ripple.tbColor.Text, out H))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(H, slider_Saturation_Ripple.Value, slider_Brighness_Ripple.Value);
 
                 int HValue = Convert.ToInt32(H);

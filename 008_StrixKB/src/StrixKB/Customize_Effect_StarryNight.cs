@@ -158,7 +158,11 @@ namespace StrixKB
 
             if (m_sliderS_LMouseDown_StarryNight)
             {
-                double dH = Convert.ToDouble(ucColorH_StarryNight.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_StarryNight.tbColor.Text, out dH))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dH, slider_Saturation_StarryNight.Value, slider_Brighness_StarryNight.Value);
                 int iHue = Convert.ToInt32(dH);
                 // The hue shown is rounded to a whole number. For example, 212.6 is shown as 213.
@@ -203,7 +207,11 @@ namespace StrixKB
 
             if (m_sliderB_LMouseDown_StarryNight)
             {
-                double dH = Convert.ToDouble(ucColorH_StarryNight.tbColor.Text);
+                double dH;
+                if (!double.TryParse(ucColorH_StarryNight.tbColor.Text, out dH))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dH, slider_Saturation_StarryNight.Value, slider_Brighness_StarryNight.Value);
                 int iHue = Convert.ToInt32(dH);
                 TbStarryNightHue.Text = Convert.ToString(iHue);

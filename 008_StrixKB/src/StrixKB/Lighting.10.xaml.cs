@@ -178,7 +178,11 @@ namespace StrixKB
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown_StarryNight)
             {
-                double d = Convert.ToDouble(ucColorH_StarryNight.tbColor.Text);
+                double d;
+                if (!double.TryParse(ucColorH_StarryNight.tbColor.Text, out d))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(d, slider_Saturation_StarryNight.Value, slider_Brighness_StarryNight.Value);
                 // The hue is mirrored to TbStarryNightHue as a whole number. Convert.ToInt32
                 // rounds half to even, so a hue of 120.5 is shown as 120.
@@ -218,7 +222,11 @@ namespace StrixKB
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown_StarryNight)
             {
-                double d = Convert.ToDouble(ucColorH_StarryNight.tbColor.Text);
+                double d;
+                if (!double.TryParse(ucColorH_StarryNight.tbColor.Text, out d))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(d, slider_Saturation_StarryNight.Value, slider_Brighness_StarryNight.Value);
                 int number = Convert.ToInt32(d);
                 TbStarryNightHue.Text = Convert.ToString(number);

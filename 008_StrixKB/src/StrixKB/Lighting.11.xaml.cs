@@ -82,7 +82,11 @@ namespace StrixKB
             m_bColorPicker = false;
             if (m_sliderS_LMouseDown_Quicksand)
             {
-                double hue = Convert.ToDouble(ucColorH_Quicksand.tbColor.Text);
+                double hue;
+                if (!double.TryParse(ucColorH_Quicksand.tbColor.Text, out hue))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(hue, slider_Saturation_Quicksand.Value, slider_Brighness_Quicksand.Value);
                 int iHue = Convert.ToInt32(hue);
                 // The hue box shows the hue truncated to an integer by banker's rounding: 200.5
@@ -116,7 +120,11 @@ namespace StrixKB
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Quicksand)
             {
-                double hue = Convert.ToDouble(ucColorH_Quicksand.tbColor.Text);
+                double hue;
+                if (!double.TryParse(ucColorH_Quicksand.tbColor.Text, out hue))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(hue, slider_Saturation_Quicksand.Value, slider_Brighness_Quicksand.Value);
                 int iHue = Convert.ToInt32(hue);
                 TbQuicksandHue.Text = Convert.ToString(iHue);

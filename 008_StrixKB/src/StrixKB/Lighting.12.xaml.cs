@@ -20,7 +20,10 @@ namespace StrixKB {
             // The mouse-down flag limits the recompute to user drags. The flag is set on
             // PreviewMouseLeftButtonDown and cleared on PreviewMouseLeftButtonUp.
             if ( m_sliderS_LMouseDown_Current ) {
-                double dH = Convert.ToDouble( ucColorH_Current.tbColor.Text );
+                double dH;
+                if ( !double.TryParse( ucColorH_Current.tbColor.Text, out dH ) ) {
+                    return;
+                }
                 SetRGBParamsFromHSL( dH, slider_Saturation_Current.Value, slider_Brighness_Current.Value );
                 int iH = Convert.ToInt32( dH );
                 TbCurrentHue.Text = Convert.ToString( iH );
@@ -48,7 +51,10 @@ namespace StrixKB {
         private void slider_Brighness_Current_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e) {
             m_bColorPicker = false;
             if ( m_sliderB_LMouseDown_Current ) {
-                double dH = Convert.ToDouble( ucColorH_Current.tbColor.Text );
+                double dH;
+                if ( !double.TryParse( ucColorH_Current.tbColor.Text, out dH ) ) {
+                    return;
+                }
                 SetRGBParamsFromHSL( dH, slider_Saturation_Current.Value, slider_Brighness_Current.Value );
                 int iH = Convert.ToInt32( dH );
                 TbCurrentHue.Text = Convert.ToString( iH );
@@ -429,9 +435,12 @@ namespace StrixKB {
         private void slider_Saturation_RainDrop_ValueChanged( object sender, RoutedPropertyChangedEventArgs<double> e ) {
             m_bColorPicker = false;
             if ( m_sliderS_LMouseDown_RainDrop ) {
-                // The hue is read back from the H field's text. Text that is not a number throws
-                // FormatException here, and no catch surrounds it.
-                double dH = Convert.ToDouble( ucColorH_RainDrop.tbColor.Text );
+                // The hue is read back from the H field's text; a text that is not a number
+                // leaves the colour unchanged.
+                double dH;
+                if ( !double.TryParse( ucColorH_RainDrop.tbColor.Text, out dH ) ) {
+                    return;
+                }
                 SetRGBParamsFromHSL( dH, slider_Saturation_RainDrop.Value, slider_Brighness_RainDrop.Value );
                 // Convert.ToInt32 rounds half to even, so a hue of 120.5 shows as 120 and 121.5
                 // shows as 122.
@@ -461,7 +470,10 @@ namespace StrixKB {
         private void slider_Brighness_RainDrop_ValueChanged( object sender, RoutedPropertyChangedEventArgs<double> e ) {
             m_bColorPicker = false;
             if ( m_sliderB_LMouseDown_RainDrop ) {
-                double dH = Convert.ToDouble( ucColorH_RainDrop.tbColor.Text );
+                double dH;
+                if ( !double.TryParse( ucColorH_RainDrop.tbColor.Text, out dH ) ) {
+                    return;
+                }
                 SetRGBParamsFromHSL( dH, slider_Saturation_RainDrop.Value, slider_Brighness_RainDrop.Value );
                 int iH = Convert.ToInt32( dH );
                 TbRainDropHue.Text = Convert.ToString( iH );

@@ -405,7 +405,11 @@ namespace StrixKB
             {
                 // The hue is kept from the hue field while saturation changes. RGB is rebuilt from
                 // that hue with the new saturation and current brightness.
-                double iLastHue = Convert.ToDouble(ucColorH_Static.tbColor.Text);
+                double iLastHue;
+                if (!double.TryParse(ucColorH_Static.tbColor.Text, out iLastHue))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(iLastHue, slider_S.Value, slider_B.Value);
                 int iHue = Convert.ToInt32(iLastHue);
                 TbStaticHue.Text = Convert.ToString(iHue);
@@ -439,7 +443,11 @@ namespace StrixKB
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown)
             {
-                double iLastHue = Convert.ToDouble(ucColorH_Static.tbColor.Text);
+                double iLastHue;
+                if (!double.TryParse(ucColorH_Static.tbColor.Text, out iLastHue))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(iLastHue, slider_S.Value, slider_B.Value);
                 int iHue = Convert.ToInt32(iLastHue);
                 TbStaticHue.Text = Convert.ToString(iHue);
@@ -616,7 +624,11 @@ namespace StrixKB
             {
                 // The breathing hue field's value is held fixed while RGB is rebuilt from it and
                 // the two breathing sliders.
-                double iLastHue_Breathing = Convert.ToDouble(ucColorH_Breathing.tbColor.Text);
+                double iLastHue_Breathing;
+                if (!double.TryParse(ucColorH_Breathing.tbColor.Text, out iLastHue_Breathing))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(iLastHue_Breathing, slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value);
                 int iHue_Breathing = Convert.ToInt32(iLastHue_Breathing);
                 TbBreathingHue.Text = Convert.ToString(iHue_Breathing);
@@ -650,7 +662,11 @@ namespace StrixKB
             m_bColorPicker = false;
             if (m_sliderB_LMouseDown_Breathing)
             {
-                double iLastHue_Breathing = Convert.ToDouble(ucColorH_Breathing.tbColor.Text);
+                double iLastHue_Breathing;
+                if (!double.TryParse(ucColorH_Breathing.tbColor.Text, out iLastHue_Breathing))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(iLastHue_Breathing, slider_Saturation_Breathing.Value, slider_Brighness_Breathing.Value);
                 int iHue_Breathing = Convert.ToInt32(iLastHue_Breathing);
                 TbBreathingHue.Text = Convert.ToString(iHue_Breathing);

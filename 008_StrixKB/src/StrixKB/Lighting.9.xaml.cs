@@ -392,7 +392,11 @@ namespace StrixKB
             // not recompute RGB. This keeps them from looping back into the fields.
             if (m_sliderS_LMouseDown_Wave)
             { 
-                double dHue = Convert.ToDouble(ucColorH_Wave.tbColor.Text);
+                double dHue;
+                if (!double.TryParse(ucColorH_Wave.tbColor.Text, out dHue))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dHue, slider_Saturation_Wave.Value, slider_Brighness_Wave.Value);
 
                 // Convert.ToInt32 rounds half to even, so a hue of 120.5 is shown as 120 and 121.5
@@ -429,7 +433,11 @@ namespace StrixKB
 
             if (m_sliderB_LMouseDown_Wave)
             {
-                double dHue = Convert.ToDouble(ucColorH_Wave.tbColor.Text);
+                double dHue;
+                if (!double.TryParse(ucColorH_Wave.tbColor.Text, out dHue))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dHue, slider_Saturation_Wave.Value, slider_Brighness_Wave.Value);
 
                 int iHue = Convert.ToInt32(dHue);
@@ -626,7 +634,11 @@ namespace StrixKB
             // into the fields.
             if (m_sliderS_LMouseDown_Ripple)
             {
-                double dHue = Convert.ToDouble(ucColorH_Ripple.tbColor.Text);
+                double dHue;
+                if (!double.TryParse(ucColorH_Ripple.tbColor.Text, out dHue))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dHue, slider_Saturation_Ripple.Value, slider_Brighness_Ripple.Value);
 
                 // Rounding is half to even, so a hue of 60.5 is shown as 60.
@@ -663,7 +675,11 @@ namespace StrixKB
 
             if (m_sliderB_LMouseDown_Ripple)
             {
-                double dHue = Convert.ToDouble(ucColorH_Ripple.tbColor.Text);
+                double dHue;
+                if (!double.TryParse(ucColorH_Ripple.tbColor.Text, out dHue))
+                {
+                    return;
+                }
                 SetRGBParamsFromHSL(dHue, slider_Saturation_Ripple.Value, slider_Brighness_Ripple.Value);
 
                 int iHue = Convert.ToInt32(dHue);

@@ -263,7 +263,11 @@ namespace StrixKB
             // to user drags, which avoids a feedback loop.
             if ( m_sliderS_LMouseDown_Reactive )
             {
-	            double dHue =  Convert.ToDouble(ucColorH_Reactive.tbColor.Text);
+	            double dHue;
+	            if (!double.TryParse(ucColorH_Reactive.tbColor.Text, out dHue))
+	            {
+		            return;
+	            }
 	            SetRGBParamsFromHSL(dHue, slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value); 
 	            int iHue = Convert.ToInt32(dHue);
 	            TbReactiveHue.Text = Convert.ToString(iHue);
@@ -298,7 +302,11 @@ namespace StrixKB
 
             if ( m_sliderB_LMouseDown_Reactive )
             {
-	            double dHue =  Convert.ToDouble(ucColorH_Reactive.tbColor.Text);
+	            double dHue;
+	            if (!double.TryParse(ucColorH_Reactive.tbColor.Text, out dHue))
+	            {
+		            return;
+	            }
 	            SetRGBParamsFromHSL(dHue, slider_Saturation_Reactive.Value, slider_Brighness_Reactive.Value); 
 	            int iHue = Convert.ToInt32(dHue);
 	            TbReactiveHue.Text = Convert.ToString(iHue);	
