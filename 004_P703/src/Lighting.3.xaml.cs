@@ -266,6 +266,7 @@ namespace P703
                     		int nActiveProfile = Convert.ToInt32( dH );
                     		TbStaticHue.Text = Convert.ToString( nActiveProfile );
                     		ucColorPicker_Static.ColorWheelSlider.Value = (double)nActiveProfile;
+                    		ucColorR_Static.bDoNotTriggerTextChange = false;
                         break;
                     case 1:
                         ucColorR_Breathing.bDoNotTriggerTextChange = true;
@@ -280,6 +281,7 @@ namespace P703
                      		int nBreathingProfile = Convert.ToInt32( dH );
                     		TbBreathingHue.Text = Convert.ToString( nBreathingProfile );
                     		ucColorPicker_Breathing.ColorWheelSlider.Value = (double)nBreathingProfile;
+                    		ucColorR_Breathing.bDoNotTriggerTextChange = false;
                         
                         break;
                     case 3:
@@ -295,6 +297,7 @@ namespace P703
                     		int nReactiveProfile = Convert.ToInt32( dH );
                     		TbReactiveHue.Text = Convert.ToString( nReactiveProfile );
                     		ucColorPicker_Reactive.ColorWheelSlider.Value = (double)nReactiveProfile;
+                    		ucColorR_Reactive.bDoNotTriggerTextChange = false;
                         
                         break;
                     case 5:
@@ -310,6 +313,7 @@ namespace P703
                         int nComet = Convert.ToInt32( dH );
                         TbCometHue.Text = Convert.ToString( nComet );
                         ucColorPicker_Comet.ColorWheelSlider.Value = (double)nComet;
+                        ucColorR_Comet.bDoNotTriggerTextChange = false;
                         
                         break;
                     case 6:
@@ -325,6 +329,7 @@ namespace P703
                         int nDefaultProfile = Convert.ToInt32(dH);
                         TbBattery_ModeHue.Text = Convert.ToString(nDefaultProfile);
                         ucColorPicker_Battery_Mode.ColorWheelSlider.Value = (double)nDefaultProfile;
+                        ucColorR_Battery_Mode.bDoNotTriggerTextChange = false;
 
                         break;
                 }

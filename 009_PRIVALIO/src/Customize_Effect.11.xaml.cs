@@ -83,6 +83,7 @@ namespace PRIVALIO
 						ucColorPicker_Wave.CircleRGB.Visibility = Visibility.Visible;
 					}
 				}
+				ucColorR_Wave.bDoNotTriggerTextChange = false;
 			}
 
 			else if (sender == rbbtnColorBar[1])
@@ -132,6 +133,7 @@ namespace PRIVALIO
 					}
 
 				}
+				ucColorR_Wave.bDoNotTriggerTextChange = false;
 			}
 			else if (sender == rbbtnColorBar[2])
 			{
@@ -179,6 +181,7 @@ namespace PRIVALIO
 						ucColorPicker_Wave.CircleRGB.Visibility = Visibility.Visible;
 					}
 				}
+				ucColorR_Wave.bDoNotTriggerTextChange = false;
 			}
 			else if (sender == rbbtnColorBar[3])
 			{
@@ -227,6 +230,7 @@ namespace PRIVALIO
 					}
 
 				}
+				ucColorR_Wave.bDoNotTriggerTextChange = false;
 			}
 
 			else if (sender == rbbtnColorBar[4])
@@ -275,6 +279,7 @@ namespace PRIVALIO
 						ucColorPicker_Wave.CircleRGB.Visibility = Visibility.Visible;
 					}
 				}
+				ucColorR_Wave.bDoNotTriggerTextChange = false;
 			}
 		}
 

@@ -344,6 +344,7 @@ namespace PRIVALIO
 
                     int iHue = Convert.ToInt32(h);
                     TbBreathingHue.Text = Convert.ToString(iHue);
+                    ucColorR_Breathing.bDoNotTriggerTextChange = false;
                 }
                 if (cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Wave")))
                 {
@@ -359,6 +360,7 @@ namespace PRIVALIO
 
                     int iHue = Convert.ToInt32(h);
                     TbWaveHue.Text = Convert.ToString(iHue);
+                    ucColorR_Wave.bDoNotTriggerTextChange = false;
                 }
       
             }

@@ -60,6 +60,7 @@ namespace StrixKB
                     this.slider_Brighness_Breathing.Value = dL;
                     iHue = Convert.ToInt32(dH);
                     this.TbBreathingHue.Text = Convert.ToString(iHue);
+                    ucColorR_Breathing.bDoNotTriggerTextChange = false;
                 }
                 #endregion
                 #region Reactive
@@ -74,6 +75,7 @@ namespace StrixKB
                     this.slider_Brighness_Reactive.Value = dL;
                     iHue = Convert.ToInt32(dH);
                     this.TbReactiveHue.Text = Convert.ToString(iHue);
+                    ucColorR_Reactive.bDoNotTriggerTextChange = false;
                 }
                 #endregion
                 #region Wave
@@ -88,6 +90,7 @@ namespace StrixKB
                     this.slider_Brighness_Wave.Value = dL;
                     iHue = Convert.ToInt32(dH);
                     this.TbWaveHue.Text = Convert.ToString(iHue);
+                    ucColorR_Wave.bDoNotTriggerTextChange = false;
                 }
                 #endregion
                 #region Ripple
@@ -102,6 +105,7 @@ namespace StrixKB
                     this.slider_Brighness_Ripple.Value = dL;
                     iHue = Convert.ToInt32(dH);
                     this.TbRippleHue.Text = Convert.ToString(iHue);
+                    ucColorR_Ripple.bDoNotTriggerTextChange = false;
                 }
                 #endregion
                 #region StarryNight
@@ -116,8 +120,6 @@ namespace StrixKB
                     this.slider_Brighness_StarryNight.Value = dL;
                     iHue = Convert.ToInt32(dH);
                     this.TbStarryNightHue.Text = Convert.ToString(iHue);
-                    // Only this block, the Static block and the ones in SetRGBParamsFromHSL clear the flag after
-                    // writing. The other blocks here leave it set.
                     ucColorR_StarryNight.bDoNotTriggerTextChange = false;
                 }
                 #endregion
@@ -133,6 +135,7 @@ namespace StrixKB
                     this.slider_Brighness_Quicksand.Value = dL;
                     iHue = Convert.ToInt32(dH);
                     this.TbQuicksandHue.Text = Convert.ToString(iHue);
+                    ucColorR_Quicksand.bDoNotTriggerTextChange = false;
                 }
                 #endregion
                 #region Current
@@ -147,6 +150,7 @@ namespace StrixKB
                     this.slider_Brighness_Current.Value = dL;
                     iHue = Convert.ToInt32(dH);
                     this.TbCurrentHue.Text = Convert.ToString(iHue);
+                    ucColorR_Current.bDoNotTriggerTextChange = false;
                 }
                 #endregion
                 #region RainDrop
@@ -161,6 +165,7 @@ namespace StrixKB
                     this.slider_Brighness_RainDrop.Value = dL;
                     iHue = Convert.ToInt32(dH);
                     this.TbRainDropHue.Text = Convert.ToString(iHue);
+                    ucColorR_RainDrop.bDoNotTriggerTextChange = false;
                 }
                 #endregion
             }
@@ -311,6 +316,7 @@ namespace StrixKB
                     ucColorL_Current.setValue(dL);
                     int iHue = Convert.ToInt32(dH);
                     this.TbCurrentHue.Text = Convert.ToString(iHue);
+                    ucColorR_Current.bDoNotTriggerTextChange = false;
                 }
                 #endregion
                 #region RainDrop
@@ -326,6 +332,7 @@ namespace StrixKB
                     ucColorL_RainDrop.setValue(dL);
                     int iHue = Convert.ToInt32(dH);
                     this.TbRainDropHue.Text = Convert.ToString(iHue);
+                    ucColorR_RainDrop.bDoNotTriggerTextChange = false;
                 }
                 #endregion
             }

@@ -250,6 +250,7 @@ namespace StrixKB
                         int iHue = Convert.ToInt32(dH);
                         TbStaticHue.Text = Convert.ToString(iHue);
                         ucColorPicker_Static.ColorWheelSlider.Value = iHue;
+                        ucColorR_Static.bDoNotTriggerTextChange = false;
                         break;
                     case 1:
                         ucColorR_Breathing.bDoNotTriggerTextChange = true;
@@ -264,6 +265,7 @@ namespace StrixKB
                         iHue = Convert.ToInt32(dH);
                         TbBreathingHue.Text = Convert.ToString(iHue);
                         ucColorPicker_Breathing.ColorWheelSlider.Value = iHue;
+                        ucColorR_Breathing.bDoNotTriggerTextChange = false;
                         break;
                     case 3:
                         ucColorR_Wave.bDoNotTriggerTextChange = true;
@@ -278,6 +280,7 @@ namespace StrixKB
                         iHue = Convert.ToInt32(dH);
                         TbWaveHue.Text = Convert.ToString(iHue);
                         ucColorPicker_Wave.ColorWheelSlider.Value = iHue;
+                        ucColorR_Wave.bDoNotTriggerTextChange = false;
                         break;
                     case 4:
                         ucColorR_Reactive.bDoNotTriggerTextChange = true;
@@ -292,6 +295,7 @@ namespace StrixKB
                         iHue = Convert.ToInt32(dH);
                         TbReactiveHue.Text = Convert.ToString(iHue);
                         ucColorPicker_Reactive.ColorWheelSlider.Value = iHue;
+                        ucColorR_Reactive.bDoNotTriggerTextChange = false;
                         break;
                     case 5:
                         ucColorR_Ripple.bDoNotTriggerTextChange = true;
@@ -305,6 +309,7 @@ namespace StrixKB
                         iHue = Convert.ToInt32(dH);
                         TbRippleHue.Text = Convert.ToString(iHue);
                         ucColorPicker_Ripple.ColorWheelSlider.Value = iHue;
+                        ucColorR_Ripple.bDoNotTriggerTextChange = false;
                         break;
                     case 6:
                         ucColorR_StarryNight.bDoNotTriggerTextChange = true;
@@ -319,6 +324,7 @@ namespace StrixKB
                         iHue = Convert.ToInt32(dH);
                         TbStarryNightHue.Text = Convert.ToString(iHue);
                         ucColorPicker_StarryNight.ColorWheelSlider.Value = iHue;
+                        ucColorR_StarryNight.bDoNotTriggerTextChange = false;
                         break;
                     case 7:
                         ucColorR_Quicksand.bDoNotTriggerTextChange = true;
@@ -333,6 +339,7 @@ namespace StrixKB
                         iHue = Convert.ToInt32(dH);
                         TbQuicksandHue.Text = Convert.ToString(iHue);
                         ucColorPicker_Quicksand.ColorWheelSlider.Value = iHue;
+                        ucColorR_Quicksand.bDoNotTriggerTextChange = false;
                         break;
                     case 8:
                         ucColorR_Current.bDoNotTriggerTextChange = true;
@@ -347,6 +354,7 @@ namespace StrixKB
                         iHue = Convert.ToInt32(dH);
                         TbCurrentHue.Text = Convert.ToString(iHue);
                         ucColorPicker_Current.ColorWheelSlider.Value = iHue;
+                        ucColorR_Current.bDoNotTriggerTextChange = false;
                         break;
                     case 9:
                         ucColorR_RainDrop.bDoNotTriggerTextChange = true;
@@ -361,6 +369,7 @@ namespace StrixKB
                         iHue = Convert.ToInt32(dH);
                         TbRainDropHue.Text = Convert.ToString(iHue);
                         ucColorPicker_RainDrop.ColorWheelSlider.Value = iHue;
+                        ucColorR_RainDrop.bDoNotTriggerTextChange = false;
                         break;
                 }
             }
