@@ -5,7 +5,7 @@ using Xunit;
 namespace Keyboard.Tests
 {
     /// <summary>
-    /// PRIVALIO's Lighting and Customize_Effect pages (issue 11), through the helpers as the
+    /// PRIVALIO's Lighting and Customize_Effect pages, through the helpers as the
     /// pages call them.
     /// </summary>
     public class PRIVALIOTests : KeyboardTest

@@ -7,7 +7,7 @@ using Xunit;
 namespace Keyboard.Tests
 {
     /// <summary>
-    /// StrixKB's Customize_Effect page (issue 10), through the helpers as the page calls them.
+    /// StrixKB's Customize_Effect page, through the helpers as the page calls them.
     /// </summary>
     public class StrixKBCustomizeEffectTests : KeyboardTest
     {

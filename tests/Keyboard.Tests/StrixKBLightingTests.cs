@@ -4,7 +4,7 @@ using Xunit;
 namespace Keyboard.Tests
 {
     /// <summary>
-    /// StrixKB's Lighting page (issue 9), through the helpers as the page calls them.
+    /// StrixKB's Lighting page, through the helpers as the page calls them.
     /// </summary>
     public class StrixKBLightingTests : KeyboardTest
     {
