@@ -1,4 +1,4 @@
-/* Stand-in for Pugiop503.dll, the mouse's HID DLL that 005_Pugio/src/Protocol.cs loads with
+/* Stand-in for Pugiop503.dll, the mouse's HID DLL that Pugio/src/Protocol.cs loads with
  * LoadLibrary: GetHidHandle(vid, pid, usage, usagePage), InterruptTransfer_Write(bytes, length),
  * CloseHidHandle(), SetInterruptTransferReadEvent(length, callback).
  * The mouse behind it is plain: every 64-byte report written is logged; its memory holds one

@@ -1,4 +1,4 @@
-/* Stand-in for user32.dll: keybd_event, the key injection 005_Pugio's VirtualKeys uses. Each event
+/* Stand-in for user32.dll: keybd_event, the key injection Pugio's VirtualKeys uses. Each event
  * (virtual-key code, flags: 2 = key up) is logged where a test can read it.
  * Test API: keybd_count, keybd_at. */
 #include <pthread.h>
