@@ -1,396 +1,531 @@
 using System;
-using System.Management;
+using System.IO.Pipes;
 using System.Runtime.InteropServices;
+using System.Security.Principal;
+using System.Management;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
 using System.Threading;
-
-using System.IO;
 
 namespace MacroAgent
 {
-    /// <summary>
-    /// Replays macro files through the input filter driver. A single shared instance is used, and
-    /// the macro thread calls back into it through GetInstance.
-    /// </summary>
-    public class DeviceControl
+    public struct USBControllerDevice
     {
+        public String Antecedent;
+        public String Dependent;
+
+    }
+
+    public partial class MainWindow : Window
+    {
+        private const int VID_ROG = 0x0B05;
+        private const int PID_GLADIUSII_1_5 = 0x1845;
+        private const int PID_GLADIUSII_1_4_ORIGIN = 0x1877;
+        private const int PID_PUGIO_1_0 = 0x1846;
+        private const int PID_STRIX_IMPACT_II = 0x1847;
+
+        private string APP_GUID = "02343894-f7b7-4ea6-a859-454d0cdbf5e4";
+
+        private static Mutex m_mutex;
+
+        ManagementEventWatcher m_insertWatcher;
+        ManagementEventWatcher m_removeWatcher;
+
         [DllImport("kernel32.dll")]
         public static extern void OutputDebugString(string message);
-        [DllImport("MacroControl.dll", EntryPoint = "GetFilterHandle", CharSet = CharSet.Unicode)]
-        internal static extern IntPtr GetFilterHandle(string strDevicePath);
-        [DllImport("MacroControl.dll", EntryPoint = "SendKeyboardKey", CharSet = CharSet.Unicode)]
-        internal static extern bool SendKeyboardKey(IntPtr hDevice, ushort usMakeCode, ushort usFlags);
-        [DllImport("MacroControl.dll", EntryPoint = "SendMouseKey", CharSet = CharSet.Unicode)]
-        internal static extern bool SendMouseKey(IntPtr hDevice, ushort usButtonData, ushort usButtonFlags);
-        [DllImport("MacroControl.dll", EntryPoint = "CloseFilterHandle", CharSet = CharSet.Unicode)]
-        internal static extern void CloseFilterHandle(IntPtr hDevice);
 
-        /// <summary>
-        /// The constructor replaces the shared instance, so the last DeviceControl constructed is
-        /// the one GetInstance returns.
-        /// </summary>
-        public DeviceControl()
+        private HidInfo GetHidInfo(string strDeviceId)
         {
-            m_instance = this;
-        }
-        static private DeviceControl m_instance = null;
-        public static DeviceControl GetInstance()
-        {
-            if (m_instance == null)
+            HidInfo result = new HidInfo();
+
+            result.iVid = 0;
+            result.iPid = 0;
+
+            try
             {
-                m_instance = new DeviceControl();
-            }
-            return m_instance;
-        }
-        private int KEY_DOWN = 1;
-        private int KEY_UP = 0;
-        private Thread m_tdMacro;           // macro manager thread
-        private int m_iMacroType;           // macro type
-        private string[] m_strMacroData;    // macro data
-        private DevicePath m_devicePath;
-        /// <summary>
-        /// Builds a device I/O control code. For example, DeviceType 0x22, Function 0x800, Method 0
-        /// and Access 0 give 0x222000.
-        /// </summary>
-        private UInt32 CTL_CODE(UInt32 DeviceType, UInt32 Function, UInt32 Method, UInt32 Access)
-        {
-            return ((DeviceType << 16) | (Access << 14) | (Function << 2) | (Method));
-        }
-        /// <summary>
-        /// Looks up the virtual-key code for a key position in the table of the active keyboard
-        /// layout. Layouts without their own case fall back to the default table.
-        /// </summary>
-        public int ConvertVirtualKeyCode(int iCol, int iRow)
-        {
-            // Get current keyboard layout
-            System.Windows.Forms.InputLanguage il = System.Windows.Forms.InputLanguage.CurrentInputLanguage;
-            int iKeyboardLayoutId = il.Culture.KeyboardLayoutId;
-            switch (iKeyboardLayoutId)
-            {
-                case 1031:/*de-DE*/
-                    return KeyTable.VIRTUAL_KEY_CODE_DE[iCol, iRow];
-                case 1036:/*fr-FR*/
-                    return KeyTable.VIRTUAL_KEY_CODE_FR[iCol, iRow];
-                case 1038:/*hu-HU*/
-                    return KeyTable.VIRTUAL_KEY_CODE_HU[iCol, iRow];
-                case 1040:/*it-IT*/
-                    return KeyTable.VIRTUAL_KEY_CODE_IT[iCol, iRow];
-                case 1053:/*sv-SE*/
-                    return KeyTable.VIRTUAL_KEY_CODE_NO[iCol, iRow];
-                case 3082:/*es-ES*/
-                    return KeyTable.VIRTUAL_KEY_CODE_ES[iCol, iRow];
-                case 2070:/*pt-PT*/
-                    return KeyTable.VIRTUAL_KEY_CODE_PT[iCol, iRow];
-                case 1055:/*tr-TR*/
-                    return KeyTable.VIRTUAL_KEY_CODE_TR[iCol, iRow];
-                case 2057:/*en-GB*/
-                    return KeyTable.VIRTUAL_KEY_CODE_UK[iCol, iRow];
-                default:
-                    return KeyTable.VIRTUAL_KEY_CODE[iCol, iRow];
-            }
-        }
-        /// <summary>
-        /// Returns 1 for "Press", 0 for "Release" and 2 for any other line, such as Delay. An event
-        /// of 2 sends no keyboard key.
-        /// </summary>
-        private int GetKeyEvent(string strMacroData)
-        {
-            if (strMacroData.IndexOf("Press", 0) > -1)
-            {
-                return KEY_DOWN;
-            }
-            else if (strMacroData.IndexOf("Release", 0) > -1)
-            {
-                return KEY_UP;
-            }
-            return 2;
-        }
-        private bool IsSpecialKey(int iVirtualKeyCode)
-        {
-            for (int iKeyIndex = 0; iKeyIndex < KeyTable.SPECIAL_KEY_1.Length; iKeyIndex++)
-            {
-                if (KeyTable.SPECIAL_KEY_1[iKeyIndex] == iVirtualKeyCode)
+                // Device USB\VID_04D9&PID_6214&MI_01&COL02\8&1F4FB924&0&0000
+                // Device USB\VID_04F2&PID_B68E&REV_3262&MI_00\7&39B3B2A4&3&0000
+
+                string str = strDeviceId.ToUpper();
+
+                // Device IDs are split on '&' first and then each piece on '_'. The order of the
+                // VID and PID pieces doesn't matter, because every piece is checked. A null or
+                // empty ID, or one without these tokens, leaves both values at 0.
+                string[] splitArrayFirst = str.Split('&');
+
+                for (int i = 0; i < splitArrayFirst.Length; ++i)
                 {
-                    return true;
+                    if (splitArrayFirst[i].Contains("VID"))
+                    {
+                        string[] splitArrayVID = splitArrayFirst[i].Split('_');
+                        // The text after the first underscore is read as hex. Using the sample
+                        // above, the piece "USB\VID_04D9" splits into "USB\VID" and "04D9", giving
+                        // iVid 0x04D9 (1241). A piece with no underscore throws; the catch below
+                        // then leaves whatever values were already set.
+                        result.iVid = Convert.ToInt32(splitArrayVID[1], 16);
+                    }
+
+                    if (splitArrayFirst[i].Contains("PID"))
+                    {
+                        string[] splitArrayPID = splitArrayFirst[i].Split('_');
+                        result.iPid = Convert.ToInt32(splitArrayPID[1], 16);
+                    }
                 }
             }
-            return false;
-        }
-        /// <summary>
-        /// Macro file format: one event per line and an integer on the last line. 0 means loop
-        /// until stopped, and N greater than 0 means play N times.
-        /// </summary>
-        public void SendMacroKey(DevicePath devicePath, string strMacroFilePath, int iKeyIndex)
-        {
-            OutputDebugString("[MacroAgent][SendMacroKey] MacroFilePath: " + strMacroFilePath);
-            if (!File.Exists(strMacroFilePath))
+            catch (Exception ex)
             {
-                return;
+                OutputDebugString("[MacroAgent][GetHidInfo]Exception: " + ex.Message.ToString());
             }
-            m_devicePath = devicePath;
-            // Get data
-            m_strMacroData = File.ReadAllText(strMacroFilePath).Replace('\r', ' ').Trim().Split('\n');
 
-            // Type
-            m_iMacroType = Convert.ToInt32(m_strMacroData[m_strMacroData.Length - 1].Trim());
 
-            // Delay Time
-            int iMacroTime = 0;
-            for (int iMacroIndex = 0; iMacroIndex < m_strMacroData.Length; iMacroIndex++)
+            // Callers compare iPid against the supported model constants. None of them is 0, so a
+            // device ID that could not be parsed never matches a model.
+            return result;
+        }
+
+
+        /// <summary>
+        /// Holds the vendor and product IDs parsed from a device ID. Both start at 0, which means
+        /// not found.
+        /// </summary>
+        class HidInfo
+        {
+            public int iVid;
+            public int iPid;
+        };
+
+        public bool AddUSBEventWatcher(EventArrivedEventHandler usbInsertHandler, EventArrivedEventHandler usbRemoveHandler, TimeSpan withinInterval)
+        {
+            try
             {
-                if (m_strMacroData[iMacroIndex].IndexOf("Delay", 0) > -1)
+                ManagementScope scope = new ManagementScope("root\\CIMV2");
+                // EnablePrivileges turns on the caller's privileges for WMI calls made through
+                // this scope.
+                scope.Options.EnablePrivileges = true;
+
+                if (usbInsertHandler != null)
                 {
-                    iMacroTime++;
+                    // The query watches Win32_PointingDevice instances, so any mouse-class device
+                    // triggers the handler. Filtering by model happens later in USBEventHandler.
+                    WqlEventQuery insertQuery = new WqlEventQuery("__InstanceCreationEvent", withinInterval,
+                        // when we're looking for a change to a usb device, we listen for Win32_PointiingDevice changes
+                        // other examples that usually work are Win32_USBControllerDevice and Win32_DiskDrive
+                        // check out this link http://msdn.microsoft.com/en-us/library/aa394353(VS.85).aspx
+                        "TargetInstance isa 'Win32_PointingDevice'");
+                    // Watchers are kept in fields so RemoveUSBEventWatcher can stop them later.
+                    // Starting again without removing them first would replace the references
+                    // while the old watchers still run.
+                    m_insertWatcher = new ManagementEventWatcher(scope, insertQuery);
+                    m_insertWatcher.EventArrived += usbInsertHandler;
+                    m_insertWatcher.Start();
+                }
+
+                if (usbRemoveHandler != null)
+                {
+                    WqlEventQuery removeQuery = new WqlEventQuery("__InstanceDeletionEvent", withinInterval,
+                        "TargetInstance isa 'Win32_PointingDevice'");
+                    m_removeWatcher = new ManagementEventWatcher(scope, removeQuery);
+                    m_removeWatcher.EventArrived += usbRemoveHandler;
+                    m_removeWatcher.Start();
+                }
+
+                return true;
+            }
+            catch (Exception ex)
+            {
+                // If either watcher fails to start, both are stopped and cleared, so the agent
+                // never runs with only one of them. A false return is ignored by the constructor,
+                // and startup then continues without hot-plug events.
+                RemoveUSBEventWatcher();
+
+                return false;
+            }
+        }
+
+        public void RemoveUSBEventWatcher()
+        {
+            if (m_insertWatcher != null)
+            {
+                m_insertWatcher.Stop();
+                m_insertWatcher = null;
+            }
+
+            if (m_removeWatcher != null)
+            {
+                m_removeWatcher.Stop();
+                m_removeWatcher = null;
+            }
+        }
+
+        public string WhoUSBControllerDevice(EventArrivedEventArgs e)
+        {
+            // For both creation and deletion events, TargetInstance holds the device object. Any
+            // other class, or a missing object, makes this return null.
+            ManagementBaseObject instance = e.NewEvent["TargetInstance"] as ManagementBaseObject;
+            if (instance != null && instance.ClassPath.ClassName == "Win32_PointingDevice")
+            {
+                foreach (PropertyData p in instance.Properties)
+                {
+                    // Only DeviceID is needed; it is the string GetHidInfo parses for VID and PID.
+                    if (p.Name.Equals("DeviceID"))
+                    {
+                        return p.Value.ToString();
+                    }
                 }
             }
-            // For a looping macro, a second trigger while it runs aborts the thread and starts
-            // nothing, so the same key toggles the loop on and off.
-            if ((m_tdMacro != null) && (m_iMacroType == 0) && (m_tdMacro.IsAlive))
+
+            return null;
+        }
+
+
+
+        public MainWindow()
+        {
+            InitializeComponent();
+
+            // 20160402 add for receive message form other tool
+            bool bCreateNew = false;
+            // The named mutex makes this a single-instance helper: bCreateNew comes back false
+            // when another process already holds the name in APP_GUID, and this copy then exits at
+            // once. The handle lives in a static field, so the current instance keeps the name for
+            // as long as it runs.
+            m_mutex = new Mutex(false, APP_GUID, out bCreateNew);
+            System.GC.Collect();
+            if (bCreateNew == false)
+            {
+                // already run 
+                System.Environment.Exit(0);
+            }
+
+            // One handler serves both insertion and deletion; it tells them apart by the event
+            // class name. A 1-second WITHIN interval means WMI polls for changes, so an event can
+            // arrive up to about a second after the device changes.
+            AddUSBEventWatcher(USBEventHandler, USBEventHandler, new TimeSpan(0, 0, 1));
+
+            // 20160402 add for receive message form other tool
+            Register registerInstance = new Register();
+            // This sets up receiving messages from other tools before any device is configured.
+            registerInstance.RegistFormMessage();
+
+
+            
+            try
+            {
+                bool bResult = false;
+
+
+                // The watchers only report changes after they start, so mice that are already
+                // plugged in are set up here at launch. The same steps run in the insert branch of
+                // USBEventHandler. Keep the two sequences in step when changing either one.
+                if (DeviceInfo.GetInstance().Query(VID_ROG, PID_GLADIUSII_1_5))
+                {
+                    // 20160318 add for customized control
+                    // Init I/O
+                    bResult = KeyEvent_GladiusII.GetInstance().SetCommunication();
+                    if (bResult == false)
+                    {
+                        OutputDebugString("[MacroAgent][GladiusII] SetCommunication failed");
+                    }
+
+                    KeyEvent_GladiusII.GetInstance().UpdateSymbolicLink();
+
+                    bResult = KeyEvent_GladiusII.GetInstance().SetKeyState();
+                    if (bResult == false)
+                    {
+                        OutputDebugString("[MacroAgent][GladiusII] SetKeyState failed");
+                    }
+
+
+                    // Read register "CurrentProfileIndex"
+                    DeviceInfo.DeviceState DevInfo = KeyEvent_GladiusII.GetInstance().GetDeviceInfo();
+
+                    // Load Macro config, translate into List
+                    KeyEvent_GladiusII.GetInstance().LoadMacroConfig(DevInfo.iCurrentProfileIndex + 1);// index is 0 base, ini is 1 base
+                }
+
+                if (DeviceInfo.GetInstance().Query(VID_ROG, PID_GLADIUSII_1_4_ORIGIN))
+                {
+                    // 20160318 add for customized control
+                    // Init I/O
+                    bResult = KeyEvent_GladiusII_Origin.GetInstance().SetCommunication();
+                    if (bResult == false)
+                    {
+                        OutputDebugString("[MacroAgent][Gladius II Origin] SetCommunication failed");
+                    }
+
+                    KeyEvent_GladiusII_Origin.GetInstance().UpdateSymbolicLink();
+
+                    bResult = KeyEvent_GladiusII_Origin.GetInstance().SetKeyState();
+                    if (bResult == false)
+                    {
+                        OutputDebugString("[MacroAgent][Gladius II Origin] SetKeyState failed");
+                    }
+
+
+                    // Read register "CurrentProfileIndex"
+                    DeviceInfo.DeviceState DevInfo = KeyEvent_GladiusII_Origin.GetInstance().GetDeviceInfo();
+
+                    // Load Macro config, translate into List
+                    KeyEvent_GladiusII_Origin.GetInstance().LoadMacroConfig(DevInfo.iCurrentProfileIndex + 1);// index is 0 base, ini is 1 base
+                }
+
+
+                if (DeviceInfo.GetInstance().Query(VID_ROG, PID_PUGIO_1_0))
+                {
+                    // 20160318 add for customized control
+                    // Init I/O
+                    bResult = KeyEvent_Pugio.GetInstance().SetCommunication();
+                    if (bResult == false)
+                    {
+                        OutputDebugString("[MacroAgent][Pugio] SetCommunication failed");
+                    }
+
+                    KeyEvent_Pugio.GetInstance().UpdateSymbolicLink();
+
+                    bResult = KeyEvent_Pugio.GetInstance().SetKeyState();
+                    if (bResult == false)
+                    {
+                        OutputDebugString("[MacroAgent][Pugio] SetKeyState failed");
+                    }
+
+
+                    // Read register "CurrentProfileIndex"
+                    DeviceInfo.DeviceState DevInfo = KeyEvent_Pugio.GetInstance().GetDeviceInfo();
+
+                    // Load Macro config, translate into List
+                    KeyEvent_Pugio.GetInstance().LoadMacroConfig(DevInfo.iCurrentProfileIndex + 1);// index is 0 base, ini is 1 base
+                }
+
+
+                if (DeviceInfo.GetInstance().Query(VID_ROG, PID_STRIX_IMPACT_II))
+                {
+                    // 20160318 add for customized control
+                    // Init I/O
+                    bResult = KeyEvent_StrixImpact.GetInstance().SetCommunication();
+                    if (bResult == false)
+                    {
+                        OutputDebugString("[MacroAgent][StrixImpact] SetCommunication failed");
+                    }
+
+                    KeyEvent_StrixImpact.GetInstance().UpdateSymbolicLink();
+
+                    bResult = KeyEvent_StrixImpact.GetInstance().SetKeyState();
+                    if (bResult == false)
+                    {
+                        OutputDebugString("[MacroAgent][StrixImpact] SetKeyState failed");
+                    }
+
+
+                    // Load Macro config, translate into List
+                    KeyEvent_StrixImpact.GetInstance().LoadMacroConfig();
+                }
+            }
+            catch (Exception ex)
+            {
+                OutputDebugString("[MacroAgent][MainWindow]Exception: " + ex.Message.ToString());
+            }
+            
+            
+
+        }
+
+        private void Window_Closed(object sender, EventArgs e)
+        {
+            // Closing the window ends the whole process, which also ends the WMI watchers, because
+            // they are never stopped explicitly.
+            System.Environment.Exit(0);
+        }
+
+
+        // https://social.msdn.microsoft.com/Forums/vstudio/en-US/ac5ec25f-8c52-44ad-9322-5f4172b6aeb2/how-do-insert-new-usb-event-handler-?forum=csharpgeneral
+        // How do insert new USB event handler ?
+        private void USBEventHandler(object sender, EventArrivedEventArgs e)
+        {
+            // A null device ID from WhoUSBControllerDevice is caught inside GetHidInfo and yields
+            // PID 0, so no model branch runs.
+            string USBControllerDevice = WhoUSBControllerDevice(e);
+            HidInfo hidinfo = GetHidInfo(USBControllerDevice);
+            bool bResult = false;
+
+            // WMI raises these events on a worker thread, not the UI thread, so the device calls
+            // here run off the dispatcher.
+            if (e.NewEvent.ClassPath.ClassName == "__InstanceCreationEvent")
             {
                 try
                 {
-                    m_tdMacro.Abort();
-                    m_tdMacro.Join();
+                    // Matching is done on the PID alone and iVid is not checked. Each model has
+                    // its own if rather than an else-if chain, so only the branch whose PID
+                    // matches runs.
+                    if (hidinfo.iPid == PID_GLADIUSII_1_5)
+                    {
+                        // 20160318 add for customized control
+                        // Init I/O
+                        bResult = KeyEvent_GladiusII.GetInstance().SetCommunication();
+                        if (bResult == false)
+                        {
+                            OutputDebugString("[MacroAgent][__InstanceCreationEvent][GladiusII] SetCommunication failed");
+                        }
+
+                        KeyEvent_GladiusII.GetInstance().UpdateSymbolicLink();
+
+                        bResult = KeyEvent_GladiusII.GetInstance().SetKeyState();
+                        if (bResult == false)
+                        {
+                            OutputDebugString("[MacroAgent][__InstanceCreationEvent][GladiusII] SetKeyState failed");
+                        }
+
+
+                        // Read register "CurrentProfileIndex"
+                        DeviceInfo.DeviceState DevInfo = KeyEvent_GladiusII.GetInstance().GetDeviceInfo();
+
+                        // Load Macro config, translate into List
+                        KeyEvent_GladiusII.GetInstance().LoadMacroConfig(DevInfo.iCurrentProfileIndex + 1);// index is 0 base, ini is 1 base
+                    }
+
+                    if (hidinfo.iPid == PID_GLADIUSII_1_4_ORIGIN)
+                    {
+                        // 20160318 add for customized control
+                        // Init I/O
+                        bResult = KeyEvent_GladiusII_Origin.GetInstance().SetCommunication();
+                        if (bResult == false)
+                        {
+                            OutputDebugString("[MacroAgent][__InstanceCreationEvent][Gladius II Origin] SetCommunication failed");
+                        }
+
+                        KeyEvent_GladiusII_Origin.GetInstance().UpdateSymbolicLink();
+
+                        bResult = KeyEvent_GladiusII_Origin.GetInstance().SetKeyState();
+                        if (bResult == false)
+                        {
+                            OutputDebugString("[MacroAgent][__InstanceCreationEvent][Gladius II Origin] SetKeyState failed");
+                        }
+
+
+                        // Read register "CurrentProfileIndex"
+                        DeviceInfo.DeviceState DevInfo = KeyEvent_GladiusII_Origin.GetInstance().GetDeviceInfo();
+
+                        // Load Macro config, translate into List
+                        KeyEvent_GladiusII_Origin.GetInstance().LoadMacroConfig(DevInfo.iCurrentProfileIndex + 1);// index is 0 base, ini is 1 base
+                    }
+
+
+                    if (hidinfo.iPid == PID_PUGIO_1_0)
+                    {
+                        // 20160318 add for customized control
+                        // Init I/O
+                        bResult = KeyEvent_Pugio.GetInstance().SetCommunication();
+                        if (bResult == false)
+                        {
+                            OutputDebugString("[MacroAgent][__InstanceCreationEvent][Pugio] SetCommunication failed");
+                        }
+
+                        KeyEvent_Pugio.GetInstance().UpdateSymbolicLink();
+
+                        bResult = KeyEvent_Pugio.GetInstance().SetKeyState();
+                        if (bResult == false)
+                        {
+                            OutputDebugString("[MacroAgent][__InstanceCreationEvent][Pugio] SetKeyState failed");
+                        }
+
+
+                        // Read register "CurrentProfileIndex"
+                        DeviceInfo.DeviceState DevInfo = KeyEvent_Pugio.GetInstance().GetDeviceInfo();
+
+                        // Load Macro config, translate into List
+                        KeyEvent_Pugio.GetInstance().LoadMacroConfig(DevInfo.iCurrentProfileIndex + 1);// index is 0 base, ini is 1 base
+                    }
+
+
+                    if (hidinfo.iPid == PID_STRIX_IMPACT_II)
+                    {
+                        // 20160318 add for customized control
+                        // Init I/O
+                        bResult = KeyEvent_StrixImpact.GetInstance().SetCommunication();
+                        if (bResult == false)
+                        {
+                            OutputDebugString("[MacroAgent][__InstanceCreationEvent][StrixImpact] SetCommunication failed");
+                        }
+
+                        KeyEvent_StrixImpact.GetInstance().UpdateSymbolicLink();
+
+                        bResult = KeyEvent_StrixImpact.GetInstance().SetKeyState();
+                        if (bResult == false)
+                        {
+                            OutputDebugString("[MacroAgent][__InstanceCreationEvent][StrixImpact] SetKeyState failed");
+                        }
+
+
+                        // Load Macro config, translate into List
+                        KeyEvent_StrixImpact.GetInstance().LoadMacroConfig();
+                    }
+
                 }
-                catch (ThreadAbortException)
+                catch (Exception ex)
                 {
+                    OutputDebugString("[MacroAgent][__InstanceCreationEvent]Exception: " + ex.Message.ToString());
                 }
             }
-            else
+            else if (e.NewEvent.ClassPath.ClassName == "__InstanceDeletionEvent")
             {
-                // Playback runs on its own thread, so the caller is not blocked by Delay sleeps.
-                m_tdMacro = new Thread(new ParameterizedThreadStart(MacroThread));
-                m_tdMacro.Start(iKeyIndex);
+                try
+                {
+                    // On removal, only SetCommunication is run again for the model; key state and
+                    // macros are left alone until the next insertion.
+                    if (hidinfo.iPid == PID_GLADIUSII_1_5)
+                    {
+                        // 20160318 add for customized control
+                        // Init I/O
+                        bResult = KeyEvent_GladiusII.GetInstance().SetCommunication();
+                        if (bResult == false)
+                        {
+                            OutputDebugString("[MacroAgent][__InstanceDeletionEvent][GladiusII] SetCommunication failed");
+                        }
+                    }
+
+                    if (hidinfo.iPid == PID_GLADIUSII_1_4_ORIGIN)
+                    {
+                        // 20160318 add for customized control
+                        // Init I/O
+                        bResult = KeyEvent_GladiusII_Origin.GetInstance().SetCommunication();
+                        if (bResult == false)
+                        {
+                            OutputDebugString("[MacroAgent][__InstanceDeletionEvent][Gladius II Origin] SetCommunication failed");
+                        }
+                    }
+
+                    if (hidinfo.iPid == PID_PUGIO_1_0)
+                    {
+                        // 20160318 add for customized control
+                        // Init I/O
+                        bResult = KeyEvent_Pugio.GetInstance().SetCommunication();
+                        if (bResult == false)
+                        {
+                            OutputDebugString("[MacroAgent][__InstanceDeletionEvent][Pugio] SetCommunication failed");
+                        }
+
+                    }
+
+
+                    if (hidinfo.iPid == PID_STRIX_IMPACT_II)
+                    {
+                        // 20160318 add for customized control
+                        // Init I/O
+                        bResult = KeyEvent_StrixImpact.GetInstance().SetCommunication();
+                        if (bResult == false)
+                        {
+                            OutputDebugString("[MacroAgent][__InstanceDeletionEvent][StrixImpact] SetCommunication failed");
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    OutputDebugString("[MacroAgent][__InstanceDeletionEvent]Exception: " + ex.Message.ToString());
+                }
             }
+
         }
-        /// <summary>
-        /// Plays the loaded macro until the repeat count is reached. When the type is 0 it runs
-        /// until aborted, and the abort is caught and logged below.
-        /// </summary>
-        private void MacroThread(Object obj)
-        {
-            try
-            {
-                int iKeyIndex = (int)obj;
-                int iRepeat = 0;
-                while (true)
-                {
-                    // Under finite loops
-                    if ((m_iMacroType > 0) && (m_iMacroType == iRepeat))
-                    {
-                        break;
-                    }
 
-                    int iEventCounter = 0;
-
-                    // Send Key
-                    for (int iMacroIndex = 0; iMacroIndex < m_strMacroData.Length - 1; iMacroIndex++)
-                    {
-                        m_strMacroData[iMacroIndex] = m_strMacroData[iMacroIndex].Trim();
-                        DeviceControl.GetInstance().SendKey(m_devicePath.strKeyboard, m_devicePath.strMouse, m_strMacroData[iMacroIndex]);
-
-                        // Wait
-                        if (m_strMacroData[iMacroIndex].IndexOf("Delay", 0) > -1)
-                        {
-                            int iDataIndex = m_strMacroData[iMacroIndex].IndexOf(',', 0);
-                            // A Delay line is "Delay,<ms>". The text after the first comma is the
-                            // sleep time, so "Delay,50" waits 50 ms.
-                            int iMacroTime = Convert.ToInt32(m_strMacroData[iMacroIndex].Substring(iDataIndex + 1, m_strMacroData[iMacroIndex].Length - iDataIndex - 1));
-                            Thread.Sleep(iMacroTime);
-                        }
-                        else
-                        {
-                            iEventCounter++;
-                        }
-                    }
-                    iRepeat++;
-                    Thread.Sleep(Define.WAIT_TIME);
-                }
-            }
-            catch (Exception ex)
-            {
-                OutputDebugString("[MacroAgent][MacroThread] Exception: " + ex.Message.ToString());
-            }
-        }
-        /// <summary>
-        /// Sends one macro line. Keyboard codes are tried first, and any code not found in the key
-        /// tables is treated as a mouse code. Each filter handle is opened and closed per event.
-        /// </summary>
-        public void SendKey(string strKeyboardDevicePath, string strMouseDevicePath, string strKeyData)
-        {
-            try
-            {
-                OutputDebugString("[MacroAgent][SendKey] KeyboardDevicePath: " + strKeyboardDevicePath);
-                // Get Key event
-                int iKeyEvent = GetKeyEvent(strKeyData);
-
-                // The code is taken after the last comma, so "Press,65" gives 65.
-                int iDataIndex = strKeyData.LastIndexOf(',');
-                string strVirtualKeyCode = strKeyData.Substring(iDataIndex + 1, strKeyData.Length - iDataIndex - 1);
-                int iVirtualKeyCode = Convert.ToInt32(strVirtualKeyCode);
-                // Get filter handle
-                IntPtr hKeyboard = GetFilterHandle(strKeyboardDevicePath);
-                if (hKeyboard != IntPtr.Zero)
-                {
-                    // The key tables are 16 columns by 8 rows. The first position holding the code
-                    // supplies the scan code.
-                    for (int iCol = 0; iCol < 16; iCol++)
-                    {
-                        for (int iRow = 0; iRow < 8; iRow++)
-                        {
-                            if (ConvertVirtualKeyCode(iCol, iRow) == iVirtualKeyCode)
-                            {
-                                // Special keys need the extended prefix. Flag 2 presses and flag 3
-                                // releases, while plain keys use 0 and 1.
-                                if (IsSpecialKey(iVirtualKeyCode))
-                                {
-                                    if (iKeyEvent == KEY_DOWN)
-                                    {
-                                        SendKeyboardKey(hKeyboard, (ushort)KeyTable.SCAN_CODE[iCol, iRow], 2);
-                                    }
-                                    if (iKeyEvent == KEY_UP)
-                                    {
-                                        SendKeyboardKey(hKeyboard, (ushort)KeyTable.SCAN_CODE[iCol, iRow], 3);
-                                    }
-                                }
-                                else
-                                {
-                                    // Code 44 is Print Screen. It is sent as extended 0x2A then
-                                    // 0x37, and released in the reverse order.
-                                    if (iVirtualKeyCode == 44)
-                                    {
-                                        if (iKeyEvent == KEY_DOWN)
-                                        {
-                                            SendKeyboardKey(hKeyboard, 0x2A, 2);
-                                            SendKeyboardKey(hKeyboard, 0x37, 2);
-                                        }
-                                        if (iKeyEvent == KEY_UP)
-                                        {
-                                            SendKeyboardKey(hKeyboard, 0x37, 3);
-                                            SendKeyboardKey(hKeyboard, 0x2A, 3);
-                                        }
-                                    }
-                                    else if (iVirtualKeyCode == 19)
-                                    {
-                                        if (iKeyEvent == KEY_DOWN)
-                                        {
-                                            SendKeyboardKey(hKeyboard, 0x1D, 4);
-                                            SendKeyboardKey(hKeyboard, 0x45, 0);
-                                        }
-                                        if (iKeyEvent == KEY_UP)
-                                        {
-                                            SendKeyboardKey(hKeyboard, 0x1D, 5);
-                                            SendKeyboardKey(hKeyboard, 0x45, 1);
-                                        }
-                                    }
-                                    else
-                                    {
-                                        if (iKeyEvent == KEY_DOWN)
-                                        {
-                                            SendKeyboardKey(hKeyboard, (ushort)KeyTable.SCAN_CODE[iCol, iRow], 0);
-                                        }
-                                        if (iKeyEvent == KEY_UP)
-                                        {
-                                            SendKeyboardKey(hKeyboard, (ushort)KeyTable.SCAN_CODE[iCol, iRow], 1);
-                                        }
-                                    }
-                                }
-                                // A matching key returns here, so the mouse handle is never opened
-                                // for keyboard events.
-                                CloseFilterHandle(hKeyboard);
-                                return;
-                            }
-                        }
-                    }
-                    CloseFilterHandle(hKeyboard);
-                }
-                else
-                {
-                    OutputDebugString("[MacroAgent][SendKey] hKeyboard == null");
-                }
-                IntPtr hMouse = GetFilterHandle(strMouseDevicePath);
-                if (hMouse != IntPtr.Zero)
-                {
-                    // Mouse actions use codes above 0xFF, so they never clash with virtual-key
-                    // codes.
-                    if (iVirtualKeyCode.Equals(0x12D))  // Left button click
-                    {
-                        if (iKeyEvent == KEY_DOWN)
-                        {
-                            SendMouseKey(hMouse, 0, 0x1);    // MOUSE_LEFT_BUTTON_DOWN
-                        }
-                        else if (iKeyEvent == KEY_UP)
-                        {
-                            SendMouseKey(hMouse, 0, 0x2);    // MOUSE_LEFT_BUTTON_UP
-                        }
-                    }
-                    if (iVirtualKeyCode.Equals(0x12E))  // Right button click
-                    {
-
-                        if (iKeyEvent == KEY_DOWN)
-                        {
-                            SendMouseKey(hMouse, 0, 0x4);    // MOUSE_RIGHT_BUTTON_DOWN
-                        }
-                        else if (iKeyEvent == KEY_UP)
-                        {
-                            SendMouseKey(hMouse, 0, 0x8);    // MOUSE_RIGHT_BUTTON_UP
-                        }
-                    }
-                    if (iVirtualKeyCode.Equals(0x133))  // Wheel down
-                    {
-                        // 120 is one wheel notch. The wheel is sent regardless of Press or
-                        // Release, so each such line gives one notch.
-                        SendMouseKey(hMouse, 120, 0x400);    //MOUSE_WHEEL
-                    }
-                    if (iVirtualKeyCode.Equals(0x132))  // Wheel up
-                    {
-                        // A negative delta, as its two's-complement 16-bit value, turns the wheel
-                        // the other way.
-                        SendMouseKey(hMouse, unchecked((ushort)(-120)), 0x400);    //MOUSE_WHEEL
-                    }
-                    if (iVirtualKeyCode.Equals(0x130))  // Forward button click
-                    {
-                        if (iKeyEvent == KEY_DOWN)
-                        {
-                            SendMouseKey(hMouse, 0, 0x0040);    //MOUSE_BUTTON_4_DOWN
-                        }
-                        else if (iKeyEvent == KEY_UP)
-                        {
-                            SendMouseKey(hMouse, 0, 0x0080);    //MOUSE_BUTTON_4_UP
-                        }
-                    }
-                    if (iVirtualKeyCode.Equals(0x131))  // Back button click
-                    {
-                        if (iKeyEvent == KEY_DOWN)
-                        {
-                            SendMouseKey(hMouse, 0, 0x0100);    //MOUSE_BUTTON_5_DOWN
-                        }
-                        else if (iKeyEvent == KEY_UP)
-                        {
-                            SendMouseKey(hMouse, 0, 0x0200);    //MOUSE_BUTTON_5_UP
-                        }
-                    }
-                    if (iVirtualKeyCode.Equals(0x12F))  // Middle button click
-                    {
-                        if (iKeyEvent == KEY_DOWN)
-                        {
-                            SendMouseKey(hMouse, 0, 0x0010);    // MOUSE_MIDDLE_BUTTON_DOWN
-                        }
-                        else if (iKeyEvent == KEY_UP)
-                        {
-                            SendMouseKey(hMouse, 0, 0x0020);    // MOUSE_MIDDLE_BUTTON_UP
-                        }
-                    }
-                    CloseFilterHandle(hMouse);
-                }
-                else
-                {
-                    OutputDebugString("[MacroAgent][SendKey] hMouse == null");
-                }
-            }
-            catch (Exception ex)
-            {
-                OutputDebugString("[MacroAgent][SendKey] Exception: " + ex.Message.ToString());
-            }
-        }
     }
 }

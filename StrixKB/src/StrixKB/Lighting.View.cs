@@ -9,7 +9,7 @@ namespace StrixKB
 
     /// <summary>
     /// The page's members that no other piece holds, and the view built in code: the controls
-    /// of Lighting.17.xaml.cs are placed in their effect canvases, the canvases in MainCanvas,
+    /// of Lighting.Controls.cs are placed in their effect canvases, the canvases in MainCanvas,
     /// and MainCanvas is the page's Content.
     /// </summary>
     public partial class Lighting

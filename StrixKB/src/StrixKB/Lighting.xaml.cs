@@ -91,7 +91,7 @@ namespace StrixKB
         int m_iLastColorB_RainDrop = 0;
         #endregion
         #region controls
-        // The controls are created in code (Lighting.17.xaml.cs); this copy of their fields stays out.
+        // The controls are created in code (Lighting.Controls.cs); this copy of their fields stays out.
 #if XAML_VIEW
         /// <summary>
         /// These are the named controls from the XAML. They stay null until InitializeComponent

@@ -11,7 +11,7 @@ namespace StrixKB
 {
     public partial class Customize_Effect : UserControl
     {
-#if false // repeats Customize_Effect.xaml.cs and Customize_Effect.10.xaml.cs
+#if false // repeats Customize_Effect.xaml.cs and Customize_Effect.KeyCheck.cs
         #region basic
         [DllImport("kernel32.dll")]
         public static extern void OutputDebugString(string message);
