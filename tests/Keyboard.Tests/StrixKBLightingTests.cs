@@ -28,7 +28,7 @@ namespace Keyboard.Tests
             ini.setProfile("Lighting", "Speed", effectModeData[0].byteSpeed.ToString());
             ini.setProfile("Lighting", "Lightness", effectModeData[0].byteLightness.ToString());
             ini.setProfile("Static", "ColorB", "16");
-            effectModeData[0].byteSelectedEffect = Convert.ToByte((object)0);
+            effectModeData[0].byteSelectedEffect = Convert.ToByte(0);
 
             Assert.True(Interface.getInstance().setEffect((byte)0, effectModeData));
 

@@ -39,24 +39,18 @@ namespace StrixKB
             // selection, both are null and ToString throws here, before any hardware call is made.
             if (this.cbEffect.SelectedItem.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Static")))
             {
-                bool? isChecked = this.RBtnStaticBrightness_0.IsChecked;
-                // The test reads "value is true and has a value", which matches only a checked
-                // button. Null (indeterminate) and false leave the field unchanged. If no
-                // brightness button is checked, byteLightness keeps the default from
+                // Only a checked button matches: null (indeterminate) and false leave the field
+                // unchanged. If no brightness button is checked, byteLightness keeps the default from
                 // EffectModeData's constructor.
-                if (isChecked.GetValueOrDefault() && isChecked.HasValue)
+                if (this.RBtnStaticBrightness_0.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)0;
-                bool? nullable1 = this.RBtnStaticBrightness_25.IsChecked;
-                if (nullable1.GetValueOrDefault() && nullable1.HasValue)
+                if (this.RBtnStaticBrightness_25.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)25;
-                nullable1 = this.RBtnStaticBrightness_50.IsChecked;
-                if (nullable1.GetValueOrDefault() && nullable1.HasValue)
+                if (this.RBtnStaticBrightness_50.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)50;
-                nullable1 = this.RBtnStaticBrightness_75.IsChecked;
-                if (nullable1.GetValueOrDefault() && nullable1.HasValue)
+                if (this.RBtnStaticBrightness_75.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)75;
-                nullable1 = this.RBtnStaticBrightness_100.IsChecked;
-                if (nullable1.GetValueOrDefault() && nullable1.HasValue)
+                if (this.RBtnStaticBrightness_100.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)100;
                 // Static has no speed, direction or width, so all three are set to 255. The same
                 // value is used in other effects for options they do not offer.
@@ -103,75 +97,65 @@ namespace StrixKB
                 Lighting.OutputDebugString("[StrixKB][Lighting][OnClick] Static");
                 // byteSelectedEffect must equal the first argument passed to setEffect. Each
                 // branch sets both to the same code: Static is 0.
-                effectModeData[0].byteSelectedEffect = Convert.ToByte((object)0);
+                effectModeData[0].byteSelectedEffect = Convert.ToByte(0);
                 Interface.getInstance().setEffect((byte)0, effectModeData);
             }
             else if (this.cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Breathing")))
             {
                 // For Breathing, iSpeed holds a duration index: 0 is short, 1 is medium and 2 is
                 // long. byteSpeed is not set in this branch.
-                bool? isChecked = this.RbtnSpeedShort_DURATION_Breathing.IsChecked;
-                if (isChecked.GetValueOrDefault() && isChecked.HasValue)
+                if (this.RbtnSpeedShort_DURATION_Breathing.IsChecked == true)
                     effectModeData[0].iSpeed = 0;
-                bool? nullable2 = this.RbtnSpeedMedium_DURATION_Breathing.IsChecked;
-                if (nullable2.GetValueOrDefault() && nullable2.HasValue)
+                if (this.RbtnSpeedMedium_DURATION_Breathing.IsChecked == true)
                     effectModeData[0].iSpeed = 1;
-                nullable2 = this.RbtnSpeedLong_DURATION_Breathing.IsChecked;
-                if (nullable2.GetValueOrDefault() && nullable2.HasValue)
+                if (this.RbtnSpeedLong_DURATION_Breathing.IsChecked == true)
                     effectModeData[0].iSpeed = 2;
-                bool? nullable3 = this.RBtnBreathingBrightness_0.IsChecked;
-                if (nullable3.GetValueOrDefault() && nullable3.HasValue)
+                if (this.RBtnBreathingBrightness_0.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)0;
-                nullable3 = this.RBtnBreathingBrightness_25.IsChecked;
-                if (nullable3.GetValueOrDefault() && nullable3.HasValue)
+                if (this.RBtnBreathingBrightness_25.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)25;
-                nullable3 = this.RBtnBreathingBrightness_50.IsChecked;
-                if (nullable3.GetValueOrDefault() && nullable3.HasValue)
+                if (this.RBtnBreathingBrightness_50.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)50;
-                nullable3 = this.RBtnBreathingBrightness_75.IsChecked;
-                if (nullable3.GetValueOrDefault() && nullable3.HasValue)
+                if (this.RBtnBreathingBrightness_75.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)75;
-                nullable3 = this.RBtnBreathingBrightness_100.IsChecked;
-                if (nullable3.GetValueOrDefault() && nullable3.HasValue)
+                if (this.RBtnBreathingBrightness_100.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)100;
                 effectModeData[0].byteDirection = byte.MaxValue;
                 effectModeData[0].byteWidth = byte.MaxValue;
                 // The Single, Double and Random buttons are tested independently, not with else.
                 // If more than one reported checked, the last block to run would decide the colour
                 // fields.
-                bool? nullable4 = this.RbtnSingle_Breathing.IsChecked;
-                if (nullable4.GetValueOrDefault() && nullable4.HasValue)
+                if (this.RbtnSingle_Breathing.IsChecked == true)
                 {
                     effectModeData[0].byteRandColor = (byte)0;
                     effectModeData[0].byteSingleDouble = (byte)0;
                     // Single mode sends one colour from m_setting and a zero background. Only the
                     // single-colour keys and Single=1 are written, so any double colours stored
                     // earlier stay in the profile unchanged.
-                    effectModeData[0].byteColorR = Convert.ToByte((object)this.m_setting.BreathingColor_Single[0]);
-                    effectModeData[0].byteColorG = Convert.ToByte((object)this.m_setting.BreathingColor_Single[1]);
-                    effectModeData[0].byteColorB = Convert.ToByte((object)this.m_setting.BreathingColor_Single[2]);
-                    effectModeData[0].byteBackgroundR = Convert.ToByte((object)0);
-                    effectModeData[0].byteBackgroundG = Convert.ToByte((object)0);
-                    effectModeData[0].byteBackgroundB = Convert.ToByte((object)0);
+                    effectModeData[0].byteColorR = Convert.ToByte(this.m_setting.BreathingColor_Single[0]);
+                    effectModeData[0].byteColorG = Convert.ToByte(this.m_setting.BreathingColor_Single[1]);
+                    effectModeData[0].byteColorB = Convert.ToByte(this.m_setting.BreathingColor_Single[2]);
+                    effectModeData[0].byteBackgroundR = Convert.ToByte(0);
+                    effectModeData[0].byteBackgroundG = Convert.ToByte(0);
+                    effectModeData[0].byteBackgroundB = Convert.ToByte(0);
                     IniHelper.getInstance().setProfile("Breathing", "colorR", effectModeData[0].byteColorR.ToString());
                     IniHelper.getInstance().setProfile("Breathing", "colorG", effectModeData[0].byteColorG.ToString());
                     IniHelper.getInstance().setProfile("Breathing", "colorB", effectModeData[0].byteColorB.ToString());
                     IniHelper.getInstance().setProfile("Breathing", "Single", "1");
                 }
-                bool? nullable5 = this.RbtnDouble_Breathing.IsChecked;
-                if (nullable5.GetValueOrDefault() && nullable5.HasValue)
+                if (this.RbtnDouble_Breathing.IsChecked == true)
                 {
                     effectModeData[0].byteRandColor = (byte)0;
                     // Double mode sends its second colour in the background fields, not in a
                     // separate colour field. byteSingleDouble=1 tells the receiver to read them
                     // that way.
                     effectModeData[0].byteSingleDouble = (byte)1;
-                    effectModeData[0].byteColorR = Convert.ToByte((object)this.m_setting.BreathingColor_Double01[0]);
-                    effectModeData[0].byteColorG = Convert.ToByte((object)this.m_setting.BreathingColor_Double01[1]);
-                    effectModeData[0].byteColorB = Convert.ToByte((object)this.m_setting.BreathingColor_Double01[2]);
-                    effectModeData[0].byteBackgroundR = Convert.ToByte((object)this.m_setting.BreathingColor_Double02[0]);
-                    effectModeData[0].byteBackgroundG = Convert.ToByte((object)this.m_setting.BreathingColor_Double02[1]);
-                    effectModeData[0].byteBackgroundB = Convert.ToByte((object)this.m_setting.BreathingColor_Double02[2]);
+                    effectModeData[0].byteColorR = Convert.ToByte(this.m_setting.BreathingColor_Double01[0]);
+                    effectModeData[0].byteColorG = Convert.ToByte(this.m_setting.BreathingColor_Double01[1]);
+                    effectModeData[0].byteColorB = Convert.ToByte(this.m_setting.BreathingColor_Double01[2]);
+                    effectModeData[0].byteBackgroundR = Convert.ToByte(this.m_setting.BreathingColor_Double02[0]);
+                    effectModeData[0].byteBackgroundG = Convert.ToByte(this.m_setting.BreathingColor_Double02[1]);
+                    effectModeData[0].byteBackgroundB = Convert.ToByte(this.m_setting.BreathingColor_Double02[2]);
                     IniHelper.getInstance().setProfile("Breathing", "Color_Double01_R", effectModeData[0].byteColorR.ToString());
                     IniHelper.getInstance().setProfile("Breathing", "Color_Double01_G", effectModeData[0].byteColorG.ToString());
                     IniHelper.getInstance().setProfile("Breathing", "Color_Double01_B", effectModeData[0].byteColorB.ToString());
@@ -182,8 +166,7 @@ namespace StrixKB
                     // say which of the two was chosen; the RandColor key under Lighting does.
                     IniHelper.getInstance().setProfile("Breathing", "Single", "0");
                 }
-                bool? nullable6 = this.RbtnRandom_Breathing.IsChecked;
-                if (nullable6.GetValueOrDefault() && nullable6.HasValue)
+                if (this.RbtnRandom_Breathing.IsChecked == true)
                 {
                     // Random mode sets byteRandColor to 1 and zeroes both colour sets. It leaves
                     // byteSingleDouble at its default.
@@ -205,36 +188,28 @@ namespace StrixKB
                 IniHelper.getInstance().setProfile("Lighting", "Direction", ((int)effectModeData[0].byteDirection).ToString());
                 IniHelper.getInstance().setProfile("Lighting", "Width", ((int)effectModeData[0].byteWidth).ToString());
                 // Breathing is effect code 1.
-                effectModeData[0].byteSelectedEffect = Convert.ToByte((object)1);
+                effectModeData[0].byteSelectedEffect = Convert.ToByte(1);
                 Interface.getInstance().setEffect((byte)1, effectModeData);
             }
             else if (this.cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Color Cycle")))
             {
                 // In Color Cycle, Slow, Medium and Fast all write iSpeed, which is also what the
                 // saved Speed key is read from.
-                bool? isChecked = this.RbtnSpeedSlow_ColorCycle.IsChecked;
-                if (isChecked.GetValueOrDefault() && isChecked.HasValue)
+                if (this.RbtnSpeedSlow_ColorCycle.IsChecked == true)
                     effectModeData[0].iSpeed = 4;
-                bool? nullable7 = this.RbtnSpeedMedium_ColorCycle.IsChecked;
-                if (nullable7.GetValueOrDefault() && nullable7.HasValue)
+                if (this.RbtnSpeedMedium_ColorCycle.IsChecked == true)
                     effectModeData[0].iSpeed = 2;
-                nullable7 = this.RbtnSpeedFast_ColorCycle.IsChecked;
-                if (nullable7.GetValueOrDefault() && nullable7.HasValue)
+                if (this.RbtnSpeedFast_ColorCycle.IsChecked == true)
                     effectModeData[0].iSpeed = 0;
-                bool? nullable8 = this.RBtnColorCycleBrightness_0.IsChecked;
-                if (nullable8.GetValueOrDefault() && nullable8.HasValue)
+                if (this.RBtnColorCycleBrightness_0.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)0;
-                nullable8 = this.RBtnColorCycleBrightness_25.IsChecked;
-                if (nullable8.GetValueOrDefault() && nullable8.HasValue)
+                if (this.RBtnColorCycleBrightness_25.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)25;
-                nullable8 = this.RBtnColorCycleBrightness_50.IsChecked;
-                if (nullable8.GetValueOrDefault() && nullable8.HasValue)
+                if (this.RBtnColorCycleBrightness_50.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)50;
-                nullable8 = this.RBtnColorCycleBrightness_75.IsChecked;
-                if (nullable8.GetValueOrDefault() && nullable8.HasValue)
+                if (this.RBtnColorCycleBrightness_75.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)75;
-                nullable8 = this.RBtnColorCycleBrightness_100.IsChecked;
-                if (nullable8.GetValueOrDefault() && nullable8.HasValue)
+                if (this.RBtnColorCycleBrightness_100.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)100;
                 // Color Cycle has no colour choice: all colour and background bytes are sent as 0
                 // and the random flag is cleared.
@@ -256,135 +231,112 @@ namespace StrixKB
                 IniHelper.getInstance().setProfile("Lighting", "Direction", "0");
                 IniHelper.getInstance().setProfile("Lighting", "Width", "0");
                 // Color Cycle is effect code 2.
-                effectModeData[0].byteSelectedEffect = Convert.ToByte((object)2);
+                effectModeData[0].byteSelectedEffect = Convert.ToByte(2);
                 Interface.getInstance().setEffect((byte)2, effectModeData);
             }
             else if (this.cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Wave")))
             {
                 // Wave speed values are 14 for slow, 9 for medium and 4 for fast, so a smaller
                 // number means faster.
-                bool? isChecked = this.RbtnSpeedSlow_Wave.IsChecked;
-                if (isChecked.GetValueOrDefault() && isChecked.HasValue)
+                if (this.RbtnSpeedSlow_Wave.IsChecked == true)
                     effectModeData[0].iSpeed = 14;
-                bool? nullable9 = this.RbtnSpeedMedium_Wave.IsChecked;
-                if (nullable9.GetValueOrDefault() && nullable9.HasValue)
+                if (this.RbtnSpeedMedium_Wave.IsChecked == true)
                     effectModeData[0].iSpeed = 9;
-                nullable9 = this.RbtnSpeedFast_Wave.IsChecked;
-                if (nullable9.GetValueOrDefault() && nullable9.HasValue)
+                if (this.RbtnSpeedFast_Wave.IsChecked == true)
                     effectModeData[0].iSpeed = 4;
-                bool? nullable10 = this.RBtnWaveBrightness_0.IsChecked;
-                if (nullable10.GetValueOrDefault() && nullable10.HasValue)
+                if (this.RBtnWaveBrightness_0.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)0;
-                nullable10 = this.RBtnWaveBrightness_25.IsChecked;
-                if (nullable10.GetValueOrDefault() && nullable10.HasValue)
+                if (this.RBtnWaveBrightness_25.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)25;
-                nullable10 = this.RBtnWaveBrightness_50.IsChecked;
-                if (nullable10.GetValueOrDefault() && nullable10.HasValue)
+                if (this.RBtnWaveBrightness_50.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)50;
-                nullable10 = this.RBtnWaveBrightness_75.IsChecked;
-                if (nullable10.GetValueOrDefault() && nullable10.HasValue)
+                if (this.RBtnWaveBrightness_75.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)75;
-                nullable10 = this.RBtnWaveBrightness_100.IsChecked;
-                if (nullable10.GetValueOrDefault() && nullable10.HasValue)
+                if (this.RBtnWaveBrightness_100.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)100;
                 // Wave direction codes run 0 to 8: 0 right, 1 down-right, 2 down, 3 down-left, 4
                 // left, 5 up-left, 6 up, 7 up-right, and 8 split. If no direction button is
                 // checked, byteDirection keeps its constructor default.
-                bool? nullable11 = this.RbtnDiractionUp_Wave.IsChecked;
-                if (nullable11.GetValueOrDefault() && nullable11.HasValue)
+                if (this.RbtnDiractionUp_Wave.IsChecked == true)
                     effectModeData[0].byteDirection = (byte)6;
-                nullable11 = this.RbtnDiractionDown_Wave.IsChecked;
-                if (nullable11.GetValueOrDefault() && nullable11.HasValue)
+                if (this.RbtnDiractionDown_Wave.IsChecked == true)
                     effectModeData[0].byteDirection = (byte)2;
-                nullable11 = this.RbtnDiractionLeft_Wave.IsChecked;
-                if (nullable11.GetValueOrDefault() && nullable11.HasValue)
+                if (this.RbtnDiractionLeft_Wave.IsChecked == true)
                     effectModeData[0].byteDirection = (byte)4;
-                nullable11 = this.RbtnDiractionRight_Wave.IsChecked;
-                if (nullable11.GetValueOrDefault() && nullable11.HasValue)
+                if (this.RbtnDiractionRight_Wave.IsChecked == true)
                     effectModeData[0].byteDirection = (byte)0;
-                nullable11 = this.RbtnDiractionSplit_Wave.IsChecked;
-                if (nullable11.GetValueOrDefault() && nullable11.HasValue)
+                if (this.RbtnDiractionSplit_Wave.IsChecked == true)
                     effectModeData[0].byteDirection = (byte)8;
-                nullable11 = this.RbtnDiractionDl_Wave.IsChecked;
-                if (nullable11.GetValueOrDefault() && nullable11.HasValue)
+                if (this.RbtnDiractionDl_Wave.IsChecked == true)
                     effectModeData[0].byteDirection = (byte)3;
-                nullable11 = this.RbtnDiractionDr_Wave.IsChecked;
-                if (nullable11.GetValueOrDefault() && nullable11.HasValue)
+                if (this.RbtnDiractionDr_Wave.IsChecked == true)
                     effectModeData[0].byteDirection = (byte)1;
-                nullable11 = this.RbtnDiractionUr_Wave.IsChecked;
-                if (nullable11.GetValueOrDefault() && nullable11.HasValue)
+                if (this.RbtnDiractionUr_Wave.IsChecked == true)
                     effectModeData[0].byteDirection = (byte)7;
-                nullable11 = this.RbtnDiractionUl_Wave.IsChecked;
-                if (nullable11.GetValueOrDefault() && nullable11.HasValue)
+                if (this.RbtnDiractionUl_Wave.IsChecked == true)
                     effectModeData[0].byteDirection = (byte)5;
                 // Width codes are 0 narrow, 1 medium and 2 wide. Ripple uses the same codes.
-                bool? nullable12 = this.RbtnWidthNarrow_Wave.IsChecked;
-                if (nullable12.GetValueOrDefault() && nullable12.HasValue)
+                if (this.RbtnWidthNarrow_Wave.IsChecked == true)
                     effectModeData[0].byteWidth = (byte)0;
-                nullable12 = this.RbtnWidthMedium_Wave.IsChecked;
-                if (nullable12.GetValueOrDefault() && nullable12.HasValue)
+                if (this.RbtnWidthMedium_Wave.IsChecked == true)
                     effectModeData[0].byteWidth = (byte)1;
-                nullable12 = this.RbtnWidthWidth_Wave.IsChecked;
-                if (nullable12.GetValueOrDefault() && nullable12.HasValue)
+                if (this.RbtnWidthWidth_Wave.IsChecked == true)
                     effectModeData[0].byteWidth = (byte)2;
                 // waveColorPatternData runs before the pattern is read. This branch then reads
                 // PatternWaveCanvas and m_setting.SeparateLocation/SeparateColor, so the call must
                 // stay ahead of those reads.
                 this.waveColorPatternData();
-                bool? nullable13 = this.RbtnRandom_Wave.IsChecked;
-                if (nullable13.GetValueOrDefault() && nullable13.HasValue)
+                if (this.RbtnRandom_Wave.IsChecked == true)
                     effectModeData[0].byteRandColor = (byte)1;
-                nullable13 = this.RbtnSingle_Wave.IsChecked;
-                if (nullable13.GetValueOrDefault() && nullable13.HasValue)
+                if (this.RbtnSingle_Wave.IsChecked == true)
                     effectModeData[0].byteRandColor = (byte)0;
                 // Wave is effect code 4. It is set before the colour blocks, unlike most branches,
                 // which set it last.
-                effectModeData[0].byteSelectedEffect = Convert.ToByte((object)4);
+                effectModeData[0].byteSelectedEffect = Convert.ToByte(4);
                 // The number of children on PatternWaveCanvas becomes the segment count.
                 // Convert.ToByte throws if that count exceeds 255, and the record holds seven stop
                 // slots, indexes 0 to 6.
                 effectModeData[0].byteSeparateCount = Convert.ToByte(this.PatternWaveCanvas.Children.Count);
-                bool? nullable14 = this.RbtnSingle_Wave.IsChecked;
                 // RbtnSingle_Wave is read a second time here. The code at 273 already set
                 // byteRandColor, and this block sets it again, so the earlier check has no
                 // separate effect when this one runs.
-                if (nullable14.GetValueOrDefault() && nullable14.HasValue)
+                if (this.RbtnSingle_Wave.IsChecked == true)
                 {
                     effectModeData[0].byteRandColor = (byte)0;
                     effectModeData[0].byteSingleDouble = (byte)0;
                     // Seven stop positions are copied, one per slot. Each double from m_setting is
                     // converted with Convert.ToByte, which rounds to the nearest integer and
                     // throws outside 0 to 255.
-                    effectModeData[0].byteSeparateLocation[0] = Convert.ToByte((object)this.m_setting.SeparateLocation[0]);
-                    effectModeData[0].byteSeparateLocation[1] = Convert.ToByte((object)this.m_setting.SeparateLocation[1]);
-                    effectModeData[0].byteSeparateLocation[2] = Convert.ToByte((object)this.m_setting.SeparateLocation[2]);
-                    effectModeData[0].byteSeparateLocation[3] = Convert.ToByte((object)this.m_setting.SeparateLocation[3]);
-                    effectModeData[0].byteSeparateLocation[4] = Convert.ToByte((object)this.m_setting.SeparateLocation[4]);
-                    effectModeData[0].byteSeparateLocation[5] = Convert.ToByte((object)this.m_setting.SeparateLocation[5]);
-                    effectModeData[0].byteSeparateLocation[6] = Convert.ToByte((object)this.m_setting.SeparateLocation[6]);
+                    effectModeData[0].byteSeparateLocation[0] = Convert.ToByte(this.m_setting.SeparateLocation[0]);
+                    effectModeData[0].byteSeparateLocation[1] = Convert.ToByte(this.m_setting.SeparateLocation[1]);
+                    effectModeData[0].byteSeparateLocation[2] = Convert.ToByte(this.m_setting.SeparateLocation[2]);
+                    effectModeData[0].byteSeparateLocation[3] = Convert.ToByte(this.m_setting.SeparateLocation[3]);
+                    effectModeData[0].byteSeparateLocation[4] = Convert.ToByte(this.m_setting.SeparateLocation[4]);
+                    effectModeData[0].byteSeparateLocation[5] = Convert.ToByte(this.m_setting.SeparateLocation[5]);
+                    effectModeData[0].byteSeparateLocation[6] = Convert.ToByte(this.m_setting.SeparateLocation[6]);
                     // SeparateColor is indexed as [stop, channel], with channel 0, 1, 2 for R, G,
                     // B.
-                    effectModeData[0].byteSeparateColor[0, 0] = Convert.ToByte((object)this.m_setting.SeparateColor[0, 0]);
-                    effectModeData[0].byteSeparateColor[0, 1] = Convert.ToByte((object)this.m_setting.SeparateColor[0, 1]);
-                    effectModeData[0].byteSeparateColor[0, 2] = Convert.ToByte((object)this.m_setting.SeparateColor[0, 2]);
-                    effectModeData[0].byteSeparateColor[1, 0] = Convert.ToByte((object)this.m_setting.SeparateColor[1, 0]);
-                    effectModeData[0].byteSeparateColor[1, 1] = Convert.ToByte((object)this.m_setting.SeparateColor[1, 1]);
-                    effectModeData[0].byteSeparateColor[1, 2] = Convert.ToByte((object)this.m_setting.SeparateColor[1, 2]);
-                    effectModeData[0].byteSeparateColor[2, 0] = Convert.ToByte((object)this.m_setting.SeparateColor[2, 0]);
-                    effectModeData[0].byteSeparateColor[2, 1] = Convert.ToByte((object)this.m_setting.SeparateColor[2, 1]);
-                    effectModeData[0].byteSeparateColor[2, 2] = Convert.ToByte((object)this.m_setting.SeparateColor[2, 2]);
-                    effectModeData[0].byteSeparateColor[3, 0] = Convert.ToByte((object)this.m_setting.SeparateColor[3, 0]);
-                    effectModeData[0].byteSeparateColor[3, 1] = Convert.ToByte((object)this.m_setting.SeparateColor[3, 1]);
-                    effectModeData[0].byteSeparateColor[3, 2] = Convert.ToByte((object)this.m_setting.SeparateColor[3, 2]);
-                    effectModeData[0].byteSeparateColor[4, 0] = Convert.ToByte((object)this.m_setting.SeparateColor[4, 0]);
-                    effectModeData[0].byteSeparateColor[4, 1] = Convert.ToByte((object)this.m_setting.SeparateColor[4, 1]);
-                    effectModeData[0].byteSeparateColor[4, 2] = Convert.ToByte((object)this.m_setting.SeparateColor[4, 2]);
-                    effectModeData[0].byteSeparateColor[5, 0] = Convert.ToByte((object)this.m_setting.SeparateColor[5, 0]);
-                    effectModeData[0].byteSeparateColor[5, 1] = Convert.ToByte((object)this.m_setting.SeparateColor[5, 1]);
-                    effectModeData[0].byteSeparateColor[5, 2] = Convert.ToByte((object)this.m_setting.SeparateColor[5, 2]);
-                    effectModeData[0].byteSeparateColor[6, 0] = Convert.ToByte((object)this.m_setting.SeparateColor[6, 0]);
-                    effectModeData[0].byteSeparateColor[6, 1] = Convert.ToByte((object)this.m_setting.SeparateColor[6, 1]);
-                    effectModeData[0].byteSeparateColor[6, 2] = Convert.ToByte((object)this.m_setting.SeparateColor[6, 2]);
+                    effectModeData[0].byteSeparateColor[0, 0] = Convert.ToByte(this.m_setting.SeparateColor[0, 0]);
+                    effectModeData[0].byteSeparateColor[0, 1] = Convert.ToByte(this.m_setting.SeparateColor[0, 1]);
+                    effectModeData[0].byteSeparateColor[0, 2] = Convert.ToByte(this.m_setting.SeparateColor[0, 2]);
+                    effectModeData[0].byteSeparateColor[1, 0] = Convert.ToByte(this.m_setting.SeparateColor[1, 0]);
+                    effectModeData[0].byteSeparateColor[1, 1] = Convert.ToByte(this.m_setting.SeparateColor[1, 1]);
+                    effectModeData[0].byteSeparateColor[1, 2] = Convert.ToByte(this.m_setting.SeparateColor[1, 2]);
+                    effectModeData[0].byteSeparateColor[2, 0] = Convert.ToByte(this.m_setting.SeparateColor[2, 0]);
+                    effectModeData[0].byteSeparateColor[2, 1] = Convert.ToByte(this.m_setting.SeparateColor[2, 1]);
+                    effectModeData[0].byteSeparateColor[2, 2] = Convert.ToByte(this.m_setting.SeparateColor[2, 2]);
+                    effectModeData[0].byteSeparateColor[3, 0] = Convert.ToByte(this.m_setting.SeparateColor[3, 0]);
+                    effectModeData[0].byteSeparateColor[3, 1] = Convert.ToByte(this.m_setting.SeparateColor[3, 1]);
+                    effectModeData[0].byteSeparateColor[3, 2] = Convert.ToByte(this.m_setting.SeparateColor[3, 2]);
+                    effectModeData[0].byteSeparateColor[4, 0] = Convert.ToByte(this.m_setting.SeparateColor[4, 0]);
+                    effectModeData[0].byteSeparateColor[4, 1] = Convert.ToByte(this.m_setting.SeparateColor[4, 1]);
+                    effectModeData[0].byteSeparateColor[4, 2] = Convert.ToByte(this.m_setting.SeparateColor[4, 2]);
+                    effectModeData[0].byteSeparateColor[5, 0] = Convert.ToByte(this.m_setting.SeparateColor[5, 0]);
+                    effectModeData[0].byteSeparateColor[5, 1] = Convert.ToByte(this.m_setting.SeparateColor[5, 1]);
+                    effectModeData[0].byteSeparateColor[5, 2] = Convert.ToByte(this.m_setting.SeparateColor[5, 2]);
+                    effectModeData[0].byteSeparateColor[6, 0] = Convert.ToByte(this.m_setting.SeparateColor[6, 0]);
+                    effectModeData[0].byteSeparateColor[6, 1] = Convert.ToByte(this.m_setting.SeparateColor[6, 1]);
+                    effectModeData[0].byteSeparateColor[6, 2] = Convert.ToByte(this.m_setting.SeparateColor[6, 2]);
                     double[] separateLocation = this.m_setting.SeparateLocation;
                     // The last stop in use, at index count minus 1, is forced to 100. With 3
                     // segments, slot 2 becomes 100. If the canvas has no children, the index is -1
@@ -404,8 +356,7 @@ namespace StrixKB
                 {
                     // In random mode no stop positions or colours are copied into the record. The
                     // profile writes below still store whatever m_setting holds.
-                    bool? nullable15 = this.RbtnRandom_Wave.IsChecked;
-                    if (nullable15.GetValueOrDefault() && nullable15.HasValue)
+                    if (this.RbtnRandom_Wave.IsChecked == true)
                         effectModeData[0].byteRandColor = (byte)1;
                 }
                 IniHelper.getInstance().setProfile("Lighting", "Speed", effectModeData[0].iSpeed.ToString());
@@ -453,62 +404,52 @@ namespace StrixKB
             else if (this.cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Reactive")))
             {
                 // Reactive uses the same 0, 1, 2 duration indexes as Breathing.
-                bool? isChecked = this.RbtnSpeedShort_DURATION_Reactive.IsChecked;
-                if (isChecked.GetValueOrDefault() && isChecked.HasValue)
+                if (this.RbtnSpeedShort_DURATION_Reactive.IsChecked == true)
                     effectModeData[0].iSpeed = 0;
-                bool? nullable16 = this.RbtnSpeedMedium_DURATION_Reactive.IsChecked;
-                if (nullable16.GetValueOrDefault() && nullable16.HasValue)
+                if (this.RbtnSpeedMedium_DURATION_Reactive.IsChecked == true)
                     effectModeData[0].iSpeed = 1;
-                nullable16 = this.RbtnSpeedLong_DURATION_Reactive.IsChecked;
-                if (nullable16.GetValueOrDefault() && nullable16.HasValue)
+                if (this.RbtnSpeedLong_DURATION_Reactive.IsChecked == true)
                     effectModeData[0].iSpeed = 2;
-                nullable16 = this.RBtnReactiveBrightness_0.IsChecked;
-                if (nullable16.GetValueOrDefault() && nullable16.HasValue)
+                if (this.RBtnReactiveBrightness_0.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)0;
-                nullable16 = this.RBtnReactiveBrightness_25.IsChecked;
-                if (nullable16.GetValueOrDefault() && nullable16.HasValue)
+                if (this.RBtnReactiveBrightness_25.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)25;
-                nullable16 = this.RBtnReactiveBrightness_50.IsChecked;
-                if (nullable16.GetValueOrDefault() && nullable16.HasValue)
+                if (this.RBtnReactiveBrightness_50.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)50;
-                nullable16 = this.RBtnReactiveBrightness_75.IsChecked;
-                if (nullable16.GetValueOrDefault() && nullable16.HasValue)
+                if (this.RBtnReactiveBrightness_75.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)75;
-                nullable16 = this.RBtnReactiveBrightness_100.IsChecked;
-                if (nullable16.GetValueOrDefault() && nullable16.HasValue)
+                if (this.RBtnReactiveBrightness_100.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)100;
                 effectModeData[0].byteDirection = byte.MaxValue;
                 effectModeData[0].byteWidth = byte.MaxValue;
                 // As in Breathing, Single, Double and Random are tested one after another without
                 // else.
-                nullable16 = this.RbtnSingle_Reactive.IsChecked;
-                if (nullable16.GetValueOrDefault() && nullable16.HasValue)
+                if (this.RbtnSingle_Reactive.IsChecked == true)
                 {
                     effectModeData[0].byteRandColor = (byte)0;
                     effectModeData[0].byteSingleDouble = (byte)0;
-                    effectModeData[0].byteColorR = Convert.ToByte((object)this.m_setting.ReactiveColor_Single[0]);
-                    effectModeData[0].byteColorG = Convert.ToByte((object)this.m_setting.ReactiveColor_Single[1]);
-                    effectModeData[0].byteColorB = Convert.ToByte((object)this.m_setting.ReactiveColor_Single[2]);
-                    effectModeData[0].byteBackgroundR = Convert.ToByte((object)0);
-                    effectModeData[0].byteBackgroundG = Convert.ToByte((object)0);
-                    effectModeData[0].byteBackgroundB = Convert.ToByte((object)0);
+                    effectModeData[0].byteColorR = Convert.ToByte(this.m_setting.ReactiveColor_Single[0]);
+                    effectModeData[0].byteColorG = Convert.ToByte(this.m_setting.ReactiveColor_Single[1]);
+                    effectModeData[0].byteColorB = Convert.ToByte(this.m_setting.ReactiveColor_Single[2]);
+                    effectModeData[0].byteBackgroundR = Convert.ToByte(0);
+                    effectModeData[0].byteBackgroundG = Convert.ToByte(0);
+                    effectModeData[0].byteBackgroundB = Convert.ToByte(0);
                     IniHelper.getInstance().setProfile("Reactive", "colorR", effectModeData[0].byteColorR.ToString());
                     IniHelper.getInstance().setProfile("Reactive", "colorG", effectModeData[0].byteColorG.ToString());
                     IniHelper.getInstance().setProfile("Reactive", "colorB", effectModeData[0].byteColorB.ToString());
                     IniHelper.getInstance().setProfile("Reactive", "Single", "1");
                 }
-                nullable16 = this.RbtnDouble_Reactive.IsChecked;
-                if (nullable16.GetValueOrDefault() && nullable16.HasValue)
+                if (this.RbtnDouble_Reactive.IsChecked == true)
                 {
                     effectModeData[0].byteRandColor = (byte)0;
                     // Double mode sends its second colour through the background fields.
                     effectModeData[0].byteSingleDouble = (byte)1;
-                    effectModeData[0].byteColorR = Convert.ToByte((object)this.m_setting.ReactiveColor_Double01[0]);
-                    effectModeData[0].byteColorG = Convert.ToByte((object)this.m_setting.ReactiveColor_Double01[1]);
-                    effectModeData[0].byteColorB = Convert.ToByte((object)this.m_setting.ReactiveColor_Double01[2]);
-                    effectModeData[0].byteBackgroundR = Convert.ToByte((object)this.m_setting.ReactiveColor_Double02[0]);
-                    effectModeData[0].byteBackgroundG = Convert.ToByte((object)this.m_setting.ReactiveColor_Double02[1]);
-                    effectModeData[0].byteBackgroundB = Convert.ToByte((object)this.m_setting.ReactiveColor_Double02[2]);
+                    effectModeData[0].byteColorR = Convert.ToByte(this.m_setting.ReactiveColor_Double01[0]);
+                    effectModeData[0].byteColorG = Convert.ToByte(this.m_setting.ReactiveColor_Double01[1]);
+                    effectModeData[0].byteColorB = Convert.ToByte(this.m_setting.ReactiveColor_Double01[2]);
+                    effectModeData[0].byteBackgroundR = Convert.ToByte(this.m_setting.ReactiveColor_Double02[0]);
+                    effectModeData[0].byteBackgroundG = Convert.ToByte(this.m_setting.ReactiveColor_Double02[1]);
+                    effectModeData[0].byteBackgroundB = Convert.ToByte(this.m_setting.ReactiveColor_Double02[2]);
                     IniHelper.getInstance().setProfile("Reactive", "Color_Double01_R", effectModeData[0].byteColorR.ToString());
                     IniHelper.getInstance().setProfile("Reactive", "Color_Double01_G", effectModeData[0].byteColorG.ToString());
                     IniHelper.getInstance().setProfile("Reactive", "Color_Double01_B", effectModeData[0].byteColorB.ToString());
@@ -517,16 +458,15 @@ namespace StrixKB
                     IniHelper.getInstance().setProfile("Reactive", "Color_Double02_B", effectModeData[0].byteBackgroundB.ToString());
                     IniHelper.getInstance().setProfile("Reactive", "Single", "0");
                 }
-                nullable16 = this.RbtnRandom_Reactive.IsChecked;
-                if (nullable16.GetValueOrDefault() && nullable16.HasValue)
+                if (this.RbtnRandom_Reactive.IsChecked == true)
                 {
                     effectModeData[0].byteRandColor = (byte)1;
-                    effectModeData[0].byteColorR = Convert.ToByte((object)0);
-                    effectModeData[0].byteColorG = Convert.ToByte((object)0);
-                    effectModeData[0].byteColorB = Convert.ToByte((object)0);
-                    effectModeData[0].byteBackgroundR = Convert.ToByte((object)0);
-                    effectModeData[0].byteBackgroundG = Convert.ToByte((object)0);
-                    effectModeData[0].byteBackgroundB = Convert.ToByte((object)0);
+                    effectModeData[0].byteColorR = Convert.ToByte(0);
+                    effectModeData[0].byteColorG = Convert.ToByte(0);
+                    effectModeData[0].byteColorB = Convert.ToByte(0);
+                    effectModeData[0].byteBackgroundR = Convert.ToByte(0);
+                    effectModeData[0].byteBackgroundG = Convert.ToByte(0);
+                    effectModeData[0].byteBackgroundB = Convert.ToByte(0);
                     IniHelper.getInstance().setProfile("Reactive", "Single", "0");
                 }
                 IniHelper.getInstance().setProfile("Lighting", "Speed", effectModeData[0].iSpeed.ToString());
@@ -536,47 +476,36 @@ namespace StrixKB
                 IniHelper.getInstance().setProfile("Lighting", "Width", ((int)effectModeData[0].byteWidth).ToString());
                 // Reactive is effect code 3, even though it comes after Wave (4) in the branch
                 // order.
-                effectModeData[0].byteSelectedEffect = Convert.ToByte((object)3);
+                effectModeData[0].byteSelectedEffect = Convert.ToByte(3);
                 Interface.getInstance().setEffect((byte)3, effectModeData);
             }
             else if (this.cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Ripple")))
             {
                 // Ripple reads brightness before speed, the reverse of the other branches. The
                 // order does not matter because each control sets its own field.
-                bool? isChecked = this.RBtnRippleBrightness_0.IsChecked;
-                if (isChecked.GetValueOrDefault() && isChecked.HasValue)
+                if (this.RBtnRippleBrightness_0.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)0;
-                bool? nullable17 = this.RBtnRippleBrightness_25.IsChecked;
-                if (nullable17.GetValueOrDefault() && nullable17.HasValue)
+                if (this.RBtnRippleBrightness_25.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)25;
-                nullable17 = this.RBtnRippleBrightness_50.IsChecked;
-                if (nullable17.GetValueOrDefault() && nullable17.HasValue)
+                if (this.RBtnRippleBrightness_50.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)50;
-                nullable17 = this.RBtnRippleBrightness_75.IsChecked;
-                if (nullable17.GetValueOrDefault() && nullable17.HasValue)
+                if (this.RBtnRippleBrightness_75.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)75;
-                nullable17 = this.RBtnRippleBrightness_100.IsChecked;
-                if (nullable17.GetValueOrDefault() && nullable17.HasValue)
+                if (this.RBtnRippleBrightness_100.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)100;
                 // Ripple speed values are 2 for slow, 1 for medium and 0 for fast, so a smaller
                 // number means faster.
-                nullable17 = this.RbtnSpeedSlow_Ripple.IsChecked;
-                if (nullable17.GetValueOrDefault() && nullable17.HasValue)
+                if (this.RbtnSpeedSlow_Ripple.IsChecked == true)
                     effectModeData[0].iSpeed = 2;
-                nullable17 = this.RbtnSpeedMedium_Ripple.IsChecked;
-                if (nullable17.GetValueOrDefault() && nullable17.HasValue)
+                if (this.RbtnSpeedMedium_Ripple.IsChecked == true)
                     effectModeData[0].iSpeed = 1;
-                nullable17 = this.RbtnSpeedFast_Ripple.IsChecked;
-                if (nullable17.GetValueOrDefault() && nullable17.HasValue)
+                if (this.RbtnSpeedFast_Ripple.IsChecked == true)
                     effectModeData[0].iSpeed = 0;
-                nullable17 = this.RbtnWidthNarrow_Ripple.IsChecked;
-                if (nullable17.GetValueOrDefault() && nullable17.HasValue)
+                if (this.RbtnWidthNarrow_Ripple.IsChecked == true)
                     effectModeData[0].byteWidth = (byte)0;
-                nullable17 = this.RbtnWidthMedium_Ripple.IsChecked;
-                if (nullable17.GetValueOrDefault() && nullable17.HasValue)
+                if (this.RbtnWidthMedium_Ripple.IsChecked == true)
                     effectModeData[0].byteWidth = (byte)1;
-                nullable17 = this.RbtnWidthWidth_Ripple.IsChecked;
-                if (nullable17.GetValueOrDefault() && nullable17.HasValue)
+                if (this.RbtnWidthWidth_Ripple.IsChecked == true)
                     effectModeData[0].byteWidth = (byte)2;
                 // RippleColorPatternData runs before the reads of PatternRippleCanvas and
                 // m_setting.SeparateLocation_Ripple/SeparateColor_Ripple, and must stay ahead of
@@ -587,11 +516,10 @@ namespace StrixKB
                 // The segment count has the same limits as Wave's. Above 255, Convert.ToByte
                 // throws; above 7, the forced last stop below runs out of range.
                 effectModeData[0].byteSeparateCount = Convert.ToByte(this.PatternRippleCanvas.Children.Count);
-                effectModeData[0].byteSelectedEffect = Convert.ToByte((object)5);
+                effectModeData[0].byteSelectedEffect = Convert.ToByte(5);
                 // Ripple treats anything other than Random as single-colour mode; there is no
                 // separate Single button check.
-                bool? nullable18 = this.RbtnRandom_Ripple.IsChecked;
-                if (nullable18.GetValueOrDefault() && nullable18.HasValue)
+                if (this.RbtnRandom_Ripple.IsChecked == true)
                 {
                     effectModeData[0].byteRandColor = (byte)1;
                     IniHelper.getInstance().setProfile("Lighting", "Speed", effectModeData[0].iSpeed.ToString());
@@ -604,34 +532,34 @@ namespace StrixKB
                 {
                     effectModeData[0].byteRandColor = (byte)0;
                     effectModeData[0].byteSingleDouble = (byte)0;
-                    effectModeData[0].byteSeparateLocation[0] = Convert.ToByte((object)this.m_setting.SeparateLocation_Ripple[0]);
-                    effectModeData[0].byteSeparateLocation[1] = Convert.ToByte((object)this.m_setting.SeparateLocation_Ripple[1]);
-                    effectModeData[0].byteSeparateLocation[2] = Convert.ToByte((object)this.m_setting.SeparateLocation_Ripple[2]);
-                    effectModeData[0].byteSeparateLocation[3] = Convert.ToByte((object)this.m_setting.SeparateLocation_Ripple[3]);
-                    effectModeData[0].byteSeparateLocation[4] = Convert.ToByte((object)this.m_setting.SeparateLocation_Ripple[4]);
-                    effectModeData[0].byteSeparateLocation[5] = Convert.ToByte((object)this.m_setting.SeparateLocation_Ripple[5]);
-                    effectModeData[0].byteSeparateLocation[6] = Convert.ToByte((object)this.m_setting.SeparateLocation_Ripple[6]);
-                    effectModeData[0].byteSeparateColor[0, 0] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[0, 0]);
-                    effectModeData[0].byteSeparateColor[0, 1] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[0, 1]);
-                    effectModeData[0].byteSeparateColor[0, 2] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[0, 2]);
-                    effectModeData[0].byteSeparateColor[1, 0] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[1, 0]);
-                    effectModeData[0].byteSeparateColor[1, 1] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[1, 1]);
-                    effectModeData[0].byteSeparateColor[1, 2] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[1, 2]);
-                    effectModeData[0].byteSeparateColor[2, 0] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[2, 0]);
-                    effectModeData[0].byteSeparateColor[2, 1] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[2, 1]);
-                    effectModeData[0].byteSeparateColor[2, 2] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[2, 2]);
-                    effectModeData[0].byteSeparateColor[3, 0] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[3, 0]);
-                    effectModeData[0].byteSeparateColor[3, 1] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[3, 1]);
-                    effectModeData[0].byteSeparateColor[3, 2] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[3, 2]);
-                    effectModeData[0].byteSeparateColor[4, 0] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[4, 0]);
-                    effectModeData[0].byteSeparateColor[4, 1] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[4, 1]);
-                    effectModeData[0].byteSeparateColor[4, 2] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[4, 2]);
-                    effectModeData[0].byteSeparateColor[5, 0] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[5, 0]);
-                    effectModeData[0].byteSeparateColor[5, 1] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[5, 1]);
-                    effectModeData[0].byteSeparateColor[5, 2] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[5, 2]);
-                    effectModeData[0].byteSeparateColor[6, 0] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[6, 0]);
-                    effectModeData[0].byteSeparateColor[6, 1] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[6, 1]);
-                    effectModeData[0].byteSeparateColor[6, 2] = Convert.ToByte((object)this.m_setting.SeparateColor_Ripple[6, 2]);
+                    effectModeData[0].byteSeparateLocation[0] = Convert.ToByte(this.m_setting.SeparateLocation_Ripple[0]);
+                    effectModeData[0].byteSeparateLocation[1] = Convert.ToByte(this.m_setting.SeparateLocation_Ripple[1]);
+                    effectModeData[0].byteSeparateLocation[2] = Convert.ToByte(this.m_setting.SeparateLocation_Ripple[2]);
+                    effectModeData[0].byteSeparateLocation[3] = Convert.ToByte(this.m_setting.SeparateLocation_Ripple[3]);
+                    effectModeData[0].byteSeparateLocation[4] = Convert.ToByte(this.m_setting.SeparateLocation_Ripple[4]);
+                    effectModeData[0].byteSeparateLocation[5] = Convert.ToByte(this.m_setting.SeparateLocation_Ripple[5]);
+                    effectModeData[0].byteSeparateLocation[6] = Convert.ToByte(this.m_setting.SeparateLocation_Ripple[6]);
+                    effectModeData[0].byteSeparateColor[0, 0] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[0, 0]);
+                    effectModeData[0].byteSeparateColor[0, 1] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[0, 1]);
+                    effectModeData[0].byteSeparateColor[0, 2] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[0, 2]);
+                    effectModeData[0].byteSeparateColor[1, 0] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[1, 0]);
+                    effectModeData[0].byteSeparateColor[1, 1] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[1, 1]);
+                    effectModeData[0].byteSeparateColor[1, 2] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[1, 2]);
+                    effectModeData[0].byteSeparateColor[2, 0] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[2, 0]);
+                    effectModeData[0].byteSeparateColor[2, 1] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[2, 1]);
+                    effectModeData[0].byteSeparateColor[2, 2] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[2, 2]);
+                    effectModeData[0].byteSeparateColor[3, 0] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[3, 0]);
+                    effectModeData[0].byteSeparateColor[3, 1] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[3, 1]);
+                    effectModeData[0].byteSeparateColor[3, 2] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[3, 2]);
+                    effectModeData[0].byteSeparateColor[4, 0] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[4, 0]);
+                    effectModeData[0].byteSeparateColor[4, 1] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[4, 1]);
+                    effectModeData[0].byteSeparateColor[4, 2] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[4, 2]);
+                    effectModeData[0].byteSeparateColor[5, 0] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[5, 0]);
+                    effectModeData[0].byteSeparateColor[5, 1] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[5, 1]);
+                    effectModeData[0].byteSeparateColor[5, 2] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[5, 2]);
+                    effectModeData[0].byteSeparateColor[6, 0] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[6, 0]);
+                    effectModeData[0].byteSeparateColor[6, 1] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[6, 1]);
+                    effectModeData[0].byteSeparateColor[6, 2] = Convert.ToByte(this.m_setting.SeparateColor_Ripple[6, 2]);
                     double[] separateLocationRipple = this.m_setting.SeparateLocation_Ripple;
                     // As in Wave, the last stop used is set to 100 in both the record and
                     // m_setting.SeparateLocation_Ripple. With no canvas children, the index is -1
@@ -691,44 +619,35 @@ namespace StrixKB
             }
             else if (this.cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Starry Night")))
             {
-                bool? isChecked = this.RbtnSpeedShort_DURATION_StarryNight.IsChecked;
-                if (isChecked.GetValueOrDefault() && isChecked.HasValue)
+                if (this.RbtnSpeedShort_DURATION_StarryNight.IsChecked == true)
                     effectModeData[0].iSpeed = 0;
-                bool? nullable19 = this.RbtnSpeedMedium_DURATION_StarryNight.IsChecked;
-                if (nullable19.GetValueOrDefault() && nullable19.HasValue)
+                if (this.RbtnSpeedMedium_DURATION_StarryNight.IsChecked == true)
                     effectModeData[0].iSpeed = 1;
-                nullable19 = this.RbtnSpeedLong_DURATION_StarryNight.IsChecked;
-                if (nullable19.GetValueOrDefault() && nullable19.HasValue)
+                if (this.RbtnSpeedLong_DURATION_StarryNight.IsChecked == true)
                     effectModeData[0].iSpeed = 2;
-                nullable19 = this.RBtnStarryNightBrightness_0.IsChecked;
-                if (nullable19.GetValueOrDefault() && nullable19.HasValue)
+                if (this.RBtnStarryNightBrightness_0.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)0;
-                nullable19 = this.RBtnStarryNightBrightness_25.IsChecked;
-                if (nullable19.GetValueOrDefault() && nullable19.HasValue)
+                if (this.RBtnStarryNightBrightness_25.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)25;
-                nullable19 = this.RBtnStarryNightBrightness_50.IsChecked;
-                if (nullable19.GetValueOrDefault() && nullable19.HasValue)
+                if (this.RBtnStarryNightBrightness_50.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)50;
-                nullable19 = this.RBtnStarryNightBrightness_75.IsChecked;
-                if (nullable19.GetValueOrDefault() && nullable19.HasValue)
+                if (this.RBtnStarryNightBrightness_75.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)75;
-                nullable19 = this.RBtnStarryNightBrightness_100.IsChecked;
-                if (nullable19.GetValueOrDefault() && nullable19.HasValue)
+                if (this.RBtnStarryNightBrightness_100.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)100;
                 // byteRandColor starts from m_setting.iTypeRandom. The star-colour blocks below
                 // overwrite it when Single, Double or Random is checked. If none is checked, this
                 // value is what gets sent and saved.
-                effectModeData[0].byteRandColor = Convert.ToByte((object)this.m_setting.iTypeRandom);
+                effectModeData[0].byteRandColor = Convert.ToByte(this.m_setting.iTypeRandom);
                 effectModeData[0].byteDirection = byte.MaxValue;
                 effectModeData[0].byteWidth = byte.MaxValue;
                 // The sky colour is optional. Unless Single is chosen for the sky, the background
                 // is sent as black and Off=1 is saved.
-                nullable19 = this.RbtnSingle_SkyStarryNight.IsChecked;
-                if (nullable19.GetValueOrDefault() && nullable19.HasValue)
+                if (this.RbtnSingle_SkyStarryNight.IsChecked == true)
                 {
-                    effectModeData[0].byteBackgroundR = Convert.ToByte((object)this.m_setting.StarryNight_Sky[0]);
-                    effectModeData[0].byteBackgroundG = Convert.ToByte((object)this.m_setting.StarryNight_Sky[1]);
-                    effectModeData[0].byteBackgroundB = Convert.ToByte((object)this.m_setting.StarryNight_Sky[2]);
+                    effectModeData[0].byteBackgroundR = Convert.ToByte(this.m_setting.StarryNight_Sky[0]);
+                    effectModeData[0].byteBackgroundG = Convert.ToByte(this.m_setting.StarryNight_Sky[1]);
+                    effectModeData[0].byteBackgroundB = Convert.ToByte(this.m_setting.StarryNight_Sky[2]);
                     IniHelper.getInstance().setProfile("StarryNight", "BackgroundR", effectModeData[0].byteBackgroundR.ToString());
                     IniHelper.getInstance().setProfile("StarryNight", "BackgroundG", effectModeData[0].byteBackgroundG.ToString());
                     IniHelper.getInstance().setProfile("StarryNight", "BackgroundB", effectModeData[0].byteBackgroundB.ToString());
@@ -743,16 +662,15 @@ namespace StrixKB
                 }
                 // Unlike Breathing and Reactive, the star modes are chained with else, so exactly
                 // one of Single, Double or Random decides the colours.
-                nullable19 = this.RbtnSingle_StarsStarryNight.IsChecked;
-                if (nullable19.GetValueOrDefault() && nullable19.HasValue)
+                if (this.RbtnSingle_StarsStarryNight.IsChecked == true)
                 {
                     effectModeData[0].byteRandColor = (byte)0;
                     effectModeData[0].byteSingleDouble = (byte)0;
                     // Star colours go in byteColorLevel1 and byteColorLevel2. This branch does not
                     // use byteColorR/G/B. In Single mode, level 2 is zeroed.
-                    effectModeData[0].byteColorLevel1[0] = Convert.ToByte((object)this.m_setting.StarryNight_Stars_Single[0]);
-                    effectModeData[0].byteColorLevel1[1] = Convert.ToByte((object)this.m_setting.StarryNight_Stars_Single[1]);
-                    effectModeData[0].byteColorLevel1[2] = Convert.ToByte((object)this.m_setting.StarryNight_Stars_Single[2]);
+                    effectModeData[0].byteColorLevel1[0] = Convert.ToByte(this.m_setting.StarryNight_Stars_Single[0]);
+                    effectModeData[0].byteColorLevel1[1] = Convert.ToByte(this.m_setting.StarryNight_Stars_Single[1]);
+                    effectModeData[0].byteColorLevel1[2] = Convert.ToByte(this.m_setting.StarryNight_Stars_Single[2]);
                     effectModeData[0].byteColorLevel2[0] = (byte)0;
                     effectModeData[0].byteColorLevel2[1] = (byte)0;
                     effectModeData[0].byteColorLevel2[2] = (byte)0;
@@ -763,17 +681,16 @@ namespace StrixKB
                 }
                 else
                 {
-                    nullable19 = this.RbtnDouble_StarsStarryNight.IsChecked;
-                    if (nullable19.GetValueOrDefault() && nullable19.HasValue)
+                    if (this.RbtnDouble_StarsStarryNight.IsChecked == true)
                     {
                         effectModeData[0].byteRandColor = (byte)0;
                         effectModeData[0].byteSingleDouble = (byte)1;
-                        effectModeData[0].byteColorLevel1[0] = Convert.ToByte((object)this.m_setting.StarryNight_Stars_Double01[0]);
-                        effectModeData[0].byteColorLevel1[1] = Convert.ToByte((object)this.m_setting.StarryNight_Stars_Double01[1]);
-                        effectModeData[0].byteColorLevel1[2] = Convert.ToByte((object)this.m_setting.StarryNight_Stars_Double01[2]);
-                        effectModeData[0].byteColorLevel2[0] = Convert.ToByte((object)this.m_setting.StarryNight_Stars_Double02[0]);
-                        effectModeData[0].byteColorLevel2[1] = Convert.ToByte((object)this.m_setting.StarryNight_Stars_Double02[1]);
-                        effectModeData[0].byteColorLevel2[2] = Convert.ToByte((object)this.m_setting.StarryNight_Stars_Double02[2]);
+                        effectModeData[0].byteColorLevel1[0] = Convert.ToByte(this.m_setting.StarryNight_Stars_Double01[0]);
+                        effectModeData[0].byteColorLevel1[1] = Convert.ToByte(this.m_setting.StarryNight_Stars_Double01[1]);
+                        effectModeData[0].byteColorLevel1[2] = Convert.ToByte(this.m_setting.StarryNight_Stars_Double01[2]);
+                        effectModeData[0].byteColorLevel2[0] = Convert.ToByte(this.m_setting.StarryNight_Stars_Double02[0]);
+                        effectModeData[0].byteColorLevel2[1] = Convert.ToByte(this.m_setting.StarryNight_Stars_Double02[1]);
+                        effectModeData[0].byteColorLevel2[2] = Convert.ToByte(this.m_setting.StarryNight_Stars_Double02[2]);
                         IniHelper.getInstance().setProfile("StarryNight", "Color_Double01_R", effectModeData[0].byteColorLevel1[0].ToString());
                         IniHelper.getInstance().setProfile("StarryNight", "Color_Double01_G", effectModeData[0].byteColorLevel1[1].ToString());
                         IniHelper.getInstance().setProfile("StarryNight", "Color_Double01_B", effectModeData[0].byteColorLevel1[2].ToString());
@@ -784,8 +701,7 @@ namespace StrixKB
                     }
                     else
                     {
-                        nullable19 = this.RbtnRandom_StarStarryNight.IsChecked;
-                        if (nullable19.GetValueOrDefault() && nullable19.HasValue)
+                        if (this.RbtnRandom_StarStarryNight.IsChecked == true)
                         {
                             effectModeData[0].byteRandColor = (byte)1;
                             effectModeData[0].byteColorLevel1[0] = (byte)0;
@@ -804,76 +720,64 @@ namespace StrixKB
                 IniHelper.getInstance().setProfile("Lighting", "Direction", effectModeData[0].byteDirection.ToString());
                 IniHelper.getInstance().setProfile("Lighting", "Width", effectModeData[0].byteWidth.ToString());
                 // Starry Night is effect code 6.
-                effectModeData[0].byteSelectedEffect = Convert.ToByte((object)6);
+                effectModeData[0].byteSelectedEffect = Convert.ToByte(6);
                 Interface.getInstance().setEffect((byte)6, effectModeData);
             }
             else if (this.cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Quicksand")))
             {
                 // QuickSand speed values are 4 for slow, 3 for medium and 1 for fast.
-                bool? isChecked = this.RbtnSpeedSlow_Quicksand.IsChecked;
-                if (isChecked.GetValueOrDefault() && isChecked.HasValue)
+                if (this.RbtnSpeedSlow_Quicksand.IsChecked == true)
                     effectModeData[0].iSpeed = 4;
-                bool? nullable20 = this.RbtnSpeedMedium_Quicksand.IsChecked;
-                if (nullable20.GetValueOrDefault() && nullable20.HasValue)
+                if (this.RbtnSpeedMedium_Quicksand.IsChecked == true)
                     effectModeData[0].iSpeed = 3;
-                nullable20 = this.RbtnSpeedFast_Quicksand.IsChecked;
-                if (nullable20.GetValueOrDefault() && nullable20.HasValue)
+                if (this.RbtnSpeedFast_Quicksand.IsChecked == true)
                     effectModeData[0].iSpeed = 1;
-                nullable20 = this.RBtnQuicksandBrightness_0.IsChecked;
-                if (nullable20.GetValueOrDefault() && nullable20.HasValue)
+                if (this.RBtnQuicksandBrightness_0.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)0;
-                nullable20 = this.RBtnQuicksandBrightness_25.IsChecked;
-                if (nullable20.GetValueOrDefault() && nullable20.HasValue)
+                if (this.RBtnQuicksandBrightness_25.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)25;
-                nullable20 = this.RBtnQuicksandBrightness_50.IsChecked;
-                if (nullable20.GetValueOrDefault() && nullable20.HasValue)
+                if (this.RBtnQuicksandBrightness_50.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)50;
-                nullable20 = this.RBtnQuicksandBrightness_75.IsChecked;
-                if (nullable20.GetValueOrDefault() && nullable20.HasValue)
+                if (this.RBtnQuicksandBrightness_75.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)75;
-                nullable20 = this.RBtnQuicksandBrightness_100.IsChecked;
-                if (nullable20.GetValueOrDefault() && nullable20.HasValue)
+                if (this.RBtnQuicksandBrightness_100.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)100;
                 // byteRandColor starts from iTypeRandom. The Single and Random blocks below
                 // overwrite it.
-                effectModeData[0].byteRandColor = Convert.ToByte((object)this.m_setting.iTypeRandom);
+                effectModeData[0].byteRandColor = Convert.ToByte(this.m_setting.iTypeRandom);
                 effectModeData[0].byteSingleDouble = (byte)0;
                 // QuickSand has only up (6) and down (2) directions. It uses the same codes as
                 // Wave.
-                nullable20 = this.RbtnDiractionUp_Quicksand.IsChecked;
-                if (nullable20.GetValueOrDefault() && nullable20.HasValue)
+                if (this.RbtnDiractionUp_Quicksand.IsChecked == true)
                     effectModeData[0].byteDirection = (byte)6;
-                nullable20 = this.RbtnDiractionDown_Quicksand.IsChecked;
-                if (nullable20.GetValueOrDefault() && nullable20.HasValue)
+                if (this.RbtnDiractionDown_Quicksand.IsChecked == true)
                     effectModeData[0].byteDirection = (byte)2;
                 effectModeData[0].byteWidth = byte.MaxValue;
-                nullable20 = this.RbtnSingle_Quicksand.IsChecked;
-                if (nullable20.GetValueOrDefault() && nullable20.HasValue)
+                if (this.RbtnSingle_Quicksand.IsChecked == true)
                 {
                     effectModeData[0].byteRandColor = (byte)0;
                     // Single mode sends six row colours from m_setting.QuicksandColor01 to 06,
                     // each as R, G, B.
-                    effectModeData[0].byteColorR_Row1 = Convert.ToByte((object)this.m_setting.QuicksandColor01[0]);
-                    effectModeData[0].byteColorG_Row1 = Convert.ToByte((object)this.m_setting.QuicksandColor01[1]);
-                    effectModeData[0].byteColorB_Row1 = Convert.ToByte((object)this.m_setting.QuicksandColor01[2]);
-                    effectModeData[0].byteColorR_Row2 = Convert.ToByte((object)this.m_setting.QuicksandColor02[0]);
-                    effectModeData[0].byteColorG_Row2 = Convert.ToByte((object)this.m_setting.QuicksandColor02[1]);
-                    effectModeData[0].byteColorB_Row2 = Convert.ToByte((object)this.m_setting.QuicksandColor02[2]);
-                    effectModeData[0].byteColorR_Row3 = Convert.ToByte((object)this.m_setting.QuicksandColor03[0]);
-                    effectModeData[0].byteColorG_Row3 = Convert.ToByte((object)this.m_setting.QuicksandColor03[1]);
-                    effectModeData[0].byteColorB_Row3 = Convert.ToByte((object)this.m_setting.QuicksandColor03[2]);
-                    effectModeData[0].byteColorR_Row4 = Convert.ToByte((object)this.m_setting.QuicksandColor04[0]);
-                    effectModeData[0].byteColorG_Row4 = Convert.ToByte((object)this.m_setting.QuicksandColor04[1]);
-                    effectModeData[0].byteColorB_Row4 = Convert.ToByte((object)this.m_setting.QuicksandColor04[2]);
-                    effectModeData[0].byteColorR_Row5 = Convert.ToByte((object)this.m_setting.QuicksandColor05[0]);
-                    effectModeData[0].byteColorG_Row5 = Convert.ToByte((object)this.m_setting.QuicksandColor05[1]);
-                    effectModeData[0].byteColorB_Row5 = Convert.ToByte((object)this.m_setting.QuicksandColor05[2]);
-                    effectModeData[0].byteColorR_Row6 = Convert.ToByte((object)this.m_setting.QuicksandColor06[0]);
-                    effectModeData[0].byteColorG_Row6 = Convert.ToByte((object)this.m_setting.QuicksandColor06[1]);
-                    effectModeData[0].byteColorB_Row6 = Convert.ToByte((object)this.m_setting.QuicksandColor06[2]);
+                    effectModeData[0].byteColorR_Row1 = Convert.ToByte(this.m_setting.QuicksandColor01[0]);
+                    effectModeData[0].byteColorG_Row1 = Convert.ToByte(this.m_setting.QuicksandColor01[1]);
+                    effectModeData[0].byteColorB_Row1 = Convert.ToByte(this.m_setting.QuicksandColor01[2]);
+                    effectModeData[0].byteColorR_Row2 = Convert.ToByte(this.m_setting.QuicksandColor02[0]);
+                    effectModeData[0].byteColorG_Row2 = Convert.ToByte(this.m_setting.QuicksandColor02[1]);
+                    effectModeData[0].byteColorB_Row2 = Convert.ToByte(this.m_setting.QuicksandColor02[2]);
+                    effectModeData[0].byteColorR_Row3 = Convert.ToByte(this.m_setting.QuicksandColor03[0]);
+                    effectModeData[0].byteColorG_Row3 = Convert.ToByte(this.m_setting.QuicksandColor03[1]);
+                    effectModeData[0].byteColorB_Row3 = Convert.ToByte(this.m_setting.QuicksandColor03[2]);
+                    effectModeData[0].byteColorR_Row4 = Convert.ToByte(this.m_setting.QuicksandColor04[0]);
+                    effectModeData[0].byteColorG_Row4 = Convert.ToByte(this.m_setting.QuicksandColor04[1]);
+                    effectModeData[0].byteColorB_Row4 = Convert.ToByte(this.m_setting.QuicksandColor04[2]);
+                    effectModeData[0].byteColorR_Row5 = Convert.ToByte(this.m_setting.QuicksandColor05[0]);
+                    effectModeData[0].byteColorG_Row5 = Convert.ToByte(this.m_setting.QuicksandColor05[1]);
+                    effectModeData[0].byteColorB_Row5 = Convert.ToByte(this.m_setting.QuicksandColor05[2]);
+                    effectModeData[0].byteColorR_Row6 = Convert.ToByte(this.m_setting.QuicksandColor06[0]);
+                    effectModeData[0].byteColorG_Row6 = Convert.ToByte(this.m_setting.QuicksandColor06[1]);
+                    effectModeData[0].byteColorB_Row6 = Convert.ToByte(this.m_setting.QuicksandColor06[2]);
                 }
-                nullable20 = this.RbtnRandom_Quicksand.IsChecked;
-                if (nullable20.GetValueOrDefault() && nullable20.HasValue)
+                if (this.RbtnRandom_Quicksand.IsChecked == true)
                 {
                     effectModeData[0].byteRandColor = (byte)1;
                     effectModeData[0].byteColorR_Row1 = (byte)0;
@@ -922,48 +826,39 @@ namespace StrixKB
                 IniHelper.getInstance().setProfile("Quicksand", "QuicksandColor06_G", this.m_setting.QuicksandColor06[1].ToString());
                 IniHelper.getInstance().setProfile("Quicksand", "QuicksandColor06_B", this.m_setting.QuicksandColor06[2].ToString());
                 // QuickSand is effect code 7.
-                effectModeData[0].byteSelectedEffect = Convert.ToByte((object)7);
+                effectModeData[0].byteSelectedEffect = Convert.ToByte(7);
                 Interface.getInstance().setEffect((byte)7, effectModeData);
             }
             else if (this.cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Current")))
             {
                 // Current speed values are 1 for short, 4 for medium and 7 for long.
-                bool? isChecked = this.RbtnSpeedShort_DURATION_Current.IsChecked;
-                if (isChecked.GetValueOrDefault() && isChecked.HasValue)
+                if (this.RbtnSpeedShort_DURATION_Current.IsChecked == true)
                     effectModeData[0].iSpeed = 1;
-                bool? nullable21 = this.RbtnSpeedMedium_DURATION_Current.IsChecked;
-                if (nullable21.GetValueOrDefault() && nullable21.HasValue)
+                if (this.RbtnSpeedMedium_DURATION_Current.IsChecked == true)
                     effectModeData[0].iSpeed = 4;
-                nullable21 = this.RbtnSpeedLong_DURATION_Current.IsChecked;
-                if (nullable21.GetValueOrDefault() && nullable21.HasValue)
+                if (this.RbtnSpeedLong_DURATION_Current.IsChecked == true)
                     effectModeData[0].iSpeed = 7;
-                nullable21 = this.RBtnCurrentBrightness_0.IsChecked;
-                if (nullable21.GetValueOrDefault() && nullable21.HasValue)
+                if (this.RBtnCurrentBrightness_0.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)0;
-                nullable21 = this.RBtnCurrentBrightness_25.IsChecked;
-                if (nullable21.GetValueOrDefault() && nullable21.HasValue)
+                if (this.RBtnCurrentBrightness_25.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)25;
-                nullable21 = this.RBtnCurrentBrightness_50.IsChecked;
-                if (nullable21.GetValueOrDefault() && nullable21.HasValue)
+                if (this.RBtnCurrentBrightness_50.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)50;
-                nullable21 = this.RBtnCurrentBrightness_75.IsChecked;
-                if (nullable21.GetValueOrDefault() && nullable21.HasValue)
+                if (this.RBtnCurrentBrightness_75.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)75;
-                nullable21 = this.RBtnCurrentBrightness_100.IsChecked;
-                if (nullable21.GetValueOrDefault() && nullable21.HasValue)
+                if (this.RBtnCurrentBrightness_100.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)100;
-                effectModeData[0].byteRandColor = Convert.ToByte((object)this.m_setting.iTypeRandom);
+                effectModeData[0].byteRandColor = Convert.ToByte(this.m_setting.iTypeRandom);
                 effectModeData[0].byteDirection = byte.MaxValue;
                 effectModeData[0].byteWidth = byte.MaxValue;
                 // Current copies the Starry Night layout: an optional background colour plus
                 // Single, Double or Random colours in byteColorLevel1/2, saved under the Current
                 // section.
-                nullable21 = this.RbtnSingle_SkyCurrent.IsChecked;
-                if (nullable21.GetValueOrDefault() && nullable21.HasValue)
+                if (this.RbtnSingle_SkyCurrent.IsChecked == true)
                 {
-                    effectModeData[0].byteBackgroundR = Convert.ToByte((object)this.m_setting.Current_Sky[0]);
-                    effectModeData[0].byteBackgroundG = Convert.ToByte((object)this.m_setting.Current_Sky[1]);
-                    effectModeData[0].byteBackgroundB = Convert.ToByte((object)this.m_setting.Current_Sky[2]);
+                    effectModeData[0].byteBackgroundR = Convert.ToByte(this.m_setting.Current_Sky[0]);
+                    effectModeData[0].byteBackgroundG = Convert.ToByte(this.m_setting.Current_Sky[1]);
+                    effectModeData[0].byteBackgroundB = Convert.ToByte(this.m_setting.Current_Sky[2]);
                     IniHelper.getInstance().setProfile("Current", "BackgroundR", effectModeData[0].byteBackgroundR.ToString());
                     IniHelper.getInstance().setProfile("Current", "BackgroundG", effectModeData[0].byteBackgroundG.ToString());
                     IniHelper.getInstance().setProfile("Current", "BackgroundB", effectModeData[0].byteBackgroundB.ToString());
@@ -976,14 +871,13 @@ namespace StrixKB
                     effectModeData[0].byteBackgroundB = (byte)0;
                     IniHelper.getInstance().setProfile("Current", "Off", "1");
                 }
-                nullable21 = this.RbtnSingle_StarsCurrent.IsChecked;
-                if (nullable21.GetValueOrDefault() && nullable21.HasValue)
+                if (this.RbtnSingle_StarsCurrent.IsChecked == true)
                 {
                     effectModeData[0].byteRandColor = (byte)0;
                     effectModeData[0].byteSingleDouble = (byte)0;
-                    effectModeData[0].byteColorLevel1[0] = Convert.ToByte((object)this.m_setting.Current_Stars_Single[0]);
-                    effectModeData[0].byteColorLevel1[1] = Convert.ToByte((object)this.m_setting.Current_Stars_Single[1]);
-                    effectModeData[0].byteColorLevel1[2] = Convert.ToByte((object)this.m_setting.Current_Stars_Single[2]);
+                    effectModeData[0].byteColorLevel1[0] = Convert.ToByte(this.m_setting.Current_Stars_Single[0]);
+                    effectModeData[0].byteColorLevel1[1] = Convert.ToByte(this.m_setting.Current_Stars_Single[1]);
+                    effectModeData[0].byteColorLevel1[2] = Convert.ToByte(this.m_setting.Current_Stars_Single[2]);
                     effectModeData[0].byteColorLevel2[0] = (byte)0;
                     effectModeData[0].byteColorLevel2[1] = (byte)0;
                     effectModeData[0].byteColorLevel2[2] = (byte)0;
@@ -994,17 +888,16 @@ namespace StrixKB
                 }
                 else
                 {
-                    nullable21 = this.RbtnDouble_StarsCurrent.IsChecked;
-                    if (nullable21.GetValueOrDefault() && nullable21.HasValue)
+                    if (this.RbtnDouble_StarsCurrent.IsChecked == true)
                     {
                         effectModeData[0].byteRandColor = (byte)0;
                         effectModeData[0].byteSingleDouble = (byte)1;
-                        effectModeData[0].byteColorLevel1[0] = Convert.ToByte((object)this.m_setting.Current_Stars_Double01[0]);
-                        effectModeData[0].byteColorLevel1[1] = Convert.ToByte((object)this.m_setting.Current_Stars_Double01[1]);
-                        effectModeData[0].byteColorLevel1[2] = Convert.ToByte((object)this.m_setting.Current_Stars_Double01[2]);
-                        effectModeData[0].byteColorLevel2[0] = Convert.ToByte((object)this.m_setting.Current_Stars_Double02[0]);
-                        effectModeData[0].byteColorLevel2[1] = Convert.ToByte((object)this.m_setting.Current_Stars_Double02[1]);
-                        effectModeData[0].byteColorLevel2[2] = Convert.ToByte((object)this.m_setting.Current_Stars_Double02[2]);
+                        effectModeData[0].byteColorLevel1[0] = Convert.ToByte(this.m_setting.Current_Stars_Double01[0]);
+                        effectModeData[0].byteColorLevel1[1] = Convert.ToByte(this.m_setting.Current_Stars_Double01[1]);
+                        effectModeData[0].byteColorLevel1[2] = Convert.ToByte(this.m_setting.Current_Stars_Double01[2]);
+                        effectModeData[0].byteColorLevel2[0] = Convert.ToByte(this.m_setting.Current_Stars_Double02[0]);
+                        effectModeData[0].byteColorLevel2[1] = Convert.ToByte(this.m_setting.Current_Stars_Double02[1]);
+                        effectModeData[0].byteColorLevel2[2] = Convert.ToByte(this.m_setting.Current_Stars_Double02[2]);
                         IniHelper.getInstance().setProfile("Current", "Color_Double01_R", effectModeData[0].byteColorLevel1[0].ToString());
                         IniHelper.getInstance().setProfile("Current", "Color_Double01_G", effectModeData[0].byteColorLevel1[1].ToString());
                         IniHelper.getInstance().setProfile("Current", "Color_Double01_B", effectModeData[0].byteColorLevel1[2].ToString());
@@ -1015,8 +908,7 @@ namespace StrixKB
                     }
                     else
                     {
-                        nullable21 = this.RbtnRandom_StarCurrent.IsChecked;
-                        if (nullable21.GetValueOrDefault() && nullable21.HasValue)
+                        if (this.RbtnRandom_StarCurrent.IsChecked == true)
                         {
                             effectModeData[0].byteRandColor = (byte)1;
                             effectModeData[0].byteColorLevel1[0] = (byte)0;
@@ -1035,47 +927,38 @@ namespace StrixKB
                 IniHelper.getInstance().setProfile("Lighting", "Direction", effectModeData[0].byteDirection.ToString());
                 IniHelper.getInstance().setProfile("Lighting", "Width", effectModeData[0].byteWidth.ToString());
                 // Current is effect code 8.
-                effectModeData[0].byteSelectedEffect = Convert.ToByte((object)8);
+                effectModeData[0].byteSelectedEffect = Convert.ToByte(8);
                 Interface.getInstance().setEffect((byte)8, effectModeData);
             }
             else if (this.cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Rain Drop")))
             {
                 // Rain Drop speed values are 5 for short, 8 for medium and 11 for long.
-                bool? isChecked = this.RbtnSpeedShort_DURATION_RainDrop.IsChecked;
-                if (isChecked.GetValueOrDefault() && isChecked.HasValue)
+                if (this.RbtnSpeedShort_DURATION_RainDrop.IsChecked == true)
                     effectModeData[0].iSpeed = 5;
-                bool? nullable22 = this.RbtnSpeedMedium_DURATION_RainDrop.IsChecked;
-                if (nullable22.GetValueOrDefault() && nullable22.HasValue)
+                if (this.RbtnSpeedMedium_DURATION_RainDrop.IsChecked == true)
                     effectModeData[0].iSpeed = 8;
-                nullable22 = this.RbtnSpeedLong_DURATION_RainDrop.IsChecked;
-                if (nullable22.GetValueOrDefault() && nullable22.HasValue)
+                if (this.RbtnSpeedLong_DURATION_RainDrop.IsChecked == true)
                     effectModeData[0].iSpeed = 11;
-                nullable22 = this.RBtnRainDropBrightness_0.IsChecked;
-                if (nullable22.GetValueOrDefault() && nullable22.HasValue)
+                if (this.RBtnRainDropBrightness_0.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)0;
-                nullable22 = this.RBtnRainDropBrightness_25.IsChecked;
-                if (nullable22.GetValueOrDefault() && nullable22.HasValue)
+                if (this.RBtnRainDropBrightness_25.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)25;
-                nullable22 = this.RBtnRainDropBrightness_50.IsChecked;
-                if (nullable22.GetValueOrDefault() && nullable22.HasValue)
+                if (this.RBtnRainDropBrightness_50.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)50;
-                nullable22 = this.RBtnRainDropBrightness_75.IsChecked;
-                if (nullable22.GetValueOrDefault() && nullable22.HasValue)
+                if (this.RBtnRainDropBrightness_75.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)75;
-                nullable22 = this.RBtnRainDropBrightness_100.IsChecked;
-                if (nullable22.GetValueOrDefault() && nullable22.HasValue)
+                if (this.RBtnRainDropBrightness_100.IsChecked == true)
                     effectModeData[0].byteLightness = (byte)100;
-                effectModeData[0].byteRandColor = Convert.ToByte((object)this.m_setting.iTypeRandom);
+                effectModeData[0].byteRandColor = Convert.ToByte(this.m_setting.iTypeRandom);
                 effectModeData[0].byteDirection = byte.MaxValue;
                 effectModeData[0].byteWidth = byte.MaxValue;
                 // Rain Drop follows the same background and colour layout as Starry Night, with
                 // values from m_setting.RainDrop_* saved under the RainDrop section.
-                nullable22 = this.RbtnSingle_SkyRainDrop.IsChecked;
-                if (nullable22.GetValueOrDefault() && nullable22.HasValue)
+                if (this.RbtnSingle_SkyRainDrop.IsChecked == true)
                 {
-                    effectModeData[0].byteBackgroundR = Convert.ToByte((object)this.m_setting.RainDrop_Sky[0]);
-                    effectModeData[0].byteBackgroundG = Convert.ToByte((object)this.m_setting.RainDrop_Sky[1]);
-                    effectModeData[0].byteBackgroundB = Convert.ToByte((object)this.m_setting.RainDrop_Sky[2]);
+                    effectModeData[0].byteBackgroundR = Convert.ToByte(this.m_setting.RainDrop_Sky[0]);
+                    effectModeData[0].byteBackgroundG = Convert.ToByte(this.m_setting.RainDrop_Sky[1]);
+                    effectModeData[0].byteBackgroundB = Convert.ToByte(this.m_setting.RainDrop_Sky[2]);
                     IniHelper.getInstance().setProfile("RainDrop", "BackgroundR", effectModeData[0].byteBackgroundR.ToString());
                     IniHelper.getInstance().setProfile("RainDrop", "BackgroundG", effectModeData[0].byteBackgroundG.ToString());
                     IniHelper.getInstance().setProfile("RainDrop", "BackgroundB", effectModeData[0].byteBackgroundB.ToString());
@@ -1088,14 +971,13 @@ namespace StrixKB
                     effectModeData[0].byteBackgroundB = (byte)0;
                     IniHelper.getInstance().setProfile("RainDrop", "Off", "1");
                 }
-                nullable22 = this.RbtnSingle_StarsRainDrop.IsChecked;
-                if (nullable22.GetValueOrDefault() && nullable22.HasValue)
+                if (this.RbtnSingle_StarsRainDrop.IsChecked == true)
                 {
                     effectModeData[0].byteRandColor = (byte)0;
                     effectModeData[0].byteSingleDouble = (byte)0;
-                    effectModeData[0].byteColorLevel1[0] = Convert.ToByte((object)this.m_setting.RainDrop_Stars_Single[0]);
-                    effectModeData[0].byteColorLevel1[1] = Convert.ToByte((object)this.m_setting.RainDrop_Stars_Single[1]);
-                    effectModeData[0].byteColorLevel1[2] = Convert.ToByte((object)this.m_setting.RainDrop_Stars_Single[2]);
+                    effectModeData[0].byteColorLevel1[0] = Convert.ToByte(this.m_setting.RainDrop_Stars_Single[0]);
+                    effectModeData[0].byteColorLevel1[1] = Convert.ToByte(this.m_setting.RainDrop_Stars_Single[1]);
+                    effectModeData[0].byteColorLevel1[2] = Convert.ToByte(this.m_setting.RainDrop_Stars_Single[2]);
                     effectModeData[0].byteColorLevel2[0] = (byte)0;
                     effectModeData[0].byteColorLevel2[1] = (byte)0;
                     effectModeData[0].byteColorLevel2[2] = (byte)0;
@@ -1106,17 +988,16 @@ namespace StrixKB
                 }
                 else
                 {
-                    nullable22 = this.RbtnDouble_StarsRainDrop.IsChecked;
-                    if (nullable22.GetValueOrDefault() && nullable22.HasValue)
+                    if (this.RbtnDouble_StarsRainDrop.IsChecked == true)
                     {
                         effectModeData[0].byteRandColor = (byte)0;
                         effectModeData[0].byteSingleDouble = (byte)1;
-                        effectModeData[0].byteColorLevel1[0] = Convert.ToByte((object)this.m_setting.RainDrop_Stars_Double01[0]);
-                        effectModeData[0].byteColorLevel1[1] = Convert.ToByte((object)this.m_setting.RainDrop_Stars_Double01[1]);
-                        effectModeData[0].byteColorLevel1[2] = Convert.ToByte((object)this.m_setting.RainDrop_Stars_Double01[2]);
-                        effectModeData[0].byteColorLevel2[0] = Convert.ToByte((object)this.m_setting.RainDrop_Stars_Double02[0]);
-                        effectModeData[0].byteColorLevel2[1] = Convert.ToByte((object)this.m_setting.RainDrop_Stars_Double02[1]);
-                        effectModeData[0].byteColorLevel2[2] = Convert.ToByte((object)this.m_setting.RainDrop_Stars_Double02[2]);
+                        effectModeData[0].byteColorLevel1[0] = Convert.ToByte(this.m_setting.RainDrop_Stars_Double01[0]);
+                        effectModeData[0].byteColorLevel1[1] = Convert.ToByte(this.m_setting.RainDrop_Stars_Double01[1]);
+                        effectModeData[0].byteColorLevel1[2] = Convert.ToByte(this.m_setting.RainDrop_Stars_Double01[2]);
+                        effectModeData[0].byteColorLevel2[0] = Convert.ToByte(this.m_setting.RainDrop_Stars_Double02[0]);
+                        effectModeData[0].byteColorLevel2[1] = Convert.ToByte(this.m_setting.RainDrop_Stars_Double02[1]);
+                        effectModeData[0].byteColorLevel2[2] = Convert.ToByte(this.m_setting.RainDrop_Stars_Double02[2]);
                         IniHelper.getInstance().setProfile("RainDrop", "Color_Double01_R", effectModeData[0].byteColorLevel1[0].ToString());
                         IniHelper.getInstance().setProfile("RainDrop", "Color_Double01_G", effectModeData[0].byteColorLevel1[1].ToString());
                         IniHelper.getInstance().setProfile("RainDrop", "Color_Double01_B", effectModeData[0].byteColorLevel1[2].ToString());
@@ -1127,8 +1008,7 @@ namespace StrixKB
                     }
                     else
                     {
-                        nullable22 = this.RbtnRandom_StarRainDrop.IsChecked;
-                        if (nullable22.GetValueOrDefault() && nullable22.HasValue)
+                        if (this.RbtnRandom_StarRainDrop.IsChecked == true)
                         {
                             effectModeData[0].byteRandColor = (byte)1;
                             effectModeData[0].byteColorLevel1[0] = (byte)0;
@@ -1147,7 +1027,7 @@ namespace StrixKB
                 IniHelper.getInstance().setProfile("Lighting", "Direction", effectModeData[0].byteDirection.ToString());
                 IniHelper.getInstance().setProfile("Lighting", "Width", effectModeData[0].byteWidth.ToString());
                 // Rain Drop is effect code 9.
-                effectModeData[0].byteSelectedEffect = Convert.ToByte((object)9);
+                effectModeData[0].byteSelectedEffect = Convert.ToByte(9);
                 Interface.getInstance().setEffect((byte)9, effectModeData);
             }
             else
