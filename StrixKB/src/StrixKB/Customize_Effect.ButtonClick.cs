@@ -5,11 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media;
 using System.Threading;
-using _hyperlink = System.Windows.Documents.Hyperlink;
-using _point = System.Windows.Point;
-using _left = System.Windows.Controls.Canvas;
-using _media = System.Windows.Media;
-using _linq = System.Linq.Enumerable;
 using ColorConverter = System.Windows.Media.ColorConverter;
 using System.Text.RegularExpressions;
 
@@ -48,8 +43,8 @@ namespace StrixKB
                 {
                     // The add-effect list is moved to a fixed canvas position and shown in place
                     // of the group list; the two lists are never visible together.
-                    _left.SetLeft(lvAddEffect, 25);
-                    _left.SetTop(lvAddEffect, 364);
+                    Canvas.SetLeft(lvAddEffect, 25);
+                    Canvas.SetTop(lvAddEffect, 364);
                     lvEffect.Visibility = Visibility.Hidden;
                     lvAddEffect.Visibility = Visibility.Visible;
                 }
@@ -244,7 +239,7 @@ namespace StrixKB
                         if (m_bFlag)
                         {
                             m_bFlag = false;
-                            _left.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count], _left.GetLeft(rbbtnColorBar[0]) + 16);
+                            Canvas.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count], Canvas.GetLeft(rbbtnColorBar[0]) + 16);
                             // Handlers are attached only when the stop is placed on the canvas.
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].Checked += OnChecked;
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown;
@@ -252,7 +247,7 @@ namespace StrixKB
                             PatternWaveCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
                             // Children.Count - 1 points at the button just added, because Add has
                             // already raised the count by one.
-                            lineGradientBrush(iSelectedRadiobtn, _left.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue()), 0);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue()), 0);
                             // The shared count field is raised for Wave and Ripple stops alike.
                             count++; // 用於受限顏色柱顏色
                         }
@@ -268,12 +263,12 @@ namespace StrixKB
                         if (m_bFlag)
                         {
                             m_bFlag = false;
-                            _left.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count], _left.GetLeft(rbbtnColorBar[1]) + 16);
+                            Canvas.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count], Canvas.GetLeft(rbbtnColorBar[1]) + 16);
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].Checked += OnChecked;
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown;
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue())));
                             PatternWaveCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn, _left.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue()), 0);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue()), 0);
                             count++; // 用於受限顏色柱顏色
                         }
                         LineBrushSlider();
@@ -287,12 +282,12 @@ namespace StrixKB
                         if (m_bFlag)
                         {
                             m_bFlag = false;
-                            _left.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count], _left.GetLeft(rbbtnColorBar[2]) + 16);
+                            Canvas.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count], Canvas.GetLeft(rbbtnColorBar[2]) + 16);
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].Checked += OnChecked;
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown;
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue())));
                             PatternWaveCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn, _left.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue()), 0);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue()), 0);
                             count++; // 用於受限顏色柱顏色
                         }
                         LineBrushSlider();
@@ -306,12 +301,12 @@ namespace StrixKB
                         if (m_bFlag)
                         {
                             m_bFlag = false;
-                            _left.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count], _left.GetLeft(rbbtnColorBar[3]) + 16);
+                            Canvas.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count], Canvas.GetLeft(rbbtnColorBar[3]) + 16);
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].Checked += OnChecked;
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown;
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue())));
                             PatternWaveCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn, _left.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue()), 0);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue()), 0);
                             count++; // 用於受限顏色柱顏色
                         }
                         LineBrushSlider();
@@ -325,12 +320,12 @@ namespace StrixKB
                         if (m_bFlag)
                         {
                             m_bFlag = false;
-                            _left.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count], _left.GetLeft(rbbtnColorBar[4]) + 16);
+                            Canvas.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count], Canvas.GetLeft(rbbtnColorBar[4]) + 16);
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].Checked += OnChecked;
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown;
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue())));
                             PatternWaveCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn, _left.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue()), 0);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue()), 0);
                             count++; // 用於受限顏色柱顏色
                         }
                         LineBrushSlider();
@@ -344,12 +339,12 @@ namespace StrixKB
                         if (m_bFlag)
                         {
                             m_bFlag = false;
-                            _left.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count], _left.GetLeft(rbbtnColorBar[5]) + 16);
+                            Canvas.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count], Canvas.GetLeft(rbbtnColorBar[5]) + 16);
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].Checked += OnChecked;
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown;
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue())));
                             PatternWaveCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn, _left.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue()), 0);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue()), 0);
                             count++; // 用於受限顏色柱顏色
                         }
                         LineBrushSlider();
@@ -363,14 +358,14 @@ namespace StrixKB
                         if (m_bFlag)
                         {
                             m_bFlag = false;
-                            _left.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count], _left.GetLeft(rbbtnColorBar[6]) + 16);
+                            Canvas.SetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count], Canvas.GetLeft(rbbtnColorBar[6]) + 16);
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].Checked += OnChecked;
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown;
                             // This branch adds the button to the wave canvas and uses the wave
                             // colour controls, like the other wave branches.
                             rbbtnColorBar[PatternWaveCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue())));
                             PatternWaveCanvas.Children.Add(rbbtnColorBar[PatternWaveCanvas.Children.Count]);
-                            lineGradientBrush(iSelectedRadiobtn, _left.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue()), 0);
+                            lineGradientBrush(iSelectedRadiobtn, Canvas.GetLeft(rbbtnColorBar[PatternWaveCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Wave.getValue()), Convert.ToByte(ucColorG_Wave.getValue()), Convert.ToByte(ucColorB_Wave.getValue()), 0);
                             count++; // 用於受限顏色柱顏色
                         }
                         LineBrushSlider();
@@ -474,14 +469,14 @@ namespace StrixKB
                         if (m_bFlag)
                         {
                             m_bFlag = false;
-                            _left.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count], _left.GetLeft(rbbtnColorBar_Ripple[0]) + 16);
+                            Canvas.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count], Canvas.GetLeft(rbbtnColorBar_Ripple[0]) + 16);
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Checked += OnChecked;
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown_Ripple;
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
                             // The ripple branches call the ripple gradient update
                             // lineGradientBrush_Ripple and the ripple slider rebuild LineBrushSlider_Ripple.
-                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, _left.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
                             count++; // 用於受限顏色柱顏色
                         }
                         LineBrushSlider_Ripple();
@@ -495,12 +490,12 @@ namespace StrixKB
                         if (m_bFlag)
                         {
                             m_bFlag = false;
-                            _left.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count], _left.GetLeft(rbbtnColorBar_Ripple[1]) + 16);
+                            Canvas.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count], Canvas.GetLeft(rbbtnColorBar_Ripple[1]) + 16);
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Checked += OnChecked;
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown_Ripple;
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, _left.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
                             count++; // 用於受限顏色柱顏色
                         }
                         LineBrushSlider_Ripple();
@@ -514,12 +509,12 @@ namespace StrixKB
                         if (m_bFlag)
                         {
                             m_bFlag = false;
-                            _left.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count], _left.GetLeft(rbbtnColorBar_Ripple[2]) + 16);
+                            Canvas.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count], Canvas.GetLeft(rbbtnColorBar_Ripple[2]) + 16);
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Checked += OnChecked;
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown_Ripple;
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, _left.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
                             count++; // 用於受限顏色柱顏色
                         }
                         LineBrushSlider_Ripple();
@@ -533,12 +528,12 @@ namespace StrixKB
                         if (m_bFlag)
                         {
                             m_bFlag = false;
-                            _left.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count], _left.GetLeft(rbbtnColorBar_Ripple[3]) + 16);
+                            Canvas.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count], Canvas.GetLeft(rbbtnColorBar_Ripple[3]) + 16);
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Checked += OnChecked;
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown_Ripple;
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, _left.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
                             count++; // 用於受限顏色柱顏色
                         }
                         LineBrushSlider_Ripple();
@@ -552,12 +547,12 @@ namespace StrixKB
                         if (m_bFlag)
                         {
                             m_bFlag = false;
-                            _left.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count], _left.GetLeft(rbbtnColorBar_Ripple[4]) + 16);
+                            Canvas.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count], Canvas.GetLeft(rbbtnColorBar_Ripple[4]) + 16);
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Checked += OnChecked;
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown_Ripple;
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, _left.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
                             count++; // 用於受限顏色柱顏色
                         }
                         LineBrushSlider_Ripple();
@@ -571,12 +566,12 @@ namespace StrixKB
                         if (m_bFlag)
                         {
                             m_bFlag = false;
-                            _left.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count], _left.GetLeft(rbbtnColorBar_Ripple[5]) + 16);
+                            Canvas.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count], Canvas.GetLeft(rbbtnColorBar_Ripple[5]) + 16);
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Checked += OnChecked;
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown_Ripple;
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, _left.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
                             count++; // 用於受限顏色柱顏色
                         }
                         LineBrushSlider_Ripple();
@@ -590,11 +585,11 @@ namespace StrixKB
                         if (m_bFlag)
                         {
                             m_bFlag = false;
-                            _left.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count], _left.GetLeft(rbbtnColorBar_Ripple[6]) + 16);
+                            Canvas.SetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count], Canvas.GetLeft(rbbtnColorBar_Ripple[6]) + 16);
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Checked += OnChecked;
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].PreviewMouseDown += PreviewMouseDown_Ripple;
                             PatternRippleCanvas.Children.Add(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count]);
-                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, _left.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
+                            lineGradientBrush_Ripple(iSelectedRadiobtn_Ripple, Canvas.GetLeft(rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count - 1]), Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue()), 0);
                             rbbtnColorBar_Ripple[PatternRippleCanvas.Children.Count].Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(Convert.ToByte(ucColorR_Ripple.getValue()), Convert.ToByte(ucColorG_Ripple.getValue()), Convert.ToByte(ucColorB_Ripple.getValue())));
                             count++; // 用於受限顏色柱顏色
                         }
