@@ -22,17 +22,13 @@ namespace StrixKB
         /// </summary>
         public void SaveEffect()
         {
-            IniHelper localMachine = IniHelper.getInstance();
-            string sectionName = "Lighting";
-            string key = "Effect";
             int index = this.cbEffect.SelectedIndex;
             // The combo index is written before any branch runs. If no branch matches and the
             // method returns early, this is the only key that has been written.
-            localMachine.setProfile(sectionName, key, index.ToString());
-            EffectModeData[] effectModeData = (EffectModeData[])null;
+            IniHelper.getInstance().setProfile("Lighting", "Effect", index.ToString());
             // Five records are allocated, but only element 0 is filled in any branch. All five are
             // still passed to setEffect, so the array length is part of what setEffect receives.
-            effectModeData = new EffectModeData[5];
+            EffectModeData[] effectModeData = new EffectModeData[5];
             for (int index1 = 0; index1 < 5; ++index1)
                 effectModeData[index1] = new EffectModeData();
             // This branch tests SelectedItem while every later branch tests SelectedValue. With no
@@ -54,7 +50,7 @@ namespace StrixKB
                     effectModeData[0].byteLightness = (byte)100;
                 // Static has no speed, direction or width, so all three are set to 255. The same
                 // value is used in other effects for options they do not offer.
-                effectModeData[0].byteSpeed = (byte)byte.MaxValue;
+                effectModeData[0].byteSpeed = byte.MaxValue;
                 effectModeData[0].byteDirection = byte.MaxValue;
                 effectModeData[0].byteWidth = byte.MaxValue;
                 // Convert.ToByte throws OverflowException if getValue returns a number outside 0
@@ -71,27 +67,9 @@ namespace StrixKB
                 IniHelper.getInstance().setProfile("Lighting", "RandColor", "0");
                 IniHelper.getInstance().setProfile("Lighting", "Direction", effectModeData[0].byteDirection.ToString());
                 IniHelper.getInstance().setProfile("Lighting", "Width", effectModeData[0].byteWidth.ToString());
-                IniHelper localMachine1 = IniHelper.getInstance();
-                string sectionName1 = "Static";
-                string key1 = "ColorR";
-                // The local index is reused here as scratch space. Its earlier value, the combo
-                // index, has already been written to the profile, so overwriting it has no effect
-                // on that entry.
-                index = this.ucColorR_Static.getValue();
-                string str1 = index.ToString();
-                localMachine1.setProfile(sectionName1, key1, str1);
-                IniHelper localMachine2 = IniHelper.getInstance();
-                string sectionName2 = "Static";
-                string key2 = "ColorG";
-                index = this.ucColorG_Static.getValue();
-                string str2 = index.ToString();
-                localMachine2.setProfile(sectionName2, key2, str2);
-                IniHelper localMachine3 = IniHelper.getInstance();
-                string sectionName3 = "Static";
-                string key3 = "ColorB";
-                index = this.ucColorB_Static.getValue();
-                string str3 = index.ToString();
-                localMachine3.setProfile(sectionName3, key3, str3);
+                IniHelper.getInstance().setProfile("Static", "ColorR", this.ucColorR_Static.getValue().ToString());
+                IniHelper.getInstance().setProfile("Static", "ColorG", this.ucColorG_Static.getValue().ToString());
+                IniHelper.getInstance().setProfile("Static", "ColorB", this.ucColorB_Static.getValue().ToString());
                 // This writes a trace line to the debugger output. It does not affect the data
                 // that is sent.
                 Lighting.OutputDebugString("[StrixKB][Lighting][OnClick] Static");
@@ -342,12 +320,11 @@ namespace StrixKB
                     // segments, slot 2 becomes 100. If the canvas has no children, the index is -1
                     // and this throws IndexOutOfRangeException. A count above 7 also throws.
                     index = this.PatternWaveCanvas.Children.Count - 1;
-                    int num1 = index;
                     effectModeData[0].byteSeparateLocation[index] = (byte)100;
                     // The same 100 is written back into m_setting.SeparateLocation, which is the
                     // array that is then saved. The profile and the device therefore agree on the
                     // last stop.
-                    separateLocation[num1] = (double)(byte)100;
+                    separateLocation[index] = 100;
                     effectModeData[0].byteBackgroundR = (byte)0;
                     effectModeData[0].byteBackgroundG = (byte)0;
                     effectModeData[0].byteBackgroundB = (byte)0;
@@ -565,9 +542,8 @@ namespace StrixKB
                     // m_setting.SeparateLocation_Ripple. With no canvas children, the index is -1
                     // and this throws.
                     index = this.PatternRippleCanvas.Children.Count - 1;
-                    int num1 = index;
                     effectModeData[0].byteSeparateLocation[index] = (byte)100;
-                    separateLocationRipple[num1] = (double)(byte)100;
+                    separateLocationRipple[index] = 100;
                     effectModeData[0].byteBackgroundR = (byte)0;
                     effectModeData[0].byteBackgroundG = (byte)0;
                     effectModeData[0].byteBackgroundB = (byte)0;
