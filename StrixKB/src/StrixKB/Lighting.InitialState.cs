@@ -102,24 +102,24 @@ namespace StrixKB
       // A brush with a single stop paints one flat colour, here red across the whole area.
       this.linearBrush[0].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(byte.MaxValue, (byte) 0, (byte) 0), 0.0));
       this.rect = this.cbColorPattern00_Wave.Template.FindName("Rect", (FrameworkElement) this.cbColorPattern00_Wave) as System.Windows.Shapes.Rectangle;
-      this.rect.Fill = (Brush) this.linearBrush[0];
+      this.rect.Fill = this.linearBrush[0];
       this.linearBrush[1].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(byte.MaxValue, (byte) 0, (byte) 0), 0.0));
       this.linearBrush[1].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb((byte) 3, (byte) 94, (byte) 22), 1.0));
       this.rect = this.cbColorPattern01_Wave.Template.FindName("Rect", (FrameworkElement) this.cbColorPattern01_Wave) as System.Windows.Shapes.Rectangle;
-      this.rect.Fill = (Brush) this.linearBrush[1];
+      this.rect.Fill = this.linearBrush[1];
       this.linearBrush[2].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb((byte) 13, (byte) 0, (byte) 175), 0.0));
       // With this stop at 0.28, the blend into red is complete 28% of the way along. The remaining
       // 72% blends red into the last colour.
       this.linearBrush[2].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(byte.MaxValue, (byte) 4, (byte) 0), 0.28));
       this.linearBrush[2].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(byte.MaxValue, (byte) 248, (byte) 0), 1.0));
       this.rect = this.cbColorPattern02_Wave.Template.FindName("Rect", (FrameworkElement) this.cbColorPattern02_Wave) as System.Windows.Shapes.Rectangle;
-      this.rect.Fill = (Brush) this.linearBrush[2];
+      this.rect.Fill = this.linearBrush[2];
       this.linearBrush[3].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb((byte) 249, (byte) 230, (byte) 0), 0.0));
       this.linearBrush[3].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb((byte) 112, (byte) 25, (byte) 107), 0.26));
       this.linearBrush[3].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb((byte) 251, (byte) 124, (byte) 1), 0.48));
       this.linearBrush[3].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb((byte) 0, (byte) 40, (byte) 116), 1.0));
       this.rect = this.cbColorPattern03_Wave.Template.FindName("Rect", (FrameworkElement) this.cbColorPattern03_Wave) as System.Windows.Shapes.Rectangle;
-      this.rect.Fill = (Brush) this.linearBrush[3];
+      this.rect.Fill = this.linearBrush[3];
       // The seven stops sit at 0, 0.17, 0.34, 0.51, 0.68, 0.85 and 1.0, so the final gap is 0.15
       // rather than 0.17.
       this.linearBrush[4].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(byte.MaxValue, (byte) 0, (byte) 16), 0.0));
@@ -130,7 +130,7 @@ namespace StrixKB
       this.linearBrush[4].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb((byte) 233, byte.MaxValue, (byte) 0), 0.85));
       this.linearBrush[4].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(byte.MaxValue, (byte) 20, (byte) 0), 1.0));
       this.rect = this.cbColorPattern04_Wave.Template.FindName("Rect", (FrameworkElement) this.cbColorPattern04_Wave) as System.Windows.Shapes.Rectangle;
-      this.rect.Fill = (Brush) this.linearBrush[4];
+      this.rect.Fill = this.linearBrush[4];
     }
 
     /// <summary>
@@ -154,22 +154,22 @@ namespace StrixKB
         this.linearBrush_Ripple[index] = new LinearGradientBrush();
       this.linearBrush_Ripple[0].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(byte.MaxValue, (byte) 0, (byte) 0), 0.0));
       this.rect = this.cbColorPattern00_Ripple.Template.FindName("Rect", (FrameworkElement) this.cbColorPattern00_Ripple) as System.Windows.Shapes.Rectangle;
-      this.rect.Fill = (Brush) this.linearBrush_Ripple[0];
+      this.rect.Fill = this.linearBrush_Ripple[0];
       this.linearBrush_Ripple[1].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(byte.MaxValue, (byte) 0, (byte) 0), 0.0));
       this.linearBrush_Ripple[1].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb((byte) 3, (byte) 94, (byte) 22), 1.0));
       this.rect = this.cbColorPattern01_Ripple.Template.FindName("Rect", (FrameworkElement) this.cbColorPattern01_Ripple) as System.Windows.Shapes.Rectangle;
-      this.rect.Fill = (Brush) this.linearBrush_Ripple[1];
+      this.rect.Fill = this.linearBrush_Ripple[1];
       this.linearBrush_Ripple[2].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb((byte) 13, (byte) 0, (byte) 175), 0.0));
       this.linearBrush_Ripple[2].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(byte.MaxValue, (byte) 4, (byte) 0), 0.28));
       this.linearBrush_Ripple[2].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(byte.MaxValue, (byte) 248, (byte) 0), 1.0));
       this.rect = this.cbColorPattern02_Ripple.Template.FindName("Rect", (FrameworkElement) this.cbColorPattern02_Ripple) as System.Windows.Shapes.Rectangle;
-      this.rect.Fill = (Brush) this.linearBrush_Ripple[2];
+      this.rect.Fill = this.linearBrush_Ripple[2];
       this.linearBrush_Ripple[3].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb((byte) 249, (byte) 230, (byte) 0), 0.0));
       this.linearBrush_Ripple[3].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb((byte) 112, (byte) 25, (byte) 107), 0.26));
       this.linearBrush_Ripple[3].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb((byte) 251, (byte) 124, (byte) 1), 0.48));
       this.linearBrush_Ripple[3].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb((byte) 0, (byte) 40, (byte) 116), 1.0));
       this.rect = this.cbColorPattern03_Ripple.Template.FindName("Rect", (FrameworkElement) this.cbColorPattern03_Ripple) as System.Windows.Shapes.Rectangle;
-      this.rect.Fill = (Brush) this.linearBrush_Ripple[3];
+      this.rect.Fill = this.linearBrush_Ripple[3];
       this.linearBrush_Ripple[4].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(byte.MaxValue, (byte) 0, (byte) 16), 0.0));
       this.linearBrush_Ripple[4].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb((byte) 232, (byte) 0, byte.MaxValue), 0.17));
       this.linearBrush_Ripple[4].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb((byte) 0, (byte) 2, byte.MaxValue), 0.34));
@@ -178,7 +178,7 @@ namespace StrixKB
       this.linearBrush_Ripple[4].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb((byte) 233, byte.MaxValue, (byte) 0), 0.85));
       this.linearBrush_Ripple[4].GradientStops.Add(new GradientStop(System.Windows.Media.Color.FromRgb(byte.MaxValue, (byte) 20, (byte) 0), 1.0));
       this.rect = this.cbColorPattern04_Ripple.Template.FindName("Rect", (FrameworkElement) this.cbColorPattern04_Ripple) as System.Windows.Shapes.Rectangle;
-      this.rect.Fill = (Brush) this.linearBrush_Ripple[4];
+      this.rect.Fill = this.linearBrush_Ripple[4];
     }
 
     /// <summary>
