@@ -313,8 +313,6 @@ namespace PRIVALIO
                 // contains another, more than one block runs, and each one overwrites h, s and l.
                 if (cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Static")))
                 {
-                    // While this flag is raised, the static text handler returns instead of
-                    // rolling back an out-of-triangle colour.
                     ucColorR_Static.bDoNotTriggerTextChange = true;
                     ucColorPicker_Static.RGBtoHSL(nR, nG, nB, ref h, ref s, ref l);
                     
@@ -329,6 +327,7 @@ namespace PRIVALIO
                     // 122.
                     int iHue = Convert.ToInt32(h);
                     TbStaticHue.Text = Convert.ToString(iHue);
+                    ucColorR_Static.bDoNotTriggerTextChange = false;
                 }
                 if (cbEffect.SelectedValue.ToString().Contains(MultiLang.getInstance().getLanguageString(MainPage.getInstance().m_iLanguageCode, "Breathing")))
                 {
