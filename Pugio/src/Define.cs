@@ -26,7 +26,7 @@ namespace Pugio
         Left_Windows = 0x5B,
         Left_Ctrl = 0xA2,
         Left_ALT = 0xA4,
-        F4 = 0x73,
+        Tab = 0x09,
         C = 0x43,
         D = 0x44,
         V = 0x56,

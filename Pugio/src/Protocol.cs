@@ -823,10 +823,10 @@ namespace Pugio
                 int iWinShortCut = Convert.ToInt32(IniHelper.getInstance().getConfig("Button " + index.ToString(), "Windows shortcut index"));
                 if (iWinShortCut == 0)      //--switch app
                 {
-                    // Sends Alt+F4, released in reverse order of press.
+                    // Sends Alt+Tab, released in reverse order of press.
                     VirtualKeys.getInstance().SendKbKeyDown((int)Keyboards.Left_ALT);
-                    VirtualKeys.getInstance().SendKbKeyDown((int)Keyboards.F4);
-                    VirtualKeys.getInstance().SendKbKeyUp((int)Keyboards.F4);
+                    VirtualKeys.getInstance().SendKbKeyDown((int)Keyboards.Tab);
+                    VirtualKeys.getInstance().SendKbKeyUp((int)Keyboards.Tab);
                     VirtualKeys.getInstance().SendKbKeyUp((int)Keyboards.Left_ALT);
                 }
                 else if (iWinShortCut == 1)      //--show desktop

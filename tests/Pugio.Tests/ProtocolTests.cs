@@ -141,10 +141,13 @@ namespace Pugio.Tests
         [Fact]
         public void ButtonPress_SendsTheWindowsShortcut()
         {
-            Mouse.Config(1, "[Button 9]\nFunction index=3\nWindows shortcut index=1\n");
+            Mouse.Config(1, "[Button 9]\nFunction index=3\nWindows shortcut index=1\n"
+                + "[Button 10]\nFunction index=3\nWindows shortcut index=0\n");
             int before = Mouse.KeyCount();
             Mouse.Input((0, 0x12), (1, 0x01), (12, 0x01)); // FN lock button: show desktop
             Assert.Equal(new[] { (0x5B, 0), (0x44, 0), (0x44, 2), (0x5B, 2) }, Mouse.Keys(before, 4));
+            Mouse.Input((0, 0x12), (1, 0x01), (13, 0x01)); // wheel mode button: switch app, Alt+Tab
+            Assert.Equal(new[] { (0xA4, 0), (0x09, 0), (0x09, 2), (0xA4, 2) }, Mouse.Keys(before + 4, 4));
         }
 
         [Fact]
