@@ -1319,10 +1319,10 @@ namespace SPATHALib
             ProfileData[NowProfile * 0x100 + 132 + 5 * I] = 0x00;
             ProfileData[NowProfile * 0x100 + 133 + 5 * I] = 0x00;
             ProfileData[NowProfile * 0x100 + 134 + 5 * I] = 0x00;
-            // Each profile has a 0x1800-byte macro area starting at 0x800, with 0x200 bytes per
-            // slot. For example, profile 1, slot 2 gives 0x800 + 0x1800 + 0x400 = 0x2000. Nothing
-            // here stops a macro from running past 0x200 bytes into the next slot.
-            int MacroProfileStart = 0x800 + 0x1800 * NowProfile + I * 0x200;
+            // Each profile has a 0x1C00-byte macro area starting at 0x800, with 0x200 bytes for
+            // each of its 14 slots. For example, profile 1, slot 2 gives 0x800 + 0x1C00 + 0x400 =
+            // 0x2800. Nothing here stops a macro from running past 0x200 bytes into the next slot.
+            int MacroProfileStart = 0x800 + 0x1C00 * NowProfile + I * 0x200;
 
             int q = MacroProfileStart;
             for (j = 0; j < byteMacro.Length; j++, q++)

@@ -336,11 +336,14 @@ public class LibTests
         string[] macro = { "Press,65", "Delay,300", "Release,65", "1" };
         Assert.True(Lib.setMacro(Device, 0x1F2, macro));
         Lib.WriteData(Device, Command(0x72), Reply);
-        int start = 0x800 + 0x1800 * 1 + 2 * 0x200;
+        int start = 0x800 + 0x1C00 * 1 + 2 * 0x200;
         byte[] expected = { 1, 0x01, 0x04, 0x03, 0x2C, 0x01, 0x02, 0x04, 0x00 };
         for (int i = 0; i < expected.Length; i++)
             Assert.Equal(expected[i], hid_feature_memory(start + i));
         Assert.Equal(0x06, Block(131 + 10));
+        // The last slot, 13, stays inside profile 1's area, below profile 2's first slot.
+        Assert.True(Lib.setMacro(Device, 0x1E9, macro));
+        Assert.Equal(1, hid_feature_memory(0x800 + 0x1C00 * 1 + 13 * 0x200));
     }
 
     [Fact]
