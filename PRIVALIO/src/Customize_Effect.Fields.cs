@@ -91,6 +91,7 @@ namespace PRIVALIO
         private int iSpeed_Breath;
         private int iSpeed_ColorCycle;
         private int iSpeed_Wave;
+        private int iRandom_Wave;
         private int iColorPatternIndex;
         private int iColorPatternRbtnCount;
         private int iStatic_Group;

@@ -310,6 +310,7 @@ namespace PRIVALIO
 
                     iDirection = System.Convert.ToInt32(m_customEffectInfo.customEffectSettings[ibynumber].strDirection);
                     iSpeed_Wave = System.Convert.ToInt32(m_customEffectInfo.customEffectSettings[ibynumber].strSpeed);
+                    iRandom_Wave = System.Convert.ToInt32(m_customEffectInfo.customEffectSettings[ibynumber].strColor_Random);
                     iBrightness = System.Convert.ToInt32(m_customEffectInfo.customEffectSettings[load_i].strLightness);
                     iWidth = System.Convert.ToInt32(m_customEffectInfo.customEffectSettings[load_i].strThickness);
 
@@ -727,11 +728,9 @@ namespace PRIVALIO
                             }
 
                             m_settings[lvEffect.SelectedIndex].byteBrightness = System.Convert.ToByte(iBrightness);
-                            // These values are read at index 8 * load_i + load_j, not at load_i as
-                            // in LoadProfile, so the two places index the saved settings
-                            // differently.
-                            m_settings[lvEffect.SelectedIndex].iSpeed = System.Convert.ToByte(m_customEffectInfo.customEffectSettings[(8 * load_i) + load_j].strSpeed);
-                            m_settings[lvEffect.SelectedIndex].iTypeRandom = System.Convert.ToByte(m_customEffectInfo.customEffectSettings[(8 * load_i) + load_j].strColor_Random);
+                            // Speed and random flag as LoadProfile read them from the breathing record.
+                            m_settings[lvEffect.SelectedIndex].iSpeed = System.Convert.ToByte(iSpeed_Breath);
+                            m_settings[lvEffect.SelectedIndex].iTypeRandom = System.Convert.ToByte(iRandom);
                         }
 
                         LoadSettings((int)CEEffect.Breathing);
@@ -746,7 +745,7 @@ namespace PRIVALIO
                         if (m_bLoadColorCycle == true)
                         {
                             m_settings[lvEffect.SelectedIndex].byteBrightness = System.Convert.ToByte(iBrightness);
-                            m_settings[lvEffect.SelectedIndex].iSpeed = System.Convert.ToByte(m_customEffectInfo.customEffectSettings[(8 * load_i) + load_j].strSpeed);
+                            m_settings[lvEffect.SelectedIndex].iSpeed = System.Convert.ToByte(iSpeed_ColorCycle);
                         }
 
                         LoadSettings((int)CEEffect.Color_Cycle);
@@ -769,7 +768,7 @@ namespace PRIVALIO
                         //讀取光譜效果
                         if (m_bLoadWave == true)
                         {
-                            if (iRandom == 0)
+                            if (iRandom_Wave == 0)
                             {
                                 RbtnSingle_Wave.IsChecked = true;
                             }
