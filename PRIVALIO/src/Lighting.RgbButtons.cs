@@ -56,10 +56,6 @@ namespace PRIVALIO {
                             new GradientStop(Color.FromRgb(Convert.ToByte(color[0].R),
                             Convert.ToByte(color[0].G), Convert.ToByte(color[0].B)),
                             (_left[0] + 10) / (140)));
-                        linearBrush[iSelectedCombobox].GradientStops.Add(
-                            new GradientStop(Color.FromRgb(Convert.ToByte(color[1].R),
-                            Convert.ToByte(color[1].G), Convert.ToByte(color[1].B)),
-                            (_left[1] + 10) / (140)));
                         // RectSlider is looked up inside the slider's template, so the template
                         // must already be applied. If it is not, the lookup gives null.
                         rect = sliderColorBar_Wave.Template.FindName("RectSlider",
@@ -68,6 +64,20 @@ namespace PRIVALIO {
                         RectWaveComboboxitem.Fill = linearBrush[iSelectedCombobox];
                         break;
                     case 2:
+                        linearBrush[iSelectedCombobox].GradientStops.Add(
+                            new GradientStop(Color.FromRgb(Convert.ToByte(color[0].R),
+                            Convert.ToByte(color[0].G), Convert.ToByte(color[0].B)),
+                            (_left[0] + 10) / (140)));
+                        linearBrush[iSelectedCombobox].GradientStops.Add(
+                            new GradientStop(Color.FromRgb(Convert.ToByte(color[1].R),
+                            Convert.ToByte(color[1].G), Convert.ToByte(color[1].B)),
+                            (_left[1] + 10) / (140)));
+                        rect = sliderColorBar_Wave.Template.FindName("RectSlider",
+                            sliderColorBar_Wave) as System.Windows.Shapes.Rectangle;
+                        rect.Fill = linearBrush[iSelectedCombobox];
+                        RectWaveComboboxitem.Fill = linearBrush[iSelectedCombobox];
+                        break;
+                    case 3:
                         linearBrush[iSelectedCombobox].GradientStops.Add(
                             new GradientStop(Color.FromRgb(Convert.ToByte(color[0].R),
                             Convert.ToByte(color[0].G), Convert.ToByte(color[0].B)),
@@ -85,7 +95,7 @@ namespace PRIVALIO {
                         rect.Fill = linearBrush[iSelectedCombobox];
                         RectWaveComboboxitem.Fill = linearBrush[iSelectedCombobox];
                         break;
-                    case 3:
+                    case 4:
                         linearBrush[iSelectedCombobox].GradientStops.Add(
                             new GradientStop(Color.FromRgb(Convert.ToByte(color[0].R),
                             Convert.ToByte(color[0].G), Convert.ToByte(color[0].B)),
@@ -107,7 +117,7 @@ namespace PRIVALIO {
                         rect.Fill = linearBrush[iSelectedCombobox];
                         RectWaveComboboxitem.Fill = linearBrush[iSelectedCombobox];
                         break;
-                    case 4:
+                    case 5:
                         linearBrush[iSelectedCombobox].GradientStops.Add(
                             new GradientStop(Color.FromRgb(Convert.ToByte(color[0].R),
                             Convert.ToByte(color[0].G),
